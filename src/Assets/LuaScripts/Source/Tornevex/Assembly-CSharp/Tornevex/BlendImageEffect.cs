@@ -1,0 +1,12 @@
+using XLua;
+
+namespace Tornevex
+{
+	[Hotfix]
+	public class BlendImageEffect : UnityEngine.MonoBehaviour
+	{
+		void Start()
+		{
+		}
+	}
+}

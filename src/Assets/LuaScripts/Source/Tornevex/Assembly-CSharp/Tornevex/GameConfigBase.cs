@@ -1,0 +1,13 @@
+using XLua;
+
+namespace Tornevex
+{
+	[Hotfix]
+	public class GameConfigBase
+	{
+		public virtual bool assemble()
+		{
+			return true;
+		}
+	}
+}

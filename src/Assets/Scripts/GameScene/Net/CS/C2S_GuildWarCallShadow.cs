@@ -1,0 +1,56 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+	[Serializable]
+	[ProtoContract(Name = "C2S_GuildWarCallShadow")]
+	public class C2S_GuildWarCallShadow : IExtensible
+	{
+		private int _oseq;
+		private int _tm;
+		private string _city;
+		private IExtension extensionObject;
+
+		[ProtoMember(1, IsRequired = true, Name = "oseq", DataFormat = DataFormat.TwosComplement)]
+		public int oseq
+		{
+			get
+			{
+				return this._oseq;
+			}
+			set
+			{
+				this._oseq = value;
+			}
+		}
+
+		[ProtoMember(2, IsRequired = true, Name = "tm", DataFormat = DataFormat.TwosComplement)]
+		public int tm
+		{
+			get
+			{
+				return this._tm;
+			}
+			set
+			{
+				this._tm = value;
+			}
+		}
+
+		[ProtoMember(3, IsRequired = true, Name = "city", DataFormat = DataFormat.Default)]
+		public string city
+		{
+			get
+			{
+				return this._city;
+			}
+			set
+			{
+				this._city = value;
+			}
+		}
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+	}
+}

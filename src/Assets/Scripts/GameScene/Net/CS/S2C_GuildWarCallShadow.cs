@@ -1,0 +1,56 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+	[Serializable]
+	[ProtoContract(Name = "S2C_GuildWarCallShadow")]
+	public class S2C_GuildWarCallShadow : IExtensible
+	{
+		private int _ret;
+		private int _oseq;
+		private GuildWarTeamInfo _team;
+		private IExtension extensionObject;
+
+		[ProtoMember(1, IsRequired = true, Name = "ret", DataFormat = DataFormat.TwosComplement)]
+		public int ret
+		{
+			get
+			{
+				return this._ret;
+			}
+			set
+			{
+				this._ret = value;
+			}
+		}
+
+		[ProtoMember(2, IsRequired = true, Name = "oseq", DataFormat = DataFormat.TwosComplement)]
+		public int oseq
+		{
+			get
+			{
+				return this._oseq;
+			}
+			set
+			{
+				this._oseq = value;
+			}
+		}
+
+		[ProtoMember(3, IsRequired = true, Name = "team", DataFormat = DataFormat.Default)]
+		public GuildWarTeamInfo team
+		{
+			get
+			{
+				return this._team;
+			}
+			set
+			{
+				this._team = value;
+			}
+		}
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+	}
+}

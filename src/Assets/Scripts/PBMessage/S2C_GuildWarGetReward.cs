@@ -1,0 +1,34 @@
+using System;
+using ProtoBuf;
+
+namespace cs{
+	[Serializable, ProtoContract(Name = @"S2C_GuildWarGetReward")]
+	public class S2C_GuildWarGetReward : IExtensible
+	{
+		private int _ret;
+		[ProtoMember(1, IsRequired = true, Name = @"ret", DataFormat = DataFormat.TwosComplement)]
+		public int ret
+		{
+			get {return _ret;}
+			set {_ret = value;}
+		}
+		private int _oseq;
+		[ProtoMember(2, IsRequired = true, Name = @"oseq", DataFormat = DataFormat.TwosComplement)]
+		public int oseq
+		{
+			get {return _oseq;}
+			set {_oseq = value;}
+		}
+		private int _type;
+		[ProtoMember(3, IsRequired = true, Name = @"type", DataFormat = DataFormat.TwosComplement)]
+		public int type
+		{
+			get {return _type;}
+			set {_type = value;}
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			=> Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+	}
+
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name = @"C2S_WarPathGuildRank")]
+  public class C2S_WarPathGuildRank : IExtensible
+  {
+    private int _oseq;
+    [ProtoMember(1, IsRequired = true, Name = @"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq; }
+      set { _oseq = value; }
+    }
+    private int _tm;
+    [ProtoMember(2, IsRequired = true, Name = @"tm", DataFormat = DataFormat.TwosComplement)]
+    public int tm
+    {
+      get { return _tm; }
+      set { _tm = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+  }
+  
+  [Serializable, ProtoContract(Name = @"S2C_WarPathGuildRank")]
+  public class S2C_WarPathGuildRank : IExtensible
+  {
+    private int _ret;
+    [ProtoMember(1, IsRequired = true, Name = @"ret", DataFormat = DataFormat.TwosComplement)]
+    public int ret
+    {
+      get { return _ret; }
+      set { _ret = value; }
+    }
+    private int _oseq;
+    [ProtoMember(2, IsRequired = true, Name = @"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq; }
+      set { _oseq = value; }
+    }
+    private readonly List<GuildInfo> _list = new List<GuildInfo>();
+    [ProtoMember(3, Name = @"list", DataFormat = DataFormat.Default)]
+    public List<GuildInfo> list
+    {
+      get { return _list; }
+    }
+    private int _my_guild_rank;
+    [ProtoMember(4, IsRequired = true, Name = @"my_guild_rank", DataFormat = DataFormat.TwosComplement)]
+    public int my_guild_rank
+    {
+      get { return _my_guild_rank; }
+      set { _my_guild_rank = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+  }
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace Tornevex
+{
+	[Serializable]
+	public class HttpProductData
+	{
+		public int channelType;
+
+		public long playerId;
+
+		public string unid;
+
+		public long accountId;
+
+		public int serverId;
+
+		public int index;
+
+		public string productName;
+
+		public int time;
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Tornevex
+{
+	[Serializable]
+	public class HttpReviewData
+	{
+		public int ret;
+
+		public string error;
+	}
+}
