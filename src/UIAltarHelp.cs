@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using x3;
 using cs;
 namespace Tornevex
 {

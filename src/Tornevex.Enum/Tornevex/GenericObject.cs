@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using PMT.MenuMaker;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PMT.MenuMaker;
 using cs;
 
 namespace Tornevex

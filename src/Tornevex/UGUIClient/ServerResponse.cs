@@ -1,10 +1,8 @@
-using fogs.yh;
 using Newtonsoft.Json;
 using System.Collections;
 using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using yxgm.protocol;
 using static ApolloClientKits;
 using static PMT.util.NetLogger;
 using static yxgmclient;

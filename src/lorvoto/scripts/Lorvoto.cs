@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleJSON;
 using Newtonsoft.Json.Linq;
 
 namespace Lorvoto

@@ -3,9 +3,6 @@ using System;
 using System.Text;
 using XLua;
 
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
-using SimpleJSON;
 
 namespace Tornevex {
 	public class LoginData : Singleton<LoginData> {

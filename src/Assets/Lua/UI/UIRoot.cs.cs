@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using XLua;
 using System.Collections.Generic;
-using SDATA;
 using Newtonsoft.Json;
 using System.Reflection;
 namespace Tornevex

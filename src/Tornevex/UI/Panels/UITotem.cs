@@ -1,5 +1,4 @@
 using cs;
-using DG.Tweening;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

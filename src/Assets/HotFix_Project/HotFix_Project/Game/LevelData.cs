@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using cs;
 using UnityEngine;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
-using SimpleJSON;
 using XLua;
 
 namespace Tornevex

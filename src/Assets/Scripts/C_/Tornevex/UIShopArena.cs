@@ -1,5 +1,4 @@
 using cs;
-using pbc;
 using Tornevex;
 using UnityEngine;
 using UnityEngine.EventSystems;

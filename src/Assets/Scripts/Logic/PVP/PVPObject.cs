@@ -1,5 +1,4 @@
 using cs;
-using PMT;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

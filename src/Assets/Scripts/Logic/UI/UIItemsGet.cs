@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cs;
-using script;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using cs;
-using script;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,15 +1,9 @@
 using System.Collections.Generic;
 using System;
 using cs;
-using PureMVC.Interfaces;
 using UnityEngine.UI;
 using UnityEngine;
-using Table;
-using PureMVC.Patterns;
-using Tornevex.Enum;
 using System.Timers;
-using UnityEngine.Profiling;
-using UnityEngine.Scripting;
 using Tornevex;
 
 namespace Tornevex

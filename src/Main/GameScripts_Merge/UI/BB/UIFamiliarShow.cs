@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using cs;
-using UnityEngine.UI.Extensions;
 
 namespace Tornevex
 {	

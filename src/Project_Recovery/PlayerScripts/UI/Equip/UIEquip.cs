@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PureMVC.Interfaces;
 using UnityEngine.EventSystems;
-using Spine.Unity;
-using PureMVC.Patterns;
 using cs;
 using UnityEngine.Rendering;
 namespace Tornevex 

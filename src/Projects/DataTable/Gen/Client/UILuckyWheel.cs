@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using cs;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using cs;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System;
-using DataTable;
 using UnityEngine;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;

@@ -1,5 +1,4 @@
 using cs;
-using DarkTonic.MasterAudio;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

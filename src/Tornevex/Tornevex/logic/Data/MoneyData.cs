@@ -1,4 +1,3 @@
-using PMT;
 using UnityEngine;
 using UnityEngine.UI;
 using XLua;

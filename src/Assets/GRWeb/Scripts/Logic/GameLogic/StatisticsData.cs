@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using cs;
-using EventDispatch;
-using LuaInterface;
 using UnityEngine;
 
 namespace Tornevex

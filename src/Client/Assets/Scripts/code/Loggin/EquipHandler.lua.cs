@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using XLua;
-using LuaInterface;
 
 
 namespace Tornevex

@@ -5,8 +5,6 @@ namespace Tornevex{
   using System.Collections.Generic;
   using UnityEngine;
   using UnityEngine.UI;
-  using UnityStandardAssets.ImageEffects;
-  using UnityEngine.UI.Extensions;
   using System.Linq;
   using TypeCache = XLua.TypeExtensions;
   using cs;

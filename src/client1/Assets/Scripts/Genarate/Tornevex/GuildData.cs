@@ -1,7 +1,6 @@
 namespace Tornevex
 {
     using cs;
-    using PCustomDataType;
     using UnityEngine;
     using UnityEngine.UI;
 

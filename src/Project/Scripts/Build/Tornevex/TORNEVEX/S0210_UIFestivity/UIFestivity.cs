@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using HotFix;
 using System.Collections.Generic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cs;
-using PMT.MenuMaker;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Tornevex.Code;
 using System.Text;
 
 namespace Tornevex

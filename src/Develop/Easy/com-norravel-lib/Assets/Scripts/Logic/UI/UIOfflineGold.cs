@@ -1,6 +1,5 @@
 using System;
 using cs;
-using script;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.tencent.pandora;
 using cs;
 using UnityEngine.EventSystems;
 

@@ -2,17 +2,9 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-using XLuaTest;
-using FRAME_SDK;
-using Games.GlobalDefine;
-using Games.LogicObj;
-using Games.Table;
-using Tornevex_config;
-using Protocol;
 
 using PVP_result_data_res = Protocol.PVP_result_data_res;
 using Newtonsoft.Json;
-using Games.Event;
 
 namespace Tornevex
 {
