@@ -3,9 +3,6 @@ using System.Collections;
 using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using static ApolloClientKits;
-using static PMT.util.NetLogger;
-using static yxgmclient;
 
 namespace Tornevex
 {

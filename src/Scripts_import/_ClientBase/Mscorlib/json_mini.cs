@@ -1,3 +1,3 @@
-public class jsonMiniHelp : Singleton<jsonMiniHelp>
+public class jsonMiniHelp : Tornevex.Singleton<jsonMiniHelp>
 {
 }

@@ -5,7 +5,7 @@ using System.Net.NetworkInformation;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using System.Reflection;
-using zfDebug = Debuger;
+using zfDebug = Tornevex.Debuger;
 
 namespace Tornevex
 {

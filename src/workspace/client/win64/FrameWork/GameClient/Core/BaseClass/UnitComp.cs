@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 
-using PVP_result_data_res = Protocol.PVP_result_data_res;
 using Newtonsoft.Json;
 
 namespace Tornevex
