@@ -33,6 +33,13 @@ namespace cs
       get { return _items; }
     }
 
+    [global::ProtoBuf.ProtoContract(Name=@"Code")]
+    public enum Code
+    {
+      [global::ProtoBuf.ProtoEnum(Name=@"Ok", Value=0)]
+      Ok = 0
+    }
+
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

@@ -786,6 +786,12 @@ namespace cs {
 			set { _oseq = value; }
 		}
 
+		[ProtoContract(Name = "Code")]
+		public enum Code {
+			[ProtoEnum(Name = "Ok", Value = 0)]
+			Ok = 0
+		}
+
 		private IExtension extensionObject;
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -3,6 +3,12 @@ namespace cs{
 	public enum EM_HolidayType
 	{
 		
+		[global::ProtoBuf.ProtoEnum(Name = @"EM_NULL", Value = 0)]
+		EM_NULL = 0,
+		
+		[global::ProtoBuf.ProtoEnum(Name = @"NONE", Value = 0)]
+		NONE = 0,
+		
 		[global::ProtoBuf.ProtoEnum(Name = @"LUCKY_WHEEL", Value = 1)]
 		LUCKY_WHEEL = 1,
 		
