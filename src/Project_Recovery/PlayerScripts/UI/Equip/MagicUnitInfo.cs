@@ -1,0 +1,35 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"MagicUnitInfo")]
+  public class MagicUnitInfo : IExtensible
+  {
+    private int _id;
+    [ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id;}
+      set { _id = value;}
+    }
+    private int _level;
+    [ProtoMember(2, IsRequired = true, Name=@"level", DataFormat = DataFormat.TwosComplement)]
+    public int level
+    {
+      get { return _level;}
+      set { _level = value;}
+    }
+    private int _star;
+    [ProtoMember(3, IsRequired = true, Name=@"star", DataFormat = DataFormat.TwosComplement)]
+    public int star
+    {
+      get { return _star;}
+      set { _star = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

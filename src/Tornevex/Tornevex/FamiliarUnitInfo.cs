@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"FamiliarUnitInfo")]
+  public class FamiliarUnitInfo : IExtensible
+  {
+    private int _id;
+    [ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id;}
+      set { _id = value;}
+    }
+    private int _level;
+    [ProtoMember(2, IsRequired = true, Name=@"level", DataFormat = DataFormat.TwosComplement)]
+    public int level
+    {
+      get { return _level;}
+      set { _level = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
