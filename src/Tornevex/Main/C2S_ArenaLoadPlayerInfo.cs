@@ -1,0 +1,42 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"C2S_ArenaLoadPlayerInfo")]
+  public class C2S_ArenaLoadPlayerInfo : IExtensible
+  {
+    private int _oseq;
+    [ProtoMember(1, IsRequired = true, Name=@"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq;}
+      set { _oseq = value;}
+    }
+    private int _tm;
+    [ProtoMember(2, IsRequired = true, Name=@"tm", DataFormat = DataFormat.TwosComplement)]
+    public int tm
+    {
+      get { return _tm;}
+      set { _tm = value;}
+    }
+    private long _player_id;
+    [ProtoMember(3, IsRequired = true, Name=@"player_id", DataFormat = DataFormat.TwosComplement)]
+    public long player_id
+    {
+      get { return _player_id;}
+      set { _player_id = value;}
+    }
+    private int _rank;
+    [ProtoMember(4, IsRequired = true, Name=@"rank", DataFormat = DataFormat.TwosComplement)]
+    public int rank
+    {
+      get { return _rank;}
+      set { _rank = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
