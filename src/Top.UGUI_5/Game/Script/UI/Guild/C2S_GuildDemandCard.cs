@@ -1,0 +1,42 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"C2S_GuildDemandCard")]
+  public class C2S_GuildDemandCard : IExtensible
+  {
+    private int _oseq;
+    [ProtoMember(1, IsRequired = true, Name=@"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq;}
+      set { _oseq = value;}
+    }
+    private int _tm;
+    [ProtoMember(2, IsRequired = true, Name=@"tm", DataFormat = DataFormat.TwosComplement)]
+    public int tm
+    {
+      get { return _tm;}
+      set { _tm = value;}
+    }
+    private long _guild_id;
+    [ProtoMember(3, IsRequired = true, Name=@"guild_id", DataFormat = DataFormat.TwosComplement)]
+    public long guild_id
+    {
+      get { return _guild_id;}
+      set { _guild_id = value;}
+    }
+    private int _card_id;
+    [ProtoMember(4, IsRequired = true, Name=@"card_id", DataFormat = DataFormat.TwosComplement)]
+    public int card_id
+    {
+      get { return _card_id;}
+      set { _card_id = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
