@@ -1,0 +1,37 @@
+using System;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"S2C_WarPathStart")]
+  public class S2C_WarPathStart : IExtensible
+  {
+    private int _ret;
+    [ProtoMember(1, IsRequired = true, Name=@"ret", DataFormat = DataFormat.TwosComplement)]
+    public int ret
+    {
+      get { return _ret;}
+      set { _ret = value;}
+    }
+    private int _oseq;
+    [ProtoMember(2, IsRequired = true, Name=@"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq;}
+      set { _oseq = value;}
+    }
+    private WarPathBossInfo _bossInfo = null;
+    [DefaultValue(null)]
+    [ProtoMember(3, IsRequired = false, Name=@"bossInfo", DataFormat = DataFormat.Default)]
+    public WarPathBossInfo bossInfo
+    {
+      get { return _bossInfo;}
+      set { _bossInfo = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

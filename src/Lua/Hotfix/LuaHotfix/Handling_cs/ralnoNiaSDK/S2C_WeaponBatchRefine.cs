@@ -1,0 +1,36 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"S2C_WeaponBatchRefine")]
+  public class S2C_WeaponBatchRefine : IExtensible
+  {
+    private int _ret;
+    [ProtoMember(1, IsRequired = true, Name=@"ret", DataFormat = DataFormat.TwosComplement)]
+    public int ret
+    {
+      get { return _ret;}
+      set { _ret = value;}
+    }
+    private int _oseq;
+    [ProtoMember(2, IsRequired = true, Name=@"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq;}
+      set { _oseq = value;}
+    }
+    private readonly List<int> _ids = new List<int>();
+    [ProtoMember(3, Name=@"ids", DataFormat = DataFormat.TwosComplement)]
+    public List<int> ids
+    {
+      get { return _ids; }
+    }
+  
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
