@@ -20,11 +20,9 @@ namespace UnityEngine
         static readonly List<Action> frameHooks = new List<Action>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static readonly object sync = new object();
-        internal static Thread mainThread = Thread.CurrentThread;
         internal static DateTime startTime = DateTime.UtcNow;
         internal static float time, deltaTime;
         internal static int frameCount;
-        static bool inFrame;
 
         class Timed
         {
@@ -49,29 +47,23 @@ namespace UnityEngine
         {
             lock (sync)
             {
-                mainThread = Thread.CurrentThread;
                 float now = (float)(DateTime.UtcNow - startTime).TotalSeconds;
                 deltaTime = frameCount == 0 ? 0f : Math.Max(0f, now - time);
                 time = now;
                 frameCount++;
-                inFrame = true;
-                try
-                {
-                    SceneManagement.SceneManager.RunPendingLoads();
-                    MonoBehaviour[] snapshot = behaviours.ToArray();
-                    foreach (MonoBehaviour b in snapshot)
-                        if (Live(b) && !b.started) { b.started = true; Call(b, "Start"); }
-                    foreach (MonoBehaviour b in snapshot)
-                        if (Live(b) && b.started) Call(b, "Update");
-                    foreach (Action hook in frameHooks.ToArray()) Safe(hook);
-                    RunTimed();
-                    RunCoroutines(false);
-                    foreach (MonoBehaviour b in snapshot)
-                        if (Live(b) && b.started) Call(b, "LateUpdate");
-                    RunCoroutines(true);
-                    DestroyQueued();
-                }
-                finally { inFrame = false; }
+                SceneManagement.SceneManager.RunPendingLoads();
+                MonoBehaviour[] snapshot = behaviours.ToArray();
+                foreach (MonoBehaviour b in snapshot)
+                    if (Live(b) && !b.started) { b.started = true; Call(b, "Start"); }
+                foreach (MonoBehaviour b in snapshot)
+                    if (Live(b) && b.started) Call(b, "Update");
+                foreach (Action hook in frameHooks.ToArray()) Safe(hook);
+                RunTimed();
+                RunCoroutines(false);
+                foreach (MonoBehaviour b in snapshot)
+                    if (Live(b) && b.started) Call(b, "LateUpdate");
+                RunCoroutines(true);
+                DestroyQueued();
             }
         }
 
@@ -213,7 +205,6 @@ namespace UnityEngine
         internal static void QueueDestroy(Object obj)
         {
             if (!toDestroy.Contains(obj)) toDestroy.Add(obj);
-            if (!inFrame && Thread.CurrentThread != mainThread) return;
         }
 
         static void DestroyQueued()
