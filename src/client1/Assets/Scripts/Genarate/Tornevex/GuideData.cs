@@ -6,7 +6,6 @@ namespace Tornevex{
   using UnityEngine;
   using UnityEngine.UI;
   using System.Linq;
-  using TypeCache = XLua.TypeExtensions;
   using cs;
 
     public class GuideData : Singleton<GuideData>
