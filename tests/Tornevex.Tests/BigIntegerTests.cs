@@ -1,0 +1,36 @@
+using Tornevex;
+using Xunit;
+
+namespace Tornevex.Tests
+{
+    // Gold and the other counters are Tornevex.BigInteger values, shown with K/M/B/T and e suffixes.
+    [Collection("Config")]
+    public class BigIntegerTests
+    {
+        public BigIntegerTests()
+        {
+            Singleton<LangData>.Instance.Load();
+            Singleton<DbcLoader>.Instance.LoadAll();
+        }
+
+        [Fact]
+        public void ArithmeticKeepsTheValueAndCountersShowIt()
+        {
+            BigInteger gold = new BigInteger(1500L);
+            Assert.Equal("1.500K", gold.ToNumStr());
+            gold = gold * 1000;
+            Assert.Equal("1.50M", gold.ToNumStr());
+            gold = gold + gold;
+            Assert.Equal("3.00M", BigInteger.FormatNumStr(gold));
+            Assert.Equal("3.000K", (gold / 1000).ToNumStr());
+            Assert.Equal("999", new BigInteger(999L).ToNumStr());
+            Assert.True(gold > new BigInteger("2999999"));
+            Assert.True(gold - 1 < gold);
+
+            BigInteger big = BigInteger.Pow(10f, new BigInteger(15L)) * 2;
+            Assert.Equal("2.00T", (big / 1000).ToNumStr());
+            Assert.Equal("2.00e15", big.ToNumStr());
+            Assert.Equal(big, new BigInteger("2e15"));
+        }
+    }
+}
