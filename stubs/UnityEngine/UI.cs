@@ -270,6 +270,16 @@ namespace UnityEngine.UI
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
         [SerializeField] Vector2 _normalizedPosition = new Vector2(0f, 1f);
 
+        // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has.
+        protected override void Awake()
+        {
+            if (content == null && gameObject.placeholder)
+            {
+                viewport = transform.Find("Viewport") as RectTransform;
+                content = transform.Find("Viewport/Content") as RectTransform;
+            }
+        }
+
         public Vector2 normalizedPosition
         {
             get { return _normalizedPosition; }
