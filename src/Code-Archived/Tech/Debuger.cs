@@ -26,6 +26,7 @@ namespace Tornevex
 
         public static void Log(object message) { if (mIsDebug) UnityEngine.Debug.Log(message); }
         public static void Log(object message, Object context) { if (mIsDebug) UnityEngine.Debug.Log(message, context); }
+        public static void Log(object message, params object[] args) { if (mIsDebug) UnityEngine.Debug.LogFormat(message.ToString(), args); }
         public static void LogError(object message) { if (mIsDebug) UnityEngine.Debug.LogError(message); }
         public static void LogError(object message, Object context) { if (mIsDebug) UnityEngine.Debug.LogError(message, context); }
         public static void LogException(System.Exception exception) { if (mIsDebug) UnityEngine.Debug.LogException(exception); }

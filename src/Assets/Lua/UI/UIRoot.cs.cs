@@ -125,6 +125,11 @@ namespace Tornevex
         {
             BindListener(transform.gameObject, handler, triggerType);
         }
+
+        protected void BindListener(GameObject gameObject, Action handler)
+        {
+            UIPanel.BindListener(gameObject, handler);
+        }
         #endregion
 
         #region panel

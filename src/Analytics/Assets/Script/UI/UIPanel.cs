@@ -106,7 +106,7 @@ namespace Tornevex
             gameObject.name = name;
         }
 
-        public void BindListener(string name, Action<BaseEventData> handler, EventTriggerType triggerType)
+        public void BindListener(string name, Action<BaseEventData> handler, EventTriggerType triggerType = EventTriggerType.PointerClick)
 		{
 			Transform t = gameObject.transform.Find (name);
 			if (t != null) {

@@ -38,7 +38,7 @@ namespace Tornevex
         bool upHorseEnabled = false;
         bool upHorse;
 
-        public void SetUp(int layer, int roleIndex, string dressName, string weaponName, string fashionWeaponName, string horse, string horseWeaponName, bool dragable = true, System.Action callback = null, bool upHorseEnabled=false)
+        public void SetUp(int layer, int roleIndex, string dressName, string weaponName, string fashionWeaponName, string horse, string horseWeaponName = "", bool dragable = true, System.Action callback = null, bool upHorseEnabled=false)
         {
             layer = 11;
             this.upHorseEnabled = upHorseEnabled;

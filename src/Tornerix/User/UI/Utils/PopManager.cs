@@ -53,7 +53,7 @@ namespace Tornevex
             _tip = GlobalVar.LayerPop.PushPanel<UITip>(title, msg, okCallBack, cancelCallBack);
             return _tip;
         }
-        public UITip ShowTip(string title, string msg, PopCallBack okCallBack)
+        public UITip ShowTip(string title, string msg, PopCallBack okCallBack = null)
         {
             _tip = GlobalVar.LayerPop.PushPanel<UITip>(title, msg, okCallBack, null);
             return _tip;
@@ -78,7 +78,7 @@ namespace Tornevex
         /// <param name="cancelCallBack"></param>
         /// <param name="msg"></param>
         /// <returns></returns>
-        public UITip ShowTip(string msg ,PopCallBack okCallBack, PopCallBack cancelCallBack)
+        public UITip ShowTip(string msg ,PopCallBack okCallBack, PopCallBack cancelCallBack = null)
         {
             if (cancelCallBack == null)
             {

@@ -85,9 +85,9 @@ namespace Tornevex
         {
             this._profabCreator = profabCreator;
         }
-        public void SetProfab(GameObject profab)
+        public void SetProfab(UnityEngine.Object profab)
         {
-            this.profab = profab;
+            this.profab = profab as GameObject;
         }
 
         #region SetDatas
