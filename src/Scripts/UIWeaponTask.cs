@@ -65,7 +65,7 @@ namespace Tornevex
 
         private void InitTaskList()
         {
-            var obj = transform.Find("list").gameObject;
+            var obj = gameObject.transform.Find("list").gameObject;
             scrollViewAsync = obj.AddComponent<ScrollViewAsync>();
             scrollViewAsync.SetCols(1);
             scrollViewAsync.SetDatas(1, Singleton<WeaponTaskData>.Instance.GetTaskCount());

@@ -21,7 +21,7 @@ namespace Tornevex {
         private bool needRotate = false;
 
         public UIShopGuild() {
-            ShopUnit = GameUtils.LoadObject("UI/Shop/", "ShopUnit_random");
+            ShopUnit = GameUtils.LoadObject("UI/Shop/", "ShopUnit_random") as GameObject;
         }
 
         protected override void InitPrefabPath() {

@@ -160,7 +160,7 @@ namespace Tornevex
 		private void OnBtnClose()
 		{
 			SoundManager.Instance.PlayOneShot("ui_view_close");
-			this.CloseSelf(null, false);
+			this.CloseSelf();
 		}
 		private void OnAutoBuyChange(bool isOn)
 		{
@@ -300,7 +300,7 @@ namespace Tornevex
 		{
 			this._isAdvanceProcess = true;
 			GameObject gameObject = base.FindObject("e_AdvanceProcess");
-			UnityEngine.Object obj = GameUtils.LoadObject("UI/Horse/", "AdvanceProcess", null);
+			UnityEngine.Object obj = GameUtils.LoadObject("UI/Horse/", "AdvanceProcess");
 			bool flag = obj != null;
 			if (flag)
 			{

@@ -125,7 +125,7 @@ namespace Tornevex
                 InitView();
                 PopManager.Instance.ShowItemsTip(data.rewards);
                 ItemUtils.AppendItemInfos(data.rewards);
-                EventManager.Instance.Dispatch< object>(EM_Event.EVT_GUILDWAR_PUSH_WAR_VALUE, null);
+                EventManager.Instance.Dispatch(EM_Event.EVT_GUILDWAR_PUSH_WAR_VALUE, null);
             }
         }
     }

@@ -53,7 +53,7 @@ namespace Tornevex
             this.scrollViewAsync = obj.AddComponent<ScrollViewAsync>();
             this.scrollViewAsync.SetCols(1);
             this.scrollViewAsync.SetDatas(Singleton<FashionData>.Instance.GetServerFashionIds());
-            this.scrollViewAsync.SetProfab((UnityEngine.GameObject) GameUtils.LoadObject("UI/Fashion/", "FashionUnit", false));
+            this.scrollViewAsync.SetProfab((UnityEngine.GameObject) GameUtils.LoadObject("UI/Fashion/", "FashionUnit"));
             this.scrollViewAsync.SetHandler(new ScrollViewAsync.Handler(this.SetUnit));
         }
 
@@ -195,7 +195,7 @@ namespace Tornevex
             string weaponM3d = info.weapon_m3d;
             string str3 = Singleton<WeaponData>.Instance.GetWeapon().m3d;
             this._modelRole.SetWeapon(str3);
-            this._modelRole.SetRole(1, m3d, false);
+            this._modelRole.SetRole(1, m3d);
             this._modelRole.SetFashionWeapon(weaponM3d);
         }
 
@@ -263,7 +263,7 @@ namespace Tornevex
             {
                 this.scrollViewAsync.Refresh(data.fashion_id, false);
                 this.ShowFashionTotalAdd();
-                Singleton<PopManager>.Instance.ShowFloatTip(Singleton<LangData>.Instance.Get("client_lang_info_name_Shop_Buy_Succ"), null);
+                Singleton<PopManager>.Instance.ShowFloatTip(Singleton<LangData>.Instance.Get("client_lang_info_name_Shop_Buy_Succ"));
             }
         }
 
@@ -271,7 +271,7 @@ namespace Tornevex
         {
             if (data.ret == 0)
             {
-                Singleton<PopManager>.Instance.ShowFloatTip(Singleton<LangData>.Instance.Get("client_lang_info_name_Operate_Success" ), null);
+                Singleton<PopManager>.Instance.ShowFloatTip(Singleton<LangData>.Instance.Get("client_lang_info_name_Operate_Success" ));
             }
         }
 

@@ -28,7 +28,7 @@ namespace Tornevex
 			this._scrollViewAsync = gameObject.AddComponent<ScrollViewAsync>();
 			this._scrollViewAsync.SetRows(1);
 			this._scrollViewAsync.SetDatas();
-			this._scrollViewAsync.SetProfab((GameObject)GameUtils.LoadObject("UI/Common/", "UnitItemsTip", false));
+			this._scrollViewAsync.SetProfab((GameObject)GameUtils.LoadObject("UI/Common/", "UnitItemsTip"));
 			this._scrollViewAsync.SetHandler(new ScrollViewAsync.Handler(this.SetButtonUnit));
 		}
 

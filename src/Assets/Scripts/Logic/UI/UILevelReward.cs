@@ -33,7 +33,7 @@ namespace Tornevex
 			this._partnerRewards = Singleton<PetData>.Instance.GetLevelRewards();
 			this._familiarRewards = Singleton<AttendantData>.Instance.GetLevelRewards();
 			this._cardRewards = Singleton<CardData>.Instance.GetLevelRewards();
-			GameObject profab = (GameObject)GameUtils.LoadObject("UI/Common/", "UnitCustoms", false);
+			GameObject profab = (GameObject)GameUtils.LoadObject("UI/Common/", "UnitCustoms");
 			GameObject gameObject = base.FindObject("list");
 			this._scrollView = gameObject.AddComponent<ScrollViewAsync>();
 			this._scrollView.SetCols(1);

@@ -189,7 +189,7 @@ namespace Tornevex
 	        scrollViewAsync.SetCols(1);
 	        scrollViewAsync.SetDatas(1, aCount);
 	        
-	        scrollViewAsync.SetProfab(GameUtils.LoadObject<GameObject>("UI/BB/", "BBDetailUnit"));
+	        scrollViewAsync.SetProfab(GameUtils.LoadObject("UI/BB/", "BBDetailUnit"));
 	        scrollViewAsync.SetHandler(this.FillUnitInfo);
         }
          private void RefreshAllUnit()

@@ -126,7 +126,7 @@ namespace Tornevex
                     {
                         continue;
                     }
-                    BigInteger cost = Singleton<EquipData>.Instance.GetLevelUpCost(m.id, 1);
+                    BigInteger cost = Singleton<EquipData>.Instance.GetLevelUpCost(m.id, 1, 0);
                     unit.transform.Find("Button/txtMoney").GetComponent<Text>().text = "-" + BigInteger.FormatNumStr(cost);
                     if (Singleton<MoneyData>.Instance.GetGold() >= cost)
                     {
@@ -444,7 +444,7 @@ namespace Tornevex
             SoundManager.Instance.PlayOneShot("ui_magic_get");
 
             int eId = id;
-            if (Singleton<MoneyData>.Instance.CostGold(Singleton<EquipData>.Instance.GetLevelUpCost(eId, 1)))
+            if (Singleton<MoneyData>.Instance.CostGold(Singleton<EquipData>.Instance.GetLevelUpCost(eId, 1, 0)))
             {
                 int nextLv = Singleton<EquipData>.Instance.GetLv(eId) + Singleton<EquipData>.Instance.sArr[0];
                 Singleton<EquipData>.Instance.SetLv(eId, nextLv);

@@ -34,15 +34,15 @@ namespace Tornevex
 			base.BindListener("Panel_Slogon/Panel_EditSlogon/Btn_CancelSlogon", new Action(this.OnCancelEditSlogon));
 			base.BindListener("Panel_Slogon/Panel_EditSlogon/Btn_SaveSlogon", new Action(this.OnSaveEditSlogon));
 			base.BindListener("Btn_Join", new Action(this.OnBtnJoin));
-			Singleton<EventManager>.Instance.AddListener(this.gameObject, EM_Event.EVT_GUILD_INFO, delegate
+			Singleton<EventManager>.Instance.AddListener(this.gameObject, EM_Event.EVT_GUILD_INFO, delegate(object value)
 			{
 				this.OnRefreshGuildInfo();
 			});
-			Singleton<EventManager>.Instance.AddListener(this.gameObject, EM_Event.EVT_GUILD_DETAIL_UPDATE, delegate
+			Singleton<EventManager>.Instance.AddListener(this.gameObject, EM_Event.EVT_GUILD_DETAIL_UPDATE, delegate(object value)
 			{
 				this.OnRefreshGuildMemberInfos();
 			});
-			Singleton<EventManager>.Instance.AddListener(this.gameObject, EM_Event.EVT_GUILD_POSTION_CHANGE_UPDATE, delegate
+			Singleton<EventManager>.Instance.AddListener(this.gameObject, EM_Event.EVT_GUILD_POSTION_CHANGE_UPDATE, delegate(object value)
 			{
 				this.OnPositionChange();
 			});
@@ -204,8 +204,8 @@ namespace Tornevex
 				this.scrollViewAsync = scrollViewAsync;
 			}
 			this.scrollViewAsync.RemoveAll();
-			this.scrollViewAsync.SetDatas(0, this.guildMemberInfos.Count, false);
-			this.scrollViewAsync.SetProfab(GameUtils.LoadObject("UI/Guild/", "Unit_GuildMember", false));
+			this.scrollViewAsync.SetDatas(0, this.guildMemberInfos.Count);
+			this.scrollViewAsync.SetProfab(GameUtils.LoadObject("UI/Guild/", "Unit_GuildMember"));
 			this.scrollViewAsync.SetHandler(new ScrollViewAsync.Handler(this.SetUnitHandler));
 			this.scrollViewAsync.Sort(false);
 			this.memberCount = this.guildMemberInfos.Count;
@@ -289,7 +289,7 @@ namespace Tornevex
 				string string2 = Singleton<LangData>.Instance.Get("client_lang_info_name_Guild_Quit_Tip_2");
 				@string += string2;
 			}
-			Singleton<PopManager>.Instance.ShowTip(string.Empty, @string, new PopManager.PopCallBack(this.OnTipQuit), null, null, false);
+			Singleton<PopManager>.Instance.ShowTip(string.Empty, @string, new PopManager.PopCallBack(this.OnTipQuit), null);
 		}
 
 		private void OnTipQuit(string result)
@@ -307,7 +307,7 @@ namespace Tornevex
 			Singleton<GuildData>.Instance.ClearTempData();
 			base.CloseSelf();
 			GlobalVar.LayerMenu.PopPanel<UIGuild>();
-			Singleton<GuildData>.Instance.SetLastExitTime(Singleton<TimeUtils>.Instance.serverTime + (long)GameConst_info.GetIntValue("GUILD_JOIN_CD_TIME", null));
+			Singleton<GuildData>.Instance.SetLastExitTime(Singleton<TimeUtils>.Instance.serverTime + GameConst_info.GetIntValue("GUILD_JOIN_CD_TIME", null));
 		}
 
 		private void OnBtnJoinApply()
@@ -325,11 +325,11 @@ namespace Tornevex
 			SoundManager.Instance.PlayOneShot("ui_common_click", 0.5f);
 			Debuger.Log("[OnBtnJoin]", new object[0]);
 			int lastExitTime = Singleton<GuildData>.Instance.GetLastExitTime();
-			if ((long)lastExitTime > Singleton<TimeUtils>.Instance.serverTime)
+			if (lastExitTime > Singleton<TimeUtils>.Instance.serverTime)
 			{
 				string @string = Singleton<LangData>.Instance.Get("client_lang_info_name_Guild_Join_CD_Time");
-				@string = string.Format(@string, GameUtils.ConvertTimeStampToDateTimeString((long)lastExitTime));
-				Singleton<PopManager>.Instance.ShowTip(@string, false);
+				@string = string.Format(@string, GameUtils.ConvertTimeStampToDateTimeString(lastExitTime));
+				Singleton<PopManager>.Instance.ShowTip(@string);
 				return;
 			}
 			if (GlobalVar.Me.levelData.maxLevel < this.curGuildInfo.auto_level)
@@ -355,7 +355,7 @@ namespace Tornevex
 			int intValue = GameConst_info.GetIntValue("GUILD_CALL_NUM", null);
 			int num = intValue - this.curGuildInfo.call_num;
 			@string = string.Format(@string, num);
-			Singleton<PopManager>.Instance.ShowTip(string.Empty, @string, new PopManager.PopCallBack(this.OnTipRecruit), null, null, false);
+			Singleton<PopManager>.Instance.ShowTip(string.Empty, @string, new PopManager.PopCallBack(this.OnTipRecruit), null);
 		}
 
 		private void OnTipRecruit(string result)
@@ -509,7 +509,7 @@ namespace Tornevex
 			{
 				Singleton<PopManager>.Instance.ShowFloatTip(Singleton<LangData>.Instance.Get("client_lang_info_name_Operate_Success"));
 				SoundManager.Instance.PlayOneShot("ui_operate_success", 0.5f);
-				Singleton<GuildData>.Instance.SetLastExitTime(Singleton<TimeUtils>.Instance.serverTime + (long)GameConst_info.GetIntValue("GUILD_JOIN_CD_TIME", null));
+				Singleton<GuildData>.Instance.SetLastExitTime(Singleton<TimeUtils>.Instance.serverTime + GameConst_info.GetIntValue("GUILD_JOIN_CD_TIME", null));
 			}
 		}
 

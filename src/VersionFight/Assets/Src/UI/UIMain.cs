@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Numerics;
 using cs;
 using UnityEngine;
 using UnityEngine.UI;

@@ -240,10 +240,10 @@ namespace Tornevex
             this.SetTextValue("panelAttr/nameAttr6", Singleton<LangData>.Instance.Get("client_lang_info_name_CardAttr_Combat"));
 
             //属性值
-            this.SetTextValue("panelAttr/valueAttr1", Mathf.Floor(Singleton<CardData>.Instance.GetHP(id, curLevel, curTalent, true)));
-            this.SetTextValue("panelAttr/valueAttr2", Mathf.Floor(Singleton<CardData>.Instance.GetAP(id, curLevel, curTalent, true)));
-            this.SetTextValue("panelAttr/valueAttr3", Mathf.Floor(Singleton<CardData>.Instance.GetCrit(id, curLevel, curTalent, true) / 100.0f));
-            this.SetTextValue("panelAttr/valueAttr5", Mathf.Floor(Singleton<CardData>.Instance.GetDodge(id, curLevel, curTalent, true) / 100.0f));
+            this.SetTextValue("panelAttr/valueAttr1", Mathf.Floor((float)Singleton<CardData>.Instance.GetHP(id, curLevel, curTalent, true)));
+            this.SetTextValue("panelAttr/valueAttr2", Mathf.Floor((float)Singleton<CardData>.Instance.GetAP(id, curLevel, curTalent, true)));
+            this.SetTextValue("panelAttr/valueAttr3", Mathf.Floor((float)Singleton<CardData>.Instance.GetCrit(id, curLevel, curTalent, true) / 100.0f));
+            this.SetTextValue("panelAttr/valueAttr5", Mathf.Floor((float)Singleton<CardData>.Instance.GetDodge(id, curLevel, curTalent, true) / 100.0f));
             this.SetTextValue("panelAttr/valueAttr6", Mathf.Floor(Singleton<CardData>.Instance.GetCE(id, curLevel, curTalent, true)));
 
             //神坛信息详情

@@ -121,10 +121,10 @@ namespace Tornevex
             this.SetTextValue("panelAttr/nameAttr6", Singleton<LangData>.Instance.Get("client_lang_info_name_CardAttr_Combat"));
 
             //属性值
-            this.SetTextValue("panelAttr/valueAttr1", Mathf.Floor(Singleton<CardData>.Instance.GetHP(_cardId, level, talent, _isMyCard)));
-            this.SetTextValue("panelAttr/valueAttr2", Mathf.Floor(Singleton<CardData>.Instance.GetAP(_cardId, level, talent, _isMyCard)));
-            this.SetTextValue("panelAttr/valueAttr3", Mathf.Floor(Singleton<CardData>.Instance.GetCrit(_cardId, level, talent, _isMyCard) / 100.0f));
-            this.SetTextValue("panelAttr/valueAttr5", Mathf.Floor(Singleton<CardData>.Instance.GetDodge(_cardId, level, talent, _isMyCard) / 100.0f));
+            this.SetTextValue("panelAttr/valueAttr1", Mathf.Floor((float)Singleton<CardData>.Instance.GetHP(_cardId, level, talent, _isMyCard)));
+            this.SetTextValue("panelAttr/valueAttr2", Mathf.Floor((float)Singleton<CardData>.Instance.GetAP(_cardId, level, talent, _isMyCard)));
+            this.SetTextValue("panelAttr/valueAttr3", Mathf.Floor((float)Singleton<CardData>.Instance.GetCrit(_cardId, level, talent, _isMyCard) / 100.0f));
+            this.SetTextValue("panelAttr/valueAttr5", Mathf.Floor((float)Singleton<CardData>.Instance.GetDodge(_cardId, level, talent, _isMyCard) / 100.0f));
             this.SetTextValue("panelAttr/valueAttr6", Mathf.Floor(Singleton<CardData>.Instance.GetCE(_cardId, level, talent, _isMyCard)));
 
             //神坛信息详情

@@ -225,7 +225,7 @@ namespace Tornevex
             string addtypeStr = string.Empty;
             var info = Pet_info.Get(tmpIndex);
 
-            switch (info.e_add_type)
+            switch ((int)info.e_add_type)
             {
                 case 2:
                     addtypeStr = string.Format(Singleton<LangData>.Instance.Get("client_lang_info_name_BB_Add_Type_2"), 

@@ -31,7 +31,7 @@ namespace Tornevex
             Debuger.Log("[UIOfflineGold OnInit]");
             this.SetTextValue("Image_bg2/txt_num2", BigInteger.FormatNumStr(gold));
             int time = Singleton<OfflineData>.Instance.GetTime();
-            string text = GameUtils.Sec2DHMSShort(time, true);
+            string text = GameUtils.Sec2DHMSShort(time);
             this.SetTextValue("Image_bg1/txt_num", text);
         }
 

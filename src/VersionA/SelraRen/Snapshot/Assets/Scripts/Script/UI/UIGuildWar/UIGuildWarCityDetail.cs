@@ -263,8 +263,8 @@ namespace Tornevex
         private void C2S_GuildWarGo(int teamIndex)
         {
             var teamSimpleInfo = GuildWarData.Instance.GetMyTeamSimpleInfoByIndex(teamIndex);
-            if (teamSimpleInfo.status == (int)cs.GuildWarTeamStatus.GUILD_WAR_TEAM_STATUS_REST
-                || teamSimpleInfo.status == (int)cs.GuildWarTeamStatus.GUILD_WAR_TEAM_STATUS_STAY_CITY)
+            if (teamSimpleInfo.status == (int)global::cs.GuildWarTeamStatus.GUILD_WAR_TEAM_STATUS_REST
+                || teamSimpleInfo.status == (int)global::cs.GuildWarTeamStatus.GUILD_WAR_TEAM_STATUS_STAY_CITY)
             {
             }
             else
