@@ -497,7 +497,7 @@ namespace Tornevex
                 comp.ResumeBossTimer();
                 foreach (var skillUnit in comp._skillUnitComps.Values)
                 {
-                    skillUnit.JudgeState(false);
+                    skillUnit.JudgeState(false, false);
                 }
             }
         }

@@ -97,7 +97,7 @@ namespace Tornevex
 			this.attacker_info = attacker_info;
 			this.defencer_info = defencer_info;
 			this.changePosition = changePosition;
-			StageLoader.GetInstance().LoadStage(level, OnLevelFinishedLoading);
+			StageLoader.GetInstance().LoadStage(level, OnLevelFinishedLoading, false);
 		}
 
 		public PVPRole GetEnemy(PVPRoleAnimation role)

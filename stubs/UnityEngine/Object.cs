@@ -103,6 +103,11 @@ namespace UnityEngine
             return (T)Instantiate((Object)original, parent, worldPositionStays);
         }
 
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            return (T)Instantiate((Object)original, position, rotation);
+        }
+
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (GameObject go in PlayerLoop.AllObjects())

@@ -123,6 +123,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public Shader shader;
+        public Vector2 mainTextureOffset;
 
         public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
 
@@ -130,6 +131,7 @@ namespace UnityEngine
         {
             shader = source.shader;
             name = source.name;
+            mainTextureOffset = source.mainTextureOffset;
             colors = new Dictionary<string, Color>(source.colors);
         }
 

@@ -193,6 +193,8 @@ namespace UnityEngine
             position += relativeTo == Space.World ? translation : rotation * translation;
         }
 
+        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
         public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }

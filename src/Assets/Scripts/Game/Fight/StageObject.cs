@@ -69,7 +69,7 @@ namespace Tornevex
                 loaded = true;
                 fight.OnLevelFinishedLoading();
 
-                SceneManager.SetActiveScene(scene);
+                UnityEngine.SceneManagement.SceneManager.SetActiveScene(scene);
             }
         }
 

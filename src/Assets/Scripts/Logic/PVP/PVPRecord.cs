@@ -138,7 +138,7 @@ namespace Tornevex
                 this._AddRecord(strCard, color);
 
                 string strSkillInfo = string.Empty;
-                foreach(var skillBuff in skill_info.t_buffs)
+                foreach(CardSkillBuff skillBuff in skill_info.t_buffs)
                 {
                     string strAttr = Singleton<LangData>.Instance.Get("client_lang_info_name_PVP_AttrName_" + (int)skillBuff.attrType);
                     if(skillBuff.attrValue > 0)

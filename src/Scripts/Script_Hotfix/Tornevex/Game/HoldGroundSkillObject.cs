@@ -18,7 +18,7 @@ namespace Tornevex
 			this.skill_config = skill_config;
 
 			effect = new c_effect();
-			effect.Init(skill_config.effect, 0, false);
+			effect.Init(skill_config.effect, 0, false, 0f);
 			holdGround.AddGameObject(effect.m_vEffectInst);
 			effect.PlayEffect(position, rotation);
 			GameUtils.ChangeLayersRecursively(effect.m_vEffectInst.transform, holdGround.GetLayer());

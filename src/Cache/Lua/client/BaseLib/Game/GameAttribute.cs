@@ -4,6 +4,15 @@ namespace Tornevex
 {
     public class GameAttribute
     {
+        public const int Hp = 1;
+        public const int Speed = 11;
+        public const int AttackDestance = 12;
+        public const int AttackPerSec = 13;
+        public const int SSRPutOn = 14;
+        public const int SuperSSRPutOn = 15;
+        public const int SSRResistence = 16;
+        public const int SuperSSRResistence = 17;
+
         Dictionary<int, EncryptBigInteger> attrs;
 
         public GameAttribute()
@@ -29,6 +38,11 @@ namespace Tornevex
         public void Set(int attrType, BigInteger value)
         {
             attrs[attrType] = value;
+        }
+
+        public void Set(AttributeType attrType, BigInteger value)
+        {
+            Set((int)attrType, value);
         }
 
         public GameAttribute Add(GameAttribute attr)

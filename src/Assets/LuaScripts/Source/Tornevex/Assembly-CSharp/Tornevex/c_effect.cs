@@ -6,6 +6,11 @@ namespace Tornevex
 	[Hotfix]
 	public class c_effect
 	{
+		public static class STATE_MACHINE
+		{
+			public const int STATE_MACHINE_FINISH = 0;
+		}
+
 		public GameObject m_vEffectInst;
 		public GameObject m_Sample;
 		private Animation m_vAnimation;
