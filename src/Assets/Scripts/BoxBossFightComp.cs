@@ -163,8 +163,8 @@ namespace Tornevex
             Singleton<NetManager>.Instance.Send(request);
 
             if (isKilled){
-                Singleton<StatisticsData>.Instance.AddKilledBoxes();
-                Singleton<TaskData>.Instance.AddKillBoxTimes();
+                Singleton<StatisticsData>.Instance.AddKilledBoxes(1);
+                Singleton<TaskData>.Instance.AddKillBoxTimes(1);
             }
 
             GotoLevelFight();
