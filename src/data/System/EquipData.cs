@@ -24,7 +24,7 @@ namespace Tornevex
 
 		private int sLen = 2;
 
-		private Timer sendT;
+		private System.Timers.Timer sendT;
 		private string[] sendData = new string[]{ "0", "0", "0" };
 
 		public bool isTen;
@@ -675,7 +675,7 @@ namespace Tornevex
 
 			BigInteger baseATK = GetBaseATK(id, finalLv);
 
-			BigInteger addATK = baseATK - ATKArr[id - 1];
+			BigInteger addATK = baseATK - (BigInteger)ATKArr[id - 1];
 
 			return addATK;
 		}

@@ -44,7 +44,7 @@ namespace Tornevex
         /// <param name="result"></param>
         private void SocketCallBack(GameSocket.ConnectResult result)
         {
-            if (result == GameSocket.ConnectResult.CR_OK)
+            if (result == GameSocket.ConnectResult.Success)
             {
                 ConnState = E_CONNECT_STATE.CONNECTED;
 
@@ -90,7 +90,7 @@ namespace Tornevex
 
         private void OnUserReconnect(string result)
         {
-            var stc = SceneManager.GetActiveScene();
+            var stc = UnityEngine.SceneManagement.SceneManager.GetActiveScene();
             if (stc.name == "SceneLogin")
             {
                 
@@ -119,14 +119,14 @@ namespace Tornevex
             Debuger.Log("切换到登录场景!!");
             LeanTween.cancelAll();
             DisConnect();
-            SceneManager.sceneLoaded += OnLevelFinishedLoading;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnLevelFinishedLoading;
             Audior.SetReady(false);
             Singleton<AssetManager>.Instance.LoadSceneAsync("SceneLogin");
         }
 
         void OnLevelFinishedLoading(Scene scene, LoadSceneMode mode)
         {
-            SceneManager.sceneLoaded -= OnLevelFinishedLoading;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnLevelFinishedLoading;
             Audior.SetReady(true);
         }
 

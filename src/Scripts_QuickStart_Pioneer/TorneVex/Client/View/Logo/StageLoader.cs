@@ -114,7 +114,7 @@ namespace Tornevex
 
         private void Start()
         {
-            SceneManager.sceneLoaded += OnLevelFinishedLoading;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnLevelFinishedLoading;
         }
 
         private void LoadingStatus(int status, bool isPVE)

@@ -1,0 +1,10 @@
+namespace Tornevex
+{
+    public enum E_CONNECT_STATE
+    {
+        NONE,
+        CONNECTING,
+        CONNECTED,
+        NOT_CONNECTED,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Tornevex
+{
+    public enum NET_ERRORCODE
+    {
+        OK = 0,
+        SOCKET = 1,
+    }
+}
