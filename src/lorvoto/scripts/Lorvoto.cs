@@ -123,7 +123,7 @@ namespace Lorvoto
             }
         }
 
-        public void SubmitReport(string text,System.Action<string> callback)
+        public void SubmitReport(string text,System.Action<string> callback = null)
         {
             if(this.reportHttp != null)
             {
