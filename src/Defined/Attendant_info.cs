@@ -17,6 +17,11 @@ namespace Tornevex
         {
             return GameConfigManager.Instance.GetConfigByKey<Attendant_info>(id);
         }
+        public static int GetFirstId()
+        {
+            return GameConfigManager.Instance.GetConfigByIndex<Attendant_info>(0).id;
+        }
+
         public override bool assemble()
         {
             return true;

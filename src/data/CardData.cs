@@ -315,7 +315,7 @@ namespace Tornevex
             var card_info = Card_info.Get(id);
             if (card_info.type == 1 && level > 0)
             {
-                return Mathf.Pow(GameConst_info.GetValue("EQUIP_CARD_RATIO"), level) - 1;
+                return Mathf.Pow((float)GameConst_info.GetValue("EQUIP_CARD_RATIO"), level) - 1;
             }
             else
             {

@@ -46,6 +46,13 @@ namespace Tornevex
 
     public class PlayerData : Singleton<PlayerData>
     {
+        public enum ValidCode
+        {
+            OK = 0,
+            TooShort = 1,
+            TooLong = 2,
+        }
+
         EncryptInt shareTimes;
         public int speedCheatTimes = 0;
         public int cheatTimes = 0;      //作弊次数

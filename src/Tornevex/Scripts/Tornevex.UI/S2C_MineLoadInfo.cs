@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ProtoBuf;
 
 namespace cs
@@ -19,6 +20,12 @@ namespace cs
     {
       get { return _oseq;}
       set { _oseq = value;}
+    }
+    private readonly List<MineInfo> _mine_infos = new List<MineInfo>();
+    [ProtoMember(3, Name=@"mine_infos", DataFormat = DataFormat.Default)]
+    public List<MineInfo> mine_infos
+    {
+      get { return _mine_infos;}
     }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

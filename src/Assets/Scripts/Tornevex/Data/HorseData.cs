@@ -140,7 +140,7 @@ namespace Tornevex
         public void SetHorseAdvanceLevel(int value)
         {
             horseAdvanceLevel = value;
-            if (value == 3) Singleton<FashionData>.Instance.Reset();
+            if (value == 3) Singleton<FashionData>.Instance.Reset(null);
 
             EventManager.Instance.Dispatch(EM_Event.EVT_HORSE);
             EventManager.Instance.Dispatch(EM_Event.EVT_DPS);

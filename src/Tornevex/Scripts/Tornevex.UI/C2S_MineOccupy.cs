@@ -1,0 +1,35 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"C2S_MineOccupy")]
+  public class C2S_MineOccupy : IExtensible
+  {
+    private int _oseq;
+    [ProtoMember(1, IsRequired = true, Name=@"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq;}
+      set { _oseq = value;}
+    }
+    private int _tm;
+    [ProtoMember(2, IsRequired = true, Name=@"tm", DataFormat = DataFormat.TwosComplement)]
+    public int tm
+    {
+      get { return _tm;}
+      set { _tm = value;}
+    }
+    private int _mine_id;
+    [ProtoMember(3, IsRequired = true, Name=@"mine_id", DataFormat = DataFormat.TwosComplement)]
+    public int mine_id
+    {
+      get { return _mine_id;}
+      set { _mine_id = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
