@@ -124,9 +124,9 @@ namespace Tornevex
 		public bool CostGold(BigInteger value)
 		{
 			BigInteger gold = this.GetGold();
-			BigInteger value2 = gold + value;
+			BigInteger value2 = gold - value;
 			bool result;
-			if (value2 > 0)
+			if (value2 >= 0)
 			{
 				this.SetGold(value2);
 				result = true;
