@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace Tornevex
 {
-    public delegate NET_ERRORCODE OnPacket(NetPacket packet); // 设置一个接受成功协议数据 NetPacket的 委托方法
+    public delegate void OnPacket(NetPacket packet); // 设置一个接受成功协议数据 NetPacket的 委托方法
 	
     public class NetDecoder
     {

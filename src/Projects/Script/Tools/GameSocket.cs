@@ -46,7 +46,7 @@ namespace Tornevex
 
         public GameSocket()
         {
-            mDecoder = new NetDecoder(OnNewPacket);
+            mDecoder = new NetDecoder(packet => { OnNewPacket(packet); });
         }
 
         public bool Connected
