@@ -8,7 +8,7 @@ namespace Tornevex
     {
         public int version;
         public int resourceVer;
-        public int channel;
+        public string channel;
         public string configKey;
         public string[] remoteConfigs;
         public string shopJson;

@@ -151,7 +151,7 @@ public class UIMain : UIRoot
         
 		string reviewDataStr = string.Empty;
 		reviewDataStr += "channelType=";
-		reviewDataStr += Singleton<AssetManager>.Instance.LoadingConfig.channel;
+		reviewDataStr += (string)Singleton<AssetManager>.Instance.LoadingConfig.channel;
 		reviewDataStr += "&playerId=";
 		reviewDataStr += GlobalVar.Me.id;
 
@@ -200,7 +200,7 @@ public class UIMain : UIRoot
         
 		string reviewDataStr = string.Empty;
 		reviewDataStr += "channelType=";
-		reviewDataStr += Singleton<AssetManager>.Instance.LoadingConfig.channel;
+		reviewDataStr += (string)Singleton<AssetManager>.Instance.LoadingConfig.channel;
 		reviewDataStr += "&playerId=";
 		reviewDataStr += GlobalVar.Me.id;
 

@@ -5,7 +5,7 @@ namespace Tornevex
 	[Serializable]
 	public class HttpProductData
 	{
-		public int channelType;
+		public string channelType;
 
 		public long playerId;
 
