@@ -1,9 +1,9 @@
 namespace Tornevex
 {
-    // 按卡牌职业加成的符文大类 (Fuwen_info.big_type, small_type 为职业)
+    // 符文效果大类 (Fuwen_info.big_type), 小类为卡牌职业 (Card_info.job)
     public enum EM_FuwenTreeSkillEffectType
     {
         PMT_F_BASE_ATTACK = 7,
-        PMT_F_BASE_HP = 8,
+        PMT_F_BASE_HP = 8
     }
 }

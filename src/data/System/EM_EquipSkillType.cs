@@ -1,6 +1,8 @@
 namespace Tornevex
 {
-    // 装备技能图标类型，None 为本装备自身加成
+    /// <summary>
+    /// 法宝技能图标类型,与EM_SkillType相同编号,None为按数值显示的自身加成
+    /// </summary>
     public enum EM_EquipSkillType
     {
         None = 1,

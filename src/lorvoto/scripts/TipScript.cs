@@ -3,20 +3,18 @@ using UnityEngine.UI;
 
 namespace Lorvoto
 {
-    /// <summary>
-    /// 飘字提示，显示一段时间后销毁
-    /// </summary>
+    // 提示条: 显示一段文字, 片刻后自己消失
     public class TipScript : MonoBehaviour
     {
         private const float SHOW_TIME = 2f;
 
         public string text
         {
-            get { return transform.Find("Text").GetComponent<Text>().text; }
-            set { transform.Find("Text").GetComponent<Text>().text = value; }
+            get { return GetComponentInChildren<Text>().text; }
+            set { GetComponentInChildren<Text>().text = value; }
         }
 
-        void Start()
+        private void Start()
         {
             Destroy(gameObject, SHOW_TIME);
         }
