@@ -5,7 +5,7 @@ using admob;
 namespace Tornevex
 {
     /// <summary>
-    /// admob激励视频的封装，回调在下一帧通知
+    /// admob激励视频的封装: 插件事件排队, 在主线程下一帧通知回调
     /// </summary>
     public class AdmobBehaviourScript : MonoBehaviour
     {
@@ -20,18 +20,17 @@ namespace Tornevex
                 GameObject obj = new GameObject("AdmobBehaviourScript");
                 DontDestroyOnLoad(obj);
                 _instance = obj.AddComponent<AdmobBehaviourScript>();
+                Admob.Instance().rewardedVideoEventHandler += _instance.onRewardedVideoEvent;
             }
             return _instance;
         }
 
-        // admob只在移动平台上有广告
         public bool isAdmob_enabled
         {
             get
             {
                 UpdateConfig config = Singleton<AssetManager>.Instance.RemoteConfig;
-                return config != null && config.admob_enable
-                    && (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer);
+                return config != null && config.admob_enable;
             }
         }
 
@@ -47,28 +46,46 @@ namespace Tornevex
 
         public void showVedio1001()
         {
-            UpdateConfig config = Singleton<AssetManager>.Instance.RemoteConfig;
-            showVedio(config != null ? config.admob_rwd_1001 : string.Empty);
+            showVedio(Singleton<AssetManager>.Instance.RemoteConfig.admob_rwd_1001);
         }
 
         public void showVedio1002()
         {
-            UpdateConfig config = Singleton<AssetManager>.Instance.RemoteConfig;
-            showVedio(config != null ? config.admob_rwd_1002 : string.Empty);
+            showVedio(Singleton<AssetManager>.Instance.RemoteConfig.admob_rwd_1002);
         }
 
-        // 没有已加载的视频：通知加载失败
+        // 视频已加载则播放, 否则请求加载
         private void showVedio(string unitId)
         {
-            Debuger.Log("admob no rewarded video loaded:" + unitId);
-            _events.Enqueue(new string[] { AdmobEvent.onAdFailedToLoad, unitId });
+            if (Admob.Instance().isRewardedVideoReady())
+            {
+                Admob.Instance().showRewardedVideo();
+            }
+            else
+            {
+                Admob.Instance().loadRewardedVideo(unitId);
+            }
+        }
+
+        private void onRewardedVideoEvent(string eventName, string msg)
+        {
+            lock (_events)
+            {
+                _events.Enqueue(new string[] { eventName, msg });
+            }
         }
 
         void Update()
         {
-            while (_events.Count > 0)
+            string[][] events;
+            lock (_events)
             {
-                string[] evt = _events.Dequeue();
+                events = _events.ToArray();
+                _events.Clear();
+            }
+            foreach (string[] evt in events)
+            {
+                Debuger.Log("admob " + evt[0] + ":" + evt[1]);
                 if (_rewardCallbacks != null)
                 {
                     _rewardCallbacks(evt[0], evt[1]);
