@@ -48,7 +48,7 @@ namespace Tornevex.Tests
         static Replay Fight(long seed)
         {
             PlayerLoop.Reset();
-            SceneManager.Register(Stage, () =>
+            UnityEngine.SceneManagement.SceneManager.Register(Stage, () =>
             {
                 GameObject stage = new GameObject(Stage);
                 new GameObject("Camera", typeof(Camera)).transform.SetParent(stage.transform, false);
