@@ -735,7 +735,6 @@ namespace Tornevex
                 System.Threading.Thread thisThread = decompress_thread;
                 decompress_thread = null;
                 ThreadEventDispatcher.Instance.AddEvent(completeCallback);
-                thisThread.Abort();
             }));
             decompress_thread.IsBackground = true;
             decompress_thread.Priority = System.Threading.ThreadPriority.Highest;

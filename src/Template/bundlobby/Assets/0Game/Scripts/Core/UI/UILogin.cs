@@ -109,6 +109,7 @@ namespace Tornevex
 				canvasGroup = rootGameObject.AddComponent<CanvasGroup>();
 				canvasGroup.alpha = 0.0f;
 			}
+			StartUp();
         }
 
 		public void OnActiveCallback(){
