@@ -89,7 +89,8 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
         public static string dataPath { get { return AppContext.BaseDirectory; } }
         public static bool isPlaying { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        // The game is its Android build (its SDK calls go to the Java side).
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static string version { get { return "1.0.0"; } }
         public static int targetFrameRate { get; set; } = -1;
