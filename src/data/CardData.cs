@@ -55,6 +55,7 @@ namespace Tornevex
 
         public void Init()
         {
+            _cardConfigs = Singleton<GameConfigManager>.Instance.GetConfigMap<Card_info>();
             _levelRewards = new List<cs.PartnerStatusInfo>();
 
             _cardLevels = new Dictionary<object, EncryptInt>();

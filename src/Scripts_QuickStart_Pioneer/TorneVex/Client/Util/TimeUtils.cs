@@ -52,7 +52,7 @@ namespace Tornevex
             for (int i = 0; i < _timers.Count; ++i)
             {
                 Timer t = _timers[i];
-                long ts = GameUtils.GetTimeStamp();
+                long ts = GameUtils.GetTimeStamp(false);
                 if (ts - t.startTime >= t.interval)
                 {
                     t.Triggle();
@@ -81,7 +81,7 @@ namespace Tornevex
         public Timer SetTimer(GameObject target, double interval, Timer.CallBack cb, bool isLoop = true)
         {
             long timestamp = (long)(interval * 1000);
-            Timer t = new Timer() { startTime = GameUtils.GetTimeStamp(), interval = timestamp, cb = cb, isLoop = isLoop, target = target };
+            Timer t = new Timer() { startTime = GameUtils.GetTimeStamp(false), interval = timestamp, cb = cb, isLoop = isLoop, target = target };
             _timers.Add(t);
             _timers.Sort();
             return t;

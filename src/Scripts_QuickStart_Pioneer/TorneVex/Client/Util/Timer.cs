@@ -23,7 +23,7 @@ namespace Tornevex
             this.target = target;
             this.interval = interval;
             this.cb = cb;
-            startTime = GameUtils.GetTimeStamp();
+            startTime = GameUtils.GetTimeStamp(false);
             this.isLoop = isLoop;
 
         }
@@ -61,7 +61,7 @@ namespace Tornevex
             {
                 if (cb != null)
                 {
-                    long cur = GameUtils.GetTimeStamp();
+                    long cur = GameUtils.GetTimeStamp(false);
                     startTime = cur;
                     ++callTimes;
                     cb(callTimes);
