@@ -110,7 +110,12 @@ namespace UnityEngine
         {
             Component c = GetComponentInternal(type);
             if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            {
                 c = AddComponent(type);
+                // The prefab's data is missing: its serialized arrays are empty (Unity never leaves them null).
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+            }
             return c;
         }
 
