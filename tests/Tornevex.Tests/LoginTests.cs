@@ -57,7 +57,9 @@ namespace Tornevex.Tests
                 server.Start();
                 player.Run("click " + EnterGame);
                 string main = WaitFor(player, screen, "UIRoot/u_top/box_money_top1/Text_gold_num", null);
-                Assert.Equal(new[] { "C2S_Login", "C2S_GetPlayerData", "C2S_SyncTime" }, server.Received.Take(3));
+                string[] received;
+                lock (server.Received) received = server.Received.ToArray();
+                Assert.Equal(new[] { "C2S_Login", "C2S_GetPlayerData", "C2S_SyncTime" }, received.Take(3));
                 Assert.Contains("Text_gold_num \"" + BigInteger.FormatNumStr("125000") + "\"", main);
                 Assert.Contains("Text_diamonds_num \"520\"", main);
                 Assert.Contains("Text_grade \"12\"", main);
