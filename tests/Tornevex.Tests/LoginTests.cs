@@ -10,16 +10,9 @@ using Xunit;
 
 namespace Tornevex.Tests
 {
-    // The engine's player loop and resources are one per process: the tests that drive them run alone.
-    [CollectionDefinition("PlayerLoop", DisableParallelization = true)]
-    public class PlayerLoopCollection
-    {
-    }
-
     // The README's session through the player's own commands, against an in-process server stand-in
     // on free loopback ports: guest login, server list, a refused entry while the server is down, then
     // the main screen with the player of the example data folder.
-    [Collection("PlayerLoop")]
     public class LoginTests
     {
         const string GuestLogin = "RegPanel/btnGuest";
