@@ -54,7 +54,7 @@ namespace StandIn
             server.log.WriteLine(ctx.Request.HttpMethod + " " + path + (answer == null ? " 404" : ""));
             ctx.Response.StatusCode = answer == null ? 404 : 200;
             byte[] bytes = Encoding.UTF8.GetBytes(answer ?? "");
-            ctx.Response.ContentType = path.StartsWith("/lorvoto/") || answer == null || answer.StartsWith("{") ? "application/json; charset=utf-8" : "text/plain; charset=utf-8";
+            ctx.Response.ContentType = (answer ?? "").StartsWith("{") ? "application/json; charset=utf-8" : "text/plain; charset=utf-8";
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
         }
