@@ -93,8 +93,24 @@ namespace UnityEngine
             Attach(c);
             foreach (RequireComponent req in type.GetCustomAttributes<RequireComponent>(true))
                 if (GetComponentInternal(req.type) == null) AddComponent(req.type);
+            if (placeholder && type.Assembly != typeof(GameObject).Assembly) FillMissing(c);
             PlayerLoop.Added(c);
             return c;
+        }
+
+        // The prefab's data is missing: a script on a placeholder gets empty arrays (Unity never leaves
+        // them null) and, for each object of the engine it names, a placeholder child of that name.
+        void FillMissing(Component c)
+        {
+            foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.GetValue(c) != null || f.IsInitOnly) continue;
+                Type t = f.FieldType;
+                if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t == typeof(GameObject)) f.SetValue(c, transform.Find(f.Name).gameObject);
+                else if (typeof(Component).IsAssignableFrom(t) && t.Assembly == typeof(GameObject).Assembly && !t.IsAbstract)
+                    f.SetValue(c, transform.Find(f.Name).GetComponent(t));
+            }
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -110,12 +126,7 @@ namespace UnityEngine
         {
             Component c = GetComponentInternal(type);
             if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-            {
                 c = AddComponent(type);
-                // The prefab's data is missing: its serialized arrays are empty (Unity never leaves them null).
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-                    if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-            }
             return c;
         }
 

@@ -1,9 +1,12 @@
 // Stand-in of the Unity engine (not Unity's code): Resources and assets. A file under the resources
 // folder (Assets/Resources beside the program) loads as a TextAsset; anything else is art that is
-// missing and loads as a blank placeholder of the type asked for.
+// missing and loads as a blank placeholder of the type asked for. A prefab whose scripts a job needs
+// has a plain view beside the data, NAME.prefab: JSON of its "components" (type names), "children"
+// (by name, the same form) and a button's "onClick" (a method of a script above it).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -42,6 +45,7 @@ namespace UnityEngine
             if (!Directory.Exists(dir)) return null;
             foreach (string file in Directory.GetFiles(dir))
             {
+                if (file.EndsWith(".prefab")) continue;
                 if (Path.GetFileNameWithoutExtension(file) == name || Path.GetFileName(file) == name)
                 {
                     return new TextAsset(File.ReadAllBytes(file)) { name = name };
@@ -55,8 +59,11 @@ namespace UnityEngine
             string name = Path.GetFileName(path);
             if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
-                GameObject go = GameObject.Placeholder(name, true);
-                go.AddComponent<RectTransform>();
+                string view = Path.Combine(Folder, path + ".prefab");
+                GameObject go = File.Exists(view)
+                    ? Build(name, JsonDocument.Parse(File.ReadAllText(view)).RootElement, null)
+                    : GameObject.Placeholder(name, true);
+                if (go.GetComponentInternal(typeof(RectTransform)) == null) go.AddComponent<RectTransform>();
                 if (typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
                 return go;
             }
@@ -64,6 +71,30 @@ namespace UnityEngine
             Object asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
             return asset;
+        }
+
+        static GameObject Build(string name, JsonElement node, Transform parent)
+        {
+            GameObject go = GameObject.Placeholder(name, true);
+            go.AddComponent<RectTransform>();
+            if (parent != null) go.transform.SetParent(parent, false);
+            JsonElement e;
+            if (node.TryGetProperty("components", out e))
+                foreach (JsonElement type in e.EnumerateArray()) go.AddComponent(FindType(type.GetString()));
+            if (node.TryGetProperty("onClick", out e)) go.GetComponent<UI.Button>().onClickMethod = e.GetString();
+            if (node.TryGetProperty("children", out e))
+                foreach (JsonProperty child in e.EnumerateObject()) Build(child.Name, child.Value, go.transform);
+            return go;
+        }
+
+        static Type FindType(string name)
+        {
+            foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType(name);
+                if (t != null) return t;
+            }
+            throw new TypeLoadException("no script " + name);
         }
 
         public static void UnloadUnusedAssets() { }

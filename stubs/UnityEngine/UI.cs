@@ -153,13 +153,23 @@ namespace UnityEngine.UI
         public class ButtonClickedEvent : UnityEvent { }
 
         ButtonClickedEvent _onClick = new ButtonClickedEvent();
+        [SerializeField] internal string onClickMethod;
 
         public ButtonClickedEvent onClick { get { return _onClick; } set { _onClick = value; } }
 
-        // A tap: an interactable, active button calls its listeners.
+        // A tap: an interactable, active button calls its listeners, then the prefab's own call (a
+        // method of the first script above it that has one).
         public void Press()
         {
-            if (interactable && isActiveAndEnabled) _onClick.Invoke();
+            if (!interactable || !isActiveAndEnabled) return;
+            _onClick.Invoke();
+            if (onClickMethod == null) return;
+            for (Transform t = transform; t != null; t = t.parent)
+                foreach (MonoBehaviour b in t.GetComponents<MonoBehaviour>())
+                {
+                    System.Reflection.MethodInfo m = PlayerLoop.FindMethod(b.GetType(), onClickMethod);
+                    if (m != null) { m.Invoke(b, null); return; }
+                }
         }
     }
 
