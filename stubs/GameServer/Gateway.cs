@@ -104,14 +104,17 @@ namespace StandIn
         string Lorvoto(string call, NameValueCollection q)
         {
             if (call.StartsWith("verify")) return Json(new { status = 1, paid = false });
-            if (call == "login" || call == "create" || call == "plogin" || call == "pcreate" || call == "guest")
+            if (call == "login" || call == "create" || call == "plogin" || call == "pcreate")
             {
-                string account = q["account"] ?? q["telphone"] ?? "guest_" + (q["rand"] ?? q["device"] ?? "0");
-                string pwd = q["pwd"] ?? Token(account, "guest").Substring(0, 8);
+                // A guest is a create with no account: the device's random id names it.
+                string account = Given(q["account"]) ?? Given(q["telphone"]) ?? "guest_" + (Given(q["rand"]) ?? Given(q["device"]) ?? "0");
+                string pwd = Given(q["pwd"]) ?? Token(account, "guest").Substring(0, 8);
                 return Json(new { status = 0, openId = "o_" + account, binding = true, token = Token(account, pwd), account = account, pwd = pwd });
             }
             return Json(new { status = 0, ad = false });
         }
+
+        static string Given(string v) { return string.IsNullOrEmpty(v) ? null : v; }
 
         static string Token(string account, string pwd)
         {
