@@ -83,8 +83,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
 
-        public bool useGUILayout;
-
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
 
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -95,22 +93,8 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null));
         }
 
-        public void StopCoroutine(Coroutine routine) { PlayerLoop.StopCoroutine(routine); }
-
-        public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutine(this, routine); }
-
         public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
 
         public void Invoke(string methodName, float time) { PlayerLoop.Invoke(this, methodName, time, -1f); }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.Invoke(this, methodName, time, repeatRate); }
-
-        public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
-
-        public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
-
-        public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

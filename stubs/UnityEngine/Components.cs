@@ -21,9 +21,7 @@ namespace UnityEngine
         public Color backgroundColor;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public float farClipPlane = 1000f;
-        public float nearClipPlane = 0.3f;
         public float fieldOfView = 60f;
-        public float depth;
 
         // The first active camera, as the scene's "Main Camera".
         public static Camera main
@@ -63,7 +61,6 @@ namespace UnityEngine
         public bool enabled = true;
         public bool receiveShadows = true;
         public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
-        public int sortingOrder;
         Material[] _materials;
 
         public Material material
@@ -71,8 +68,6 @@ namespace UnityEngine
             get { return materials[0]; }
             set { materials = new[] { value }; }
         }
-
-        public Material sharedMaterial { get { return material; } set { material = value; } }
 
         public Material[] materials
         {
@@ -85,10 +80,7 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public class SkinnedMeshRenderer : Renderer
-    {
-        public Mesh sharedMesh;
-    }
+    public class SkinnedMeshRenderer : Renderer { }
 
     public class SpriteRenderer : Renderer
     {
@@ -131,7 +123,6 @@ namespace UnityEngine
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         AnimationState current;
         public WrapMode wrapMode;
-        public bool playAutomatically = true;
 
         public AnimationState this[string name]
         {
@@ -180,8 +171,6 @@ namespace UnityEngine
         {
             if (current != null && current.name == name) Stop();
         }
-
-        public void Sample() { }
 
         static void Tick()
         {
@@ -308,13 +297,6 @@ namespace UnityEngine
     public sealed class CanvasGroup : Component
     {
         public float alpha = 1f;
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
     }
 
-    public sealed class Canvas : Behaviour
-    {
-        public int sortingOrder;
-        public bool overrideSorting;
-    }
 }

@@ -236,11 +236,6 @@ namespace UnityEngine
             timed.RemoveAll(t => t.owner == (object)owner && (method == null || t.method == method));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return timed.Exists(t => t.owner == (object)owner && t.method == method);
-        }
-
         static void RunTimed()
         {
             foreach (Timed t in timed.ToArray())
@@ -275,12 +270,6 @@ namespace UnityEngine
             if (c == null) return;
             c.done = true;
             coroutines.Remove(c);
-        }
-
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine c in coroutines.ToArray())
-                if (c.owner == (object)owner && c.stack.Count > 0 && c.stack.ToArray()[c.stack.Count - 1] == routine) StopCoroutine(c);
         }
 
         internal static void StopCoroutines(MonoBehaviour owner)
@@ -382,7 +371,6 @@ namespace UnityEngine
     {
         public static float time { get { return PlayerLoop.time; } }
         public static float deltaTime { get { return PlayerLoop.deltaTime; } }
-        public static float unscaledDeltaTime { get { return PlayerLoop.deltaTime; } }
         public static int frameCount { get { return PlayerLoop.frameCount; } }
         public static float realtimeSinceStartup { get { return (float)(DateTime.UtcNow - PlayerLoop.startTime).TotalSeconds; } }
         public static float timeScale = 1f;

@@ -193,7 +193,6 @@ namespace UnityEngine
 
         public Object LoadAsset(string name, Type type) { return Resources.Placeholder(name, type); }
 
-        public void Unload(bool unloadAllLoadedObjects) { }
     }
 
     public class AssetBundleManifest : Object

@@ -87,7 +87,6 @@ namespace UnityEngine
         }
 
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
         public static bool isPlaying { get { return true; } }
         // The game is its Android build (its SDK calls go to the Java side).
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
@@ -109,15 +108,10 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float f ? f : defaultValue; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public static class Screen
@@ -133,7 +127,6 @@ namespace UnityEngine
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
-        public int fingerId;
     }
 
     public enum KeyCode { None = 0, D = 100, G = 103, LeftControl = 306, LeftAlt = 308, Escape = 27 }
@@ -149,7 +142,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
     }
 
     public static class Random
@@ -164,7 +156,6 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
     }
 
     public static class QualitySettings

@@ -14,7 +14,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get { return sceneName; } }
         public bool isLoaded { get { return loaded; } }
-        public bool IsValid() { return sceneName != null; }
     }
 
     public static class SceneManager

@@ -42,10 +42,6 @@ namespace UnityEngine
             list.Insert(Mathf.Clamp(index, 0, list.Count), this);
         }
 
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -105,8 +101,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string path) { return Find(path); }
-
         internal Transform FindExisting(string path)
         {
             Transform t = this;
@@ -121,23 +115,11 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true;
-            return false;
-        }
-
         public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
 
         public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
 
         public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
-
-        public Vector3 localEulerAngles
-        {
-            get { return _localRotation.eulerAngles; }
-            set { _localRotation = Quaternion.Euler(value); }
-        }
 
         public Vector3 position
         {
@@ -276,12 +258,5 @@ namespace UnityEngine
                 anchoredPosition = min + Vector2.Scale(_sizeDelta, pivot);
             }
         }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            if (axis == Axis.Horizontal) _sizeDelta.x = size; else _sizeDelta.y = size;
-        }
-
-        public enum Axis { Horizontal, Vertical }
     }
 }

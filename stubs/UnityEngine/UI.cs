@@ -91,7 +91,6 @@ namespace UnityEngine.UI
             get { return transform as RectTransform ?? gameObject.AddComponent<RectTransform>(); }
         }
 
-        public virtual void SetAllDirty() { }
     }
 
     public abstract class MaskableGraphic : Graphic { }
@@ -100,17 +99,12 @@ namespace UnityEngine.UI
     {
         [SerializeField] string _text = "";
         public int fontSize = 14;
-        public bool supportRichText = true;
-        public TextAnchor alignment;
 
         public virtual string text { get { return _text; } set { _text = value ?? ""; } }
 
         // No font here: a character is half the font size wide.
         public float preferredWidth { get { return _text.Length * fontSize * 0.5f; } }
-        public float preferredHeight { get { return fontSize * (1 + _text.Split('\n').Length - 1) * 1.2f; } }
     }
-
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
     public class Image : MaskableGraphic
     {
@@ -119,11 +113,8 @@ namespace UnityEngine.UI
         [SerializeField] Sprite _sprite;
         public Type type;
         public float fillAmount = 1f;
-        public bool preserveAspect;
 
         public Sprite sprite { get { return _sprite; } set { _sprite = value; } }
-
-        public void SetNativeSize() { }
     }
 
     public class RawImage : MaskableGraphic
@@ -145,7 +136,6 @@ namespace UnityEngine.UI
 
         public bool interactable = true;
         public Transition transition = Transition.ColorTint;
-        public Graphic targetGraphic;
     }
 
     public class Button : Selectable
@@ -180,7 +170,6 @@ namespace UnityEngine.UI
         [SerializeField] bool _isOn;
         public ToggleEvent onValueChanged = new ToggleEvent();
         public ToggleGroup group;
-        public Graphic graphic;
 
         public bool isOn
         {
@@ -217,7 +206,6 @@ namespace UnityEngine.UI
         [SerializeField] string _text = "";
         public SubmitEvent onEndEdit = new SubmitEvent();
         public OnChangeEvent onValueChanged = new OnChangeEvent();
-        public int characterLimit;
 
         public string text
         {
@@ -225,7 +213,6 @@ namespace UnityEngine.UI
             set
             {
                 string v = value ?? "";
-                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
                 if (_text == v) return;
                 _text = v;
                 onValueChanged.Invoke(v);
@@ -240,7 +227,6 @@ namespace UnityEngine.UI
         [SerializeField] float _value;
         public float minValue;
         public float maxValue = 1f;
-        public bool wholeNumbers;
         public RectTransform fillRect;
         public SliderEvent onValueChanged = new SliderEvent();
 
@@ -250,7 +236,6 @@ namespace UnityEngine.UI
             set
             {
                 float v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) v = Mathf.Round(v);
                 if (_value == v) return;
                 _value = v;
                 onValueChanged.Invoke(v);
@@ -258,11 +243,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Scrollbar : Selectable
-    {
-        public float value;
-        public float size;
-    }
+    public class Scrollbar : Selectable { }
 
     public class ScrollRect : UIBehaviour
     {
@@ -275,10 +256,7 @@ namespace UnityEngine.UI
         public bool horizontal = true;
         public bool vertical = true;
         public MovementType movementType = MovementType.Elastic;
-        public Scrollbar verticalScrollbar;
-        public Scrollbar horizontalScrollbar;
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
-        [SerializeField] Vector2 _normalizedPosition = new Vector2(0f, 1f);
 
         // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has.
         protected override void Awake()
@@ -289,26 +267,6 @@ namespace UnityEngine.UI
                 content = transform.Find("Viewport/Content") as RectTransform;
             }
         }
-
-        public Vector2 normalizedPosition
-        {
-            get { return _normalizedPosition; }
-            set { _normalizedPosition = value; onValueChanged.Invoke(value); }
-        }
-
-        public float verticalNormalizedPosition
-        {
-            get { return _normalizedPosition.y; }
-            set { normalizedPosition = new Vector2(_normalizedPosition.x, value); }
-        }
-
-        public float horizontalNormalizedPosition
-        {
-            get { return _normalizedPosition.x; }
-            set { normalizedPosition = new Vector2(value, _normalizedPosition.y); }
-        }
-
-        public void StopMovement() { }
     }
 
     public class Dropdown : Selectable
