@@ -578,7 +578,7 @@ namespace Tornevex
                 int levelUpExp = Singleton<GuildData>.Instance.GetNextEnchantmentExp(level);
                 int totalCurExp = Singleton<GuildData>.Instance.GetTotalCurEnchantmentExp();
                 Debuger.Log("level:" + level + " , level_up_exp:" + levelUpExp);
-                while (totalCurExp > levelUpExp)
+                while (totalCurExp >= levelUpExp)
                 {
                     totalCurExp -= levelUpExp;
                     level = level + 1;
