@@ -20,7 +20,7 @@ namespace TornevexPlayer
 
         public void Run(string line)
         {
-            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = line.Trim().Split(' ', line.TrimStart().StartsWith("type ") ? 3 : 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#")) return;
             try
             {
@@ -79,6 +79,7 @@ namespace TornevexPlayer
         void Click(GameObject go)
         {
             bool done = false;
+            EventSystem.current.currentSelectedGameObject = go;
             foreach (Button b in go.GetComponents<Button>()) { b.Press(); done = true; }
             foreach (Toggle t in go.GetComponents<Toggle>()) { t.isOn = !t.isOn; done = true; }
             foreach (EventTrigger e in go.GetComponents<EventTrigger>())

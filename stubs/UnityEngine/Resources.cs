@@ -1,8 +1,9 @@
 // Stand-in of the Unity engine (not Unity's code): Resources and assets. A file under the resources
 // folder (Assets/Resources beside the program) loads as a TextAsset; anything else is art that is
 // missing and loads as a blank placeholder of the type asked for. A prefab whose scripts a job needs
-// has a plain view beside the data, NAME.prefab: JSON of its "components" (type names), "children"
-// (by name, the same form) and a button's "onClick" (a method of a script above it).
+// has a plain view beside the data, NAME.prefab: JSON of its "components" (type names; "-NAME" for a
+// script the prefab has not), "children" (by name, the same form; null for a child the prefab has
+// not) and a button's "onClick" (a method of a script above it).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,10 +81,14 @@ namespace UnityEngine
             if (parent != null) go.transform.SetParent(parent, false);
             JsonElement e;
             if (node.TryGetProperty("components", out e))
-                foreach (JsonElement type in e.EnumerateArray()) go.AddComponent(FindType(type.GetString()));
+                foreach (JsonElement type in e.EnumerateArray())
+                    if (type.GetString().StartsWith("-")) (go.absent = go.absent ?? new HashSet<string>()).Add(type.GetString().Substring(1));
+                    else go.AddComponent(FindType(type.GetString()));
             if (node.TryGetProperty("onClick", out e)) go.GetComponent<UI.Button>().onClickMethod = e.GetString();
             if (node.TryGetProperty("children", out e))
-                foreach (JsonProperty child in e.EnumerateObject()) Build(child.Name, child.Value, go.transform);
+                foreach (JsonProperty child in e.EnumerateObject())
+                    if (child.Value.ValueKind == JsonValueKind.Null) (go.absent = go.absent ?? new HashSet<string>()).Add(child.Name);
+                    else Build(child.Name, child.Value, go.transform);
             return go;
         }
 

@@ -93,6 +93,7 @@ namespace UnityEngine
                 foreach (Transform c in t.children) if (c.name == part) { next = c; break; }
                 if (next == null)
                 {
+                    if (t.gameObject.absent != null && t.gameObject.absent.Contains(part)) return null;
                     GameObject child = GameObject.Placeholder(part, gameObject.asset);
                     if (this is RectTransform) child.AddComponent<RectTransform>();
                     child.transform.parentTransform = t;
