@@ -198,6 +198,15 @@ namespace cs {
 			set { _ret = value; }
 		}
 
+		private int _oseq = default(int);
+
+		[ProtoMember(2, IsRequired = true, Name = "oseq", DataFormat = ProtoBuf.DataFormat.TwosComplement)]
+
+		public int oseq {
+			get { return _oseq; }
+			set { _oseq = value; }
+		}
+
 		private IExtension extensionObject;
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
