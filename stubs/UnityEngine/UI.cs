@@ -152,6 +152,7 @@ namespace UnityEngine.UI
         public void Press()
         {
             if (!interactable || !isActiveAndEnabled) return;
+            EventSystem.current.currentSelectedGameObject = gameObject;
             _onClick.Invoke();
             if (onClickMethod == null) return;
             for (Transform t = transform; t != null; t = t.parent)
@@ -258,10 +259,10 @@ namespace UnityEngine.UI
         public MovementType movementType = MovementType.Elastic;
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
-        // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has.
+        // A scroll view finds its Viewport/Content children (a placeholder, missing art, makes them).
         protected override void Awake()
         {
-            if (content == null && gameObject.placeholder)
+            if (content == null)
             {
                 viewport = transform.Find("Viewport") as RectTransform;
                 content = transform.Find("Viewport/Content") as RectTransform;
