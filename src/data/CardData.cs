@@ -55,7 +55,15 @@ namespace Tornevex
 
         public void Init()
         {
-            _cardConfigs = Singleton<GameConfigManager>.Instance.GetConfigMap<Card_info>();
+            //碎片(没有技能的卡)不在卡牌列表里
+            _cardConfigs = new Dictionary<object, Card_info>();
+            foreach (var item in Singleton<GameConfigManager>.Instance.GetConfigMap<Card_info>())
+            {
+                if (item.Value.skill_id > 0)
+                {
+                    _cardConfigs[item.Key] = item.Value;
+                }
+            }
             _levelRewards = new List<cs.PartnerStatusInfo>();
 
             _cardLevels = new Dictionary<object, EncryptInt>();
