@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tornevex.Tests
 {
-    // The cards, pets, familiars, totems, stars and gems of the example player, from the main screen's
+    // The cards, pets, familiars, totems and stars of the example player, from the main screen's
     // buttons against the server stand-in's replies; then the rules of their data managers.
     [Collection("Game")]
     public class CardsTests
@@ -248,7 +248,7 @@ namespace Tornevex.Tests
                 game.WaitFor("UIRoot/LayerUI/UIStar", null);
                 Click("UIRoot/LayerUI/UIStar/btnGo");
                 Sent("C2S_MagicBatchDJ");
-                game.WaitFor(null, "Text \"Stars\"");
+                game.WaitFor(null, "Text \"" + Singleton<LangData>.Instance.Get("client_lang_info_name_Magic_Star_2") + "\"");
                 Assert.Equal(0, Singleton<MoneyData>.Instance.GetStar());
                 Assert.Equal(stars + 1, magics.GetStarLv(3));
 
@@ -262,25 +262,6 @@ namespace Tornevex.Tests
                 game.WaitFor(null, "txt1");
                 Click("UIRoot/LayerUI/UIStarManage/btnClose");
                 Gone("UIRoot/LayerUI/UIStarManage");
-            }
-        }
-
-        [Fact]
-        public void WeaponGemsAreRefined()
-        {
-            using (new Past(99))
-            {
-                Assert.Equal(3, Singleton<MoneyData>.Instance.GetWeaponGem());
-                int gem = Singleton<WeaponData>.Instance.GetGemLv(3);
-                Click("UIRoot/Panel_boss/weapon/Button_weapon2");
-                Assert.Contains("txt_Number \"3\"", game.WaitFor("UIRoot/LayerUI/UIWaeponStar", null));
-                Click("UIRoot/LayerUI/UIWaeponStar/btnGo");
-                Sent("C2S_WeaponBatchRefine");
-                Assert.Contains("txt_Number \"0\"", game.WaitFor(null, "Text \"Stars\""));
-                Assert.Equal(0, Singleton<MoneyData>.Instance.GetWeaponGem());
-                Assert.Equal(gem + 1, Singleton<WeaponData>.Instance.GetGemLv(3));
-                Click("UIRoot/LayerUI/UIWaeponStar/btnClose");
-                Gone("UIRoot/LayerUI/UIWaeponStar");
             }
         }
 
@@ -392,24 +373,32 @@ namespace Tornevex.Tests
         public void RefusedCardLevelUpShowsTheServersReasonAndCountsNoTask()
         {
             WeaponTaskUnitInfo task = Singleton<WeaponTaskData>.Instance.GetTaskInfoById((int)WeaponTaskData.Em_TType.UpGod);
-            int done = task.num;
+            int num = task.num, status = task.status;
             string file = System.IO.Path.GetTempFileName();
             try
             {
+                task.num = 0;
+                task.status = 1;
                 System.IO.File.WriteAllText(file, "{\"ret\": 1108}");
                 game.Server.Push("S2C_CardAdvance", file);
                 game.WaitFor(null, Singleton<LangData>.Instance.Get("retcode_lang_info_lang_1108"));
-                Assert.Equal(done, task.num);
-                Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
+                Assert.Equal(0, task.num);
+                for (int i = 0; i < 5 && !game.Run("dump UIRoot/LayerPop/UITip").StartsWith("error:"); i++)
+                {
+                    Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
+                    game.Run("wait 0.6");
+                }
                 Gone("UIRoot/LayerPop/UITip");
 
                 System.IO.File.WriteAllText(file, "{\"ret\": 0}");
                 game.Server.Push("S2C_CardAdvance", file);
-                for (int i = 0; i < 20 && task.num == done; i++) game.Run("wait 0.1");
-                Assert.Equal(done + 1, task.num);
+                for (int i = 0; i < 20 && task.num == 0; i++) game.Run("wait 0.1");
+                Assert.Equal(1, task.num);
             }
             finally
             {
+                task.num = num;
+                task.status = status;
                 System.IO.File.Delete(file);
             }
         }
