@@ -100,7 +100,13 @@ namespace UnityEngine
     {
         Mesh _mesh;
 
-        public Mesh mesh { get { return _mesh ?? (_mesh = new Mesh()); } set { _mesh = value; } }
+        // On missing art (a placeholder) the mesh is Unity's built-in plane, 10 x 10 units: a stage's
+        // Plane that heroes walk on (a zero-sized one left HeroObject.Patrol looking for a new spot forever).
+        public Mesh mesh
+        {
+            get { return _mesh ?? (_mesh = new Mesh { bounds = gameObject.placeholder ? new Bounds(Vector3.zero, new Vector3(10, 0, 10)) : new Bounds() }); }
+            set { _mesh = value; }
+        }
     }
 
     public class TrackedReference
