@@ -326,5 +326,153 @@ namespace Tornevex.Tests
             Click(Rank + "btnClose");
             Gone("UIRoot/LayerUI/UIRank");
         }
+        // The rules under those screens, straight through the game's classes; what a test changes of the
+        // session's player is put back.
+
+        [Fact]
+        public void MinesArePagedFiveToAZoneAndProduceByTheirLevel()
+        {
+            MineData mines = Singleton<MineData>.Instance;
+            Assert.Equal(6, mines.GetMineIdByZonePos(2, 1));
+            Assert.Equal(15, mines.GetMineIdByZonePos(3, 5));
+            Assert.Equal(new[] { 1, 1, 2, 2, 3 }, new[] { 1, 5, 6, 10, 11 }.Select(mines.GetMineZoneById));
+            Assert.Equal(5, mines.GetMineProduct(14));
+            Assert.Null(mines.GetMineInfoById(99));
+            Assert.Equal(0, mines.GetMineProduct(0));
+        }
+
+        [Fact]
+        public void MineTimesStopAtZeroAndABerylSaleNeedsBeryl()
+        {
+            MineDataInfo me = GlobalVar.Me.mineData;
+            MoneyData money = Singleton<MoneyData>.Instance;
+            int attacks = me.attNum, occupations = me.occNum, beryl = money.GetBeryl(), sell = Count("C2S_MineBerylSell");
+            try
+            {
+                me.attNum = 1;
+                me.occNum = 0;
+                Singleton<MineData>.Instance.CostLeftAttackTimes();
+                Singleton<MineData>.Instance.CostLeftAttackTimes();
+                Assert.Equal(0, me.attNum);
+                Assert.False(Singleton<MineData>.Instance.CostLeftOwnTimes());
+
+                money.SetBeryl(10);
+                bool sold = false;
+                Singleton<MineData>.Instance.ExChangeBeryl(11, m => sold = true);
+                Singleton<MineData>.Instance.ExChangeBeryl(0, m => sold = true);
+                Assert.False(sold);
+                Assert.Equal(10, money.GetBeryl());
+                game.Run("wait 0.5");
+                Assert.Equal(sell, Count("C2S_MineBerylSell"));
+            }
+            finally
+            {
+                me.attNum = attacks;
+                me.occNum = occupations;
+                money.SetBeryl(beryl);
+            }
+        }
+
+        [Fact]
+        public void ArenaResetIsRefusedWithoutDiamondsAndTheRewardNeedsARankRow()
+        {
+            ArenaData arena = Singleton<ArenaData>.Instance;
+            MoneyData money = Singleton<MoneyData>.Instance;
+            ArenaDataInfo me = GlobalVar.Me.arenaData;
+            int diamonds = money.GetMoney(), resets = me.reset, times = me.pkNum, old = me.oldRank, reward = me.reward;
+            int sent = Count("C2S_ArenaResetTimes");
+            try
+            {
+                money.SetMoney(49);
+                bool done = false;
+                arena.ResetTimes(() => done = true);
+                Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
+                game.Run("wait 0.5");
+                Assert.False(done);
+                Assert.Equal(resets, arena.GetBuyTimes());
+                Assert.Equal(sent, Count("C2S_ArenaResetTimes"));
+
+                money.SetMoney(50);
+                arena.ResetTimes(() => done = true);
+                Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
+                Sent("C2S_ArenaResetTimes", sent + 1);
+                Assert.True(done);
+                Assert.Equal(times + 5, arena.fightTimes);
+                Assert.Equal(0, money.GetMoney());
+
+                me.reset = 0;
+                Assert.False(arena.CostBuyTimes());
+                me.oldRank = 18;
+                arena.SetRewardState(true);
+                Assert.True(arena.IsCanGetReward());
+                arena.SetRewardState(false);
+                Assert.False(arena.IsCanGetReward());
+                arena.SetRewardState(true);
+                me.oldRank = 0;
+                Assert.False(arena.IsCanGetReward());
+            }
+            finally
+            {
+                money.SetMoney(diamonds);
+                me.reset = resets;
+                me.pkNum = times;
+                me.oldRank = old;
+                me.reward = reward;
+            }
+        }
+
+        [Fact]
+        public void AltarsOpenByTheHighestLevelAndTheirOutputIsCapped()
+        {
+            SMData altars = Singleton<SMData>.Instance;
+            StatisticsDataInfo stats = GlobalVar.Me.statisticsData;
+            int max = stats.maxLevel;
+            try
+            {
+                stats.maxLevel = 20;
+                Singleton<StatisticsData>.Instance.Init();
+                Assert.True(altars.IsOpen(EM_AltarType.GOLD_TYPE));
+                Assert.False(altars.IsOpen(EM_AltarType.SOUL_TYPE));
+                Assert.Equal("0%", GameUtils.Number2Percent(altars.GetAddRatio(EM_AltarType.SOUL_TYPE, 5)));
+                // ratio 11000/10000 at level 1; past the last level the last one counts
+                Assert.Equal("10%", GameUtils.Number2Percent(altars.GetAddRatio(EM_AltarType.GOLD_TYPE, 1)));
+                Assert.Equal(altars.GetAddRatio(EM_AltarType.GOLD_TYPE, 10).ToString(), altars.GetAddRatio(EM_AltarType.GOLD_TYPE, 99).ToString());
+            }
+            finally
+            {
+                stats.maxLevel = max;
+                Singleton<StatisticsData>.Instance.Init();
+            }
+            AltarInfo gold = GlobalVar.Me.altarData.gold;
+            Assert.Equal(gold.maxNum, altars.GetAtarStoneNum(EM_AltarType.GOLD_TYPE));
+            Assert.True(altars.IsCardInOtherTeam(EM_AltarType.SOUL_TYPE, gold.cardList[0]));
+            Assert.False(altars.IsCardInOtherTeam(EM_AltarType.GOLD_TYPE, gold.cardList[0]));
+        }
+
+        [Fact]
+        public void AltarRaidCountsOnlyWhenTheServerTookItAndExpOnlyWhenWon()
+        {
+            AltarDataInfo me = GlobalVar.Me.altarData;
+            int raids = me.robNum;
+            long exp = me.soul.exp;
+            AltarHandler handler = new AltarHandler();
+            try
+            {
+                handler.on_S2C_AltarRob(new S2C_AltarRob { ret = 1, em_altarType = 2, win = 1, num = 40 });
+                Assert.Equal(raids, me.robNum);
+                Assert.Equal(exp, me.soul.exp);
+                handler.on_S2C_AltarRob(new S2C_AltarRob { ret = 0, em_altarType = 2, win = 2, num = 40 });
+                Assert.Equal(raids - 1, me.robNum);
+                Assert.Equal(exp, me.soul.exp);
+                handler.on_S2C_AltarRob(new S2C_AltarRob { ret = 0, em_altarType = 2, win = 1, num = 40 });
+                Assert.Equal(raids - 2, me.robNum);
+                Assert.Equal(exp + 40, me.soul.exp);
+            }
+            finally
+            {
+                me.robNum = raids;
+                me.soul.exp = exp;
+            }
+        }
     }
 }
