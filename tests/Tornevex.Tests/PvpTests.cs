@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using cs;
@@ -10,7 +12,7 @@ namespace Tornevex.Tests
     // screen against the server stand-in's replies (a fight comes as the pushed S2C_CardFightReplay and
     // is replayed by PVPFight); then the rules of their data managers and handlers.
     [Collection("Game")]
-    public class PvpTests
+    public class PvpTests : IDisposable
     {
         const string Activity = "UIRoot/LayerUI/UIActivity/";
         const string Arena = "UIRoot/LayerUI/UIArena/";
@@ -21,7 +23,24 @@ namespace Tornevex.Tests
 
         readonly GameSession game;
 
-        public PvpTests(GameSession game) { this.game = game; }
+        // Arena fights and shopping, altar exp and raids, mine occupations advance the weapon tasks: each
+        // test puts them back, as the other areas' tests find them.
+        readonly List<Tuple<WeaponTaskUnitInfo, int, int>> tasks;
+
+        public PvpTests(GameSession game)
+        {
+            this.game = game;
+            tasks = GlobalVar.Me.weaponTaskData.weapon_task_infos.Select(t => Tuple.Create(t, t.num, t.status)).ToList();
+        }
+
+        public void Dispose()
+        {
+            foreach (var t in tasks)
+            {
+                t.Item1.num = t.Item2;
+                t.Item1.status = t.Item3;
+            }
+        }
 
         string Click(string path) { return game.Run("click " + path); }
 
