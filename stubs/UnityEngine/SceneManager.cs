@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine (not Unity's code): scenes. A scene is whatever the builder that the
-// player registered for its name makes; an unknown name (a battle stage) loads empty.
+// player registered for its name makes; an unknown name (a battle stage: art that is missing) loads
+// as one blank placeholder root object of that name.
 using System;
 using System.Collections.Generic;
 
@@ -93,7 +94,11 @@ namespace UnityEngine.SceneManagement
                 loaded.Add(load.Key);
                 Action build;
                 loadingScene = load.Key;
-                try { if (builders.TryGetValue(load.Key, out build)) build(); }
+                try
+                {
+                    if (builders.TryGetValue(load.Key, out build)) build();
+                    else GameObject.Placeholder(load.Key, false);
+                }
                 finally { loadingScene = null; }
                 if (op != null) { operations.Remove(load.Key); op.Finish(); }
                 if (sceneLoaded != null) sceneLoaded(GetSceneByName(load.Key), load.Value);

@@ -244,6 +244,12 @@ namespace UnityEngine.UI
         public RectTransform fillRect;
         public SliderEvent onValueChanged = new SliderEvent();
 
+        // A placeholder (missing art) gets the Fill Area/Fill child that a slider prefab has.
+        protected override void Awake()
+        {
+            if (fillRect == null && gameObject.placeholder) fillRect = transform.Find("Fill Area/Fill") as RectTransform;
+        }
+
         public float value
         {
             get { return _value; }
