@@ -13,6 +13,7 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool keep;
         internal bool placeholder;
+        internal bool viewed;
         internal bool asset;
         internal string sceneName;
         private Transform _transform;
@@ -125,7 +126,8 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component c = GetComponentInternal(type);
-            if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract
+                && !(viewed && type.Assembly != typeof(GameObject).Assembly))
                 c = AddComponent(type);
             return c;
         }
@@ -251,6 +253,7 @@ namespace UnityEngine
         {
             GameObject clone = new GameObject(name, true);
             clone.placeholder = placeholder;
+            clone.viewed = viewed;
             clone.layer = layer;
             clone.tag = tag;
             clone.activeSelfValue = activeSelfValue;

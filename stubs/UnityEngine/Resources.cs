@@ -1,8 +1,10 @@
 // Stand-in of the Unity engine (not Unity's code): Resources and assets. A file under the resources
 // folder (Assets/Resources beside the program) loads as a TextAsset; anything else is art that is
 // missing and loads as a blank placeholder of the type asked for. A prefab whose scripts a job needs
-// has a plain view beside the data, NAME.prefab: JSON of its "components" (type names), "children"
-// (by name, the same form) and a button's "onClick" (a method of a script above it).
+// has a plain view beside the data, NAME.prefab: JSON of its "components" (type names, or objects of a
+// "type" and the script's serialized values: numbers, enum names, arrays, objects by field, a GameObject
+// as the name of a blank art asset), "children" (by name, the same form) and a button's "onClick" (a
+// method of a script above it). The game's scripts of an object of the view are the ones it lists.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -76,15 +78,50 @@ namespace UnityEngine
         static GameObject Build(string name, JsonElement node, Transform parent)
         {
             GameObject go = GameObject.Placeholder(name, true);
+            go.viewed = true;
             go.AddComponent<RectTransform>();
             if (parent != null) go.transform.SetParent(parent, false);
             JsonElement e;
             if (node.TryGetProperty("components", out e))
-                foreach (JsonElement type in e.EnumerateArray()) go.AddComponent(FindType(type.GetString()));
+                foreach (JsonElement type in e.EnumerateArray())
+                {
+                    if (type.ValueKind == JsonValueKind.String) go.AddComponent(FindType(type.GetString()));
+                    else Fill(go.AddComponent(FindType(type.GetProperty("type").GetString())), type);
+                }
             if (node.TryGetProperty("onClick", out e)) go.GetComponent<UI.Button>().onClickMethod = e.GetString();
             if (node.TryGetProperty("children", out e))
                 foreach (JsonProperty child in e.EnumerateObject()) Build(child.Name, child.Value, go.transform);
             return go;
+        }
+
+        static void Fill(object target, JsonElement values)
+        {
+            const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            foreach (JsonProperty p in values.EnumerateObject())
+            {
+                if (p.Name == "type") continue;
+                System.Reflection.FieldInfo f = target.GetType().GetField(p.Name, all);
+                f.SetValue(target, Value(p.Value, f.FieldType));
+            }
+        }
+
+        static object Value(JsonElement v, Type t)
+        {
+            if (t == typeof(GameObject)) return GameObject.Placeholder(v.GetString(), true);
+            if (t.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(t, v.GetString()) : Enum.ToObject(t, v.GetInt32());
+            if (t == typeof(string)) return v.GetString();
+            if (t == typeof(bool)) return v.GetBoolean();
+            if (t.IsPrimitive) return Convert.ChangeType(v.GetDouble(), t);
+            if (t.IsArray)
+            {
+                Array a = Array.CreateInstance(t.GetElementType(), v.GetArrayLength());
+                int i = 0;
+                foreach (JsonElement e in v.EnumerateArray()) a.SetValue(Value(e, t.GetElementType()), i++);
+                return a;
+            }
+            object o = Activator.CreateInstance(t, true);
+            Fill(o, v);
+            return o;
         }
 
         static Type FindType(string name)
