@@ -1,6 +1,7 @@
 // The typed commands that stand in for the touch screen: click PATH, type PATH TEXT, wait SECONDS,
-// dump [PATH], quit. A PATH names objects from a scene root down ("UIRoot/btnEnterGame"); an error
-// in a command is printed and the player goes on.
+// dump [PATH], quit. A PATH names objects from a scene root down ("UIRoot/btnEnterGame"; for click and
+// dump it is the rest of the line, as names may hold spaces); an error in a command is printed and the
+// player goes on.
 using System;
 using System.Globalization;
 using System.IO;
@@ -26,11 +27,11 @@ namespace TornevexPlayer
             {
                 switch (words[0])
                 {
-                    case "click": Click(Find(Arg(words, 1))); break;
+                    case "click": Click(Find(line.Trim().Substring(5).Trim())); break;
                     case "type": TypeText(Find(Arg(words, 1)), words.Length > 2 ? words[2] : ""); break;
                     case "wait": PlayerLoop.Run(float.Parse(Arg(words, 1), CultureInfo.InvariantCulture)); break;
                     case "dump":
-                        if (words.Length > 1) Dump(Find(words[1]).transform, 0);
+                        if (words.Length > 1) Dump(Find(line.Trim().Substring(4).Trim()).transform, 0);
                         else foreach (GameObject root in PlayerLoop.Roots()) if (root.activeSelf) Dump(root.transform, 0);
                         break;
                     case "quit": Quit = true; break;
@@ -79,6 +80,7 @@ namespace TornevexPlayer
         void Click(GameObject go)
         {
             bool done = false;
+            EventSystem.current.currentSelectedGameObject = go;
             foreach (Button b in go.GetComponents<Button>()) { b.Press(); done = true; }
             foreach (Toggle t in go.GetComponents<Toggle>()) { t.isOn = !t.isOn; done = true; }
             foreach (EventTrigger e in go.GetComponents<EventTrigger>())
