@@ -48,6 +48,13 @@ public class OfflineData : Singleton<OfflineData>
 
 	public void C2S_OfflineGoldShow(long time)
 	{
+		C2S_OfflineGoldShow value = new C2S_OfflineGoldShow
+		{
+			oseq = Singleton<NetManager>.Instance.oseq,
+			tm = Singleton<NetManager>.Instance.time,
+			off_time = (int)time
+		};
+		Singleton<NetManager>.Instance.Send(value);
 	}
 
 	public void OnReborn()
