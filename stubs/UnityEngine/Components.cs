@@ -123,7 +123,7 @@ namespace UnityEngine
     }
 
     // Clips are art that is missing: a state is made for each name the game plays, one second long,
-    // and its time runs on the player loop.
+    // and its time runs on the player loop; a clip played once stops at its end with its time back at 0.
     public class Animation : Behaviour, IEngineComponent, System.Collections.IEnumerable
     {
         static readonly List<Animation> playing = new List<Animation>();
@@ -194,6 +194,7 @@ namespace UnityEngine
                 WrapMode mode = s.wrapMode == WrapMode.Default ? a.wrapMode : s.wrapMode;
                 if (s.time >= s.length && mode != WrapMode.Loop && mode != WrapMode.PingPong && mode != WrapMode.ClampForever)
                 {
+                    s.time = 0f;
                     s.enabled = false;
                     playing.Remove(a);
                 }

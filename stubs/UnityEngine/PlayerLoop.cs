@@ -1,7 +1,8 @@
 // Stand-in of the Unity engine (not Unity's code): the headless player loop. It keeps the scene's
 // objects and runs the MonoBehaviour messages (Awake, OnEnable, Start, Update, LateUpdate,
 // OnDisable, OnDestroy), coroutines, Invoke and delayed calls, one frame per Frame() call.
-// player/ and the tests drive it: Frame(), Run(seconds), Reset().
+// player/ and the tests drive it: Frame(), Run(seconds), Reset(). Time runs on the real clock, a
+// frame's step at most maximumDeltaTime as in Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static readonly object sync = new object();
         internal static DateTime startTime = DateTime.UtcNow;
-        internal static float time, deltaTime;
+        internal static float time, deltaTime, lastFrame;
         internal static int frameCount;
 
         class Timed
@@ -48,8 +49,9 @@ namespace UnityEngine
             lock (sync)
             {
                 float now = (float)(DateTime.UtcNow - startTime).TotalSeconds;
-                deltaTime = frameCount == 0 ? 0f : Math.Max(0f, now - time);
-                time = now;
+                deltaTime = frameCount == 0 ? 0f : Math.Min(Math.Max(0f, now - lastFrame), Time.maximumDeltaTime);
+                lastFrame = now;
+                time += deltaTime;
                 frameCount++;
                 SceneManagement.SceneManager.RunPendingLoads();
                 MonoBehaviour[] snapshot = behaviours.ToArray();
@@ -386,5 +388,6 @@ namespace UnityEngine
         public static int frameCount { get { return PlayerLoop.frameCount; } }
         public static float realtimeSinceStartup { get { return (float)(DateTime.UtcNow - PlayerLoop.startTime).TotalSeconds; } }
         public static float timeScale = 1f;
+        public static float maximumDeltaTime = 1f / 3f;
     }
 }
