@@ -22,7 +22,7 @@ namespace Tornevex.Tests
         void Until(Func<bool> condition, int seconds, string what)
         {
             for (int i = 0; i < seconds * 2 && !condition(); i++) game.Run("wait 0.5");
-            Assert.True(condition(), what + "\n" + game.Run("dump " + Boss)));
+            Assert.True(condition(), what + "\n" + game.Run("dump " + Boss));
         }
 
         // A boss level waits for the drop it asked for: the stand-in answers the one level of its file,
