@@ -1,6 +1,7 @@
 // The typed commands that stand in for the touch screen: click PATH, type PATH TEXT, wait SECONDS,
-// dump [PATH], quit. A PATH names objects from a scene root down ("UIRoot/btnEnterGame"); an error
-// in a command is printed and the player goes on.
+// dump [PATH], quit. A PATH names objects from a scene root down ("UIRoot/btnEnterGame"; for click and
+// dump it is the rest of the line, as names may hold spaces); an error in a command is printed and the
+// player goes on.
 using System;
 using System.Globalization;
 using System.IO;

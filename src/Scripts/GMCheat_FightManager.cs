@@ -340,7 +340,7 @@ namespace Tornevex
                 fightComp.Init(engine, _fightUI, _skillUI);
 
                 // 这里添加挂机UI
-                TimeUtils.Instance.SetTimer(GlobalVar.CurrentRoot.rootGameObject, 0.1f, AddUIAutoing);
+                TimeUtils.Instance.SetTimer(GlobalVar.CurrentRoot.rootGameObject, 0.1f, AddUIAutoing, false);
             }
 
             GlobalVar.LayerUI.PopAllPanel();

@@ -1,7 +1,8 @@
 // Stand-in of the Tornevex game server (not its code): TCP on 127.0.0.1 in the game's wire format
 // (big-endian int32 length, seq, cs.ID, protobuf body with the game's byte swap), read and written
-// with the game's own NetDecoder and NetManager.Serialize. Each C2S_X is answered with S2C_X (oseq
-// copied), filled from S2C_X.json in the data folder, else empty. It holds no game rules.
+// with the game's own NetDecoder and NetManager.Serialize. Each C2S_X is answered with S2C_X, filled
+// from S2C_X.json in the data folder, else empty; oseq and the request's other fields that the reply has
+// too (an id, a level) are copied, unless the file gives them. It holds no game rules.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
@@ -154,9 +155,15 @@ namespace StandIn
                     server.log.WriteLine(name + " (no " + reply + ")");
                     return;
                 }
-                PropertyInfo inSeq = packet.Data.GetType().GetProperty("oseq");
-                PropertyInfo outSeq = msg.GetType().GetProperty("oseq");
-                if (inSeq != null && outSeq != null) outSeq.SetValue(msg, inSeq.GetValue(packet.Data));
+                // the request's fields that the reply has too (oseq, an id, a level) come back, unless its file gives them
+                string file = Path.Combine(server.DataFolder, reply + ".json");
+                string given = File.Exists(file) ? File.ReadAllText(file) : "";
+                foreach (PropertyInfo p in msg.GetType().GetProperties())
+                {
+                    PropertyInfo q = packet.Data.GetType().GetProperty(p.Name);
+                    if (q != null && p.CanWrite && q.PropertyType == p.PropertyType && (p.Name == "oseq" || !given.Contains("\"" + p.Name + "\"")))
+                        p.SetValue(msg, q.GetValue(packet.Data));
+                }
                 Send(msg, packet.Seq);
                 server.log.WriteLine(name + " -> " + reply);
             }

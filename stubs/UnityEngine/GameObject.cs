@@ -13,7 +13,7 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool keep;
         internal bool placeholder;
-        internal HashSet<string> absent;   // what a prefab view says the prefab has not: children, scripts
+        internal HashSet<string> absent;   // set on an object of a prefab view: the children and engine parts it has not
         internal bool asset;
         internal string sceneName;
         private Transform _transform;
@@ -127,7 +127,7 @@ namespace UnityEngine
         {
             Component c = GetComponentInternal(type);
             if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract
-                && (absent == null || !absent.Contains(type.FullName)))
+                && (absent == null || type.Assembly == typeof(GameObject).Assembly && !absent.Contains(type.FullName)))
                 c = AddComponent(type);
             return c;
         }

@@ -17,6 +17,7 @@ namespace Tornevex.Tests
         public const string GuestLogin = "LorvotoCanvas(Clone)/container/RegPanel(Clone)/btnGuest";
         public const string EnterGame = "UIRoot/btnEnterGame";
         public const string MainScreen = "UIRoot/u_top/box_money_top1/Text_gold_num";
+        public const string EquipMenu = "UIRoot/LayerMenu/UIEquip";
 
         public readonly GameServer Server;
         public readonly Gateway Gateway;
@@ -46,6 +47,8 @@ namespace Tornevex.Tests
             if (!enter) return;
             Run("click " + EnterGame);
             WaitFor(MainScreen, null);
+            // the main screen adds its equip menu a moment later, closing any menu opened before it
+            WaitFor(EquipMenu, null);
         }
 
         // What a typed command prints.
@@ -79,6 +82,8 @@ namespace Tornevex.Tests
         public void Dispose()
         {
             Resources.Folder = shipped;
+            // the session ends as a dropped connection: the next one waits for none of its requests
+            Singleton<NetManager>.Instance.OnMessageTimeout();
             Gateway.Dispose();
             Server.Dispose();
             PlayerLoop.Reset();

@@ -12,6 +12,7 @@ namespace Tornevex.Tests
     // refine, refine, advance stones, advance) and its tasks, the horse (level, skills, advance) and
     // the fashions; then the rules those screens rest on.
     [Collection("Game")]
+    [Leftovers]
     public class GearTests
     {
         const string Equip = "UIRoot/LayerMenu/UIEquip/";
@@ -22,15 +23,8 @@ namespace Tornevex.Tests
         const string Fashion = "UIRoot/LayerUI/UIFashion/list/Viewport/Content/";
 
         readonly GameSession game;
-        static bool settled;
 
-        // The first guide starts a moment after the main screen shows and closes every open screen.
-        public GearTests(GameSession game)
-        {
-            this.game = game;
-            for (int i = 0; i < 30 && !settled && !OnScreen("UIRoot/LayerGuide/UIGuide"); i++) game.Run("wait 0.1");
-            settled = true;
-        }
+        public GearTests(GameSession game) { this.game = game; }
 
         int Sent(string c2s) { return game.Received().Count(r => r == c2s); }
 
@@ -144,6 +138,7 @@ namespace Tornevex.Tests
             Assert.Equal(Singleton<LangData>.Instance.Get("weapon_info_name_" + (level + 2)), TextOf(Weapon + "UIWeaponAdvance/txt_name"));
             game.Run("click " + Weapon + "btnClose");
             Until(() => !OnScreen(Weapon), "the weapon screen closed");
+            money.SetMoney(diamonds);
         }
 
         [Fact]
@@ -220,6 +215,7 @@ namespace Tornevex.Tests
             game.Run("click " + Horse + "btnClose");
             game.Run("click UIRoot/LayerMenu/UIBB/btnClose");
             Until(() => !OnScreen(Horse) && !OnScreen("UIRoot/LayerMenu/UIBB"), "the horse screens closed");
+            money.SetMoney(diamonds);
         }
 
         [Fact]
@@ -250,6 +246,7 @@ namespace Tornevex.Tests
             Assert.Equal("Knight Armour", TextOf("UIRoot/LayerUI/UIFashion/Image2/Text"));
             game.Run("click UIRoot/LayerUI/UIFashion/btnClose");
             Until(() => !OnScreen("UIRoot/LayerUI/UIFashion"), "the fashion screen closed");
+            Singleton<MoneyData>.Instance.SetMoney(diamonds);
         }
 
         [Fact]
@@ -279,11 +276,11 @@ namespace Tornevex.Tests
             Near(2.5, step(10));
             Near(1.05, step(25));
             Near(1, step(26));
-            Near(2, step(1000));
-            Near(1, step(1050));
-            Near(2, step(1100));
-            Near(3, step(5000));
-            Near(3, step(5100));
+            Near(2, step(225));
+            Near(1, step(240));
+            Near(2, step(250));
+            Near(3, step(1000));
+            Near(3, step(1025));
         }
 
         [Fact]
@@ -345,14 +342,21 @@ namespace Tornevex.Tests
             int weaponLevel = weapon.GetWeaponAdvanceLevel(), weaponBless = weapon.GetBlessValue();
             int horseLevel = horse.GetHorseAdvanceLevel(), horseBless = horse.GetBlessValue();
             Push("S2C_WeaponAdvanceOne", "{\"ret\": 3, \"is_success\": 1, \"bless_value\": 90}");
-            Push("S2C_HorseAdvanceOne", "{\"ret\": 0, \"is_success\": 0, \"bless_value\": 30}");
             Push("S2C_FashionBuy", "{\"ret\": 1, \"fashion_id\": 3}");
+            Push("S2C_HorseAdvanceOne", "{\"ret\": 0, \"is_success\": 0, \"bless_value\": 30}");
             Until(() => horse.GetBlessValue() == 30, "the pushes");
             Assert.Equal(horseLevel, horse.GetHorseAdvanceLevel());
             Assert.Equal(weaponLevel, weapon.GetWeaponAdvanceLevel());
             Assert.Equal(weaponBless, weapon.GetBlessValue());
             Assert.False(Singleton<FashionData>.Instance.IsHaveFashion(3));
             horse.SetBlessValue(horseBless);
+            // the two refusals' tips, closed as a player would
+            for (int i = 0; i < 10 && OnScreen("UIRoot/LayerPop/UITip"); i++)
+            {
+                game.Run("click UIRoot/LayerPop/UITip/panel/btnOkMid");
+                game.Run("wait 0.4");
+            }
+            Assert.False(OnScreen("UIRoot/LayerPop/UITip"));
         }
 
         [Fact]

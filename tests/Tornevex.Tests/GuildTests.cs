@@ -13,6 +13,7 @@ namespace Tornevex.Tests
     // shop and the guild war, against the server stand-in's answers (stubs/GameServer/data). A test that
     // joins a guild leaves it again with the server's kick push, so the next one starts without a guild.
     [Collection("Game")]
+    [Leftovers]
     public class GuildTests
     {
         const string Menu = "UIRoot/LayerMenu/", Ui = "UIRoot/LayerUI/", Pop = "UIRoot/LayerPop/";
@@ -86,6 +87,7 @@ namespace Tornevex.Tests
             Assert.Contains("Text_Guild_Name \"Ironclad\"", OpenedGuild(null));
             Assert.Equal(3, Singleton<GuildData>.Instance.GetGuildFlag());
             Assert.Equal(new[] { "C2S_GuildBuild", "C2S_GuildLoadInfo" }, Since(n).Where(x => x.StartsWith("C2S_Guild")));
+            Singleton<MoneyData>.Instance.SetMoney(money);
             LeaveGuild();
         }
 
@@ -385,6 +387,7 @@ namespace Tornevex.Tests
             Click(Guild + "UIGuildWarFinalReward/Btn_Close");
             Assert.Equal(new[] { "C2S_GuildWarLoadRank", "C2S_GuildWarGetDayReward", "C2S_GuildWarViewClose", "C2S_GuildWarRewardPannel", "C2S_GuildWarGetReward" },
                 game.Received().Where(x => x.StartsWith("C2S_GuildWar")).TakeLast(5));
+            Singleton<MoneyData>.Instance.SetMoney(money);
             LeaveGuild();
         }
 

@@ -12,6 +12,7 @@ namespace Tornevex.Tests
     // screen against the server stand-in's replies (a fight comes as the pushed S2C_CardFightReplay and
     // is replayed by PVPFight); then the rules of their data managers and handlers.
     [Collection("Game")]
+    [Leftovers]
     public class PvpTests : IDisposable
     {
         const string Activity = "UIRoot/LayerUI/UIActivity/";
@@ -277,6 +278,7 @@ namespace Tornevex.Tests
             Click(Mine + "panelMenu/btnClose");
             Gone("UIRoot/LayerUI/UIMine");
             CloseActivity();
+            money.SetMoney(diamonds);
         }
 
         [Fact]
@@ -407,6 +409,10 @@ namespace Tornevex.Tests
                 arena.ResetTimes(() => done = true);
                 Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
                 game.Run("wait 0.5");
+                // the refusal's own tip, closed as a player would
+                Assert.Contains(string.Format(Singleton<LangData>.Instance.Get("client_lang_info_name_Money_NoEnough"), 49), game.Run("dump UIRoot/LayerPop/UITip"));
+                Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
+                Gone("UIRoot/LayerPop/UITip");
                 Assert.False(done);
                 Assert.Equal(resets, arena.GetBuyTimes());
                 Assert.Equal(sent, Count("C2S_ArenaResetTimes"));
