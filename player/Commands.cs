@@ -20,7 +20,8 @@ namespace TornevexPlayer
 
         public void Run(string line)
         {
-            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            // a path may hold spaces ("UIRoot/Scroll View"): only type's path ends at a space
+            string[] words = line.Trim().Split(' ', line.TrimStart().StartsWith("type ") ? 3 : 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#")) return;
             try
             {

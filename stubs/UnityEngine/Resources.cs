@@ -2,7 +2,8 @@
 // folder (Assets/Resources beside the program) loads as a TextAsset; anything else is art that is
 // missing and loads as a blank placeholder of the type asked for. A prefab whose scripts a job needs
 // has a plain view beside the data, NAME.prefab: JSON of its "components" (type names), "children"
-// (by name, the same form) and a button's "onClick" (a method of a script above it).
+// (by name, the same form), a button's "onClick" (a method of a script above it) and "placeholder":
+// false for an object whose children are all listed (its Find makes none up).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,6 +83,7 @@ namespace UnityEngine
             if (node.TryGetProperty("components", out e))
                 foreach (JsonElement type in e.EnumerateArray()) go.AddComponent(FindType(type.GetString()));
             if (node.TryGetProperty("onClick", out e)) go.GetComponent<UI.Button>().onClickMethod = e.GetString();
+            if (node.TryGetProperty("placeholder", out e)) go.placeholder = e.GetBoolean();
             if (node.TryGetProperty("children", out e))
                 foreach (JsonProperty child in e.EnumerateObject()) Build(child.Name, child.Value, go.transform);
             return go;

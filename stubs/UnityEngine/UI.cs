@@ -157,11 +157,12 @@ namespace UnityEngine.UI
 
         public ButtonClickedEvent onClick { get { return _onClick; } set { _onClick = value; } }
 
-        // A tap: an interactable, active button calls its listeners, then the prefab's own call (a
-        // method of the first script above it that has one).
+        // A tap: an interactable, active button becomes the selected object and calls its listeners, then
+        // the prefab's own call (a method of the first script above it that has one).
         public void Press()
         {
             if (!interactable || !isActiveAndEnabled) return;
+            EventSystem.current.currentSelectedGameObject = gameObject;
             _onClick.Invoke();
             if (onClickMethod == null) return;
             for (Transform t = transform; t != null; t = t.parent)
@@ -280,10 +281,11 @@ namespace UnityEngine.UI
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
         [SerializeField] Vector2 _normalizedPosition = new Vector2(0f, 1f);
 
-        // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has.
+        // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has;
+        // a plain view's listed Viewport/Content are the ones its prefab names.
         protected override void Awake()
         {
-            if (content == null && gameObject.placeholder)
+            if (content == null)
             {
                 viewport = transform.Find("Viewport") as RectTransform;
                 content = transform.Find("Viewport/Content") as RectTransform;

@@ -27,7 +27,7 @@ namespace Tornevex.Tests
 
         public GameSession() : this(true) { }
 
-        public GameSession(bool enter)
+        internal GameSession(bool enter)
         {
             Server = new GameServer(Path.Combine(AppContext.BaseDirectory, "data"), FreePort(), null);
             Gateway = new Gateway(Server, FreePort());
