@@ -43,7 +43,7 @@ namespace Tornevex
         }
         void Update()
         {
-            var curTimeStamp = GameUtils.GetTimeStamp();
+            var curTimeStamp = GameUtils.GetTimeStamp(false);
             var timeElp = curTimeStamp - _rollingStartTimeStamp;
             if (timeElp >= MIN_FAST_ROLL_TINELONG * 1000 && _targetUnitId > 0 && _isSlowDown)
             {
@@ -61,7 +61,7 @@ namespace Tornevex
         }
         public void StartRoll()
         {
-            _rollingStartTimeStamp = GameUtils.GetTimeStamp();
+            _rollingStartTimeStamp = GameUtils.GetTimeStamp(false);
             DoRoll();
         }
         public void DoRoll()

@@ -49,7 +49,7 @@ namespace Tornevex
         void Update()
         {
             if (!_isRolling) return;  // 没在滚动状态就跳过运行 
-            var curTimeStamp = GameUtils.GetTimeStamp();
+            var curTimeStamp = GameUtils.GetTimeStamp(false);
 
             CheckRollSpeed(curTimeStamp);
             CheckRollPosition(curTimeStamp);
@@ -121,7 +121,7 @@ namespace Tornevex
             SoundManager.Instance.PlayOneShot("ui_wheel_roll");
 
             _isRolling = true;
-            _rollingStartTimeStamp = GameUtils.GetTimeStamp();
+            _rollingStartTimeStamp = GameUtils.GetTimeStamp(false);
             _curIndex = startIndex;
             _rollingNextTimeStamp = _rollingStartTimeStamp + _baseRollInterval;
         }

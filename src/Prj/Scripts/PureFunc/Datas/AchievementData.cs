@@ -11,6 +11,19 @@ namespace Tornevex
         private Dictionary<string, Achievement_info> _typeIndex2Info;
         public Dictionary<int, int> countByIndex; // 记录成就需要的次数，用于提速
 
+        public AchievementData()
+        {
+            cDatas = Singleton<GameConfigManager>.Instance.GetConfigMap<Achievement_info>();
+            _typeIndex2Info = new Dictionary<string, Achievement_info>();
+            countByIndex = new Dictionary<int, int>();
+            foreach (Achievement_info info in cDatas.Values)
+            {
+                _typeIndex2Info[info.type + "_" + info.index] = info;
+                int index = info.id / 100;
+                countByIndex[index] = countByIndex.ContainsKey(index) ? countByIndex[index] + 1 : 1;
+            }
+        }
+
         public Dictionary<object, Achievement_info> GetAllAchieveConfigs()
         {
             return cDatas;

@@ -1092,7 +1092,7 @@ public class UIMain : UIRoot
         {
             Singleton<TimeUtils>.Instance.SetTimer(rootGameObject, 0.1f, (a) => {
                 GlobalVar.LayerUI.PushPanel<UISign>();
-            });
+            }, false);
         }
     }
 
