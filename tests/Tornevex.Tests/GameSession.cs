@@ -27,9 +27,10 @@ namespace Tornevex.Tests
 
         public GameSession() : this(true) { }
 
-        internal GameSession(bool enter)
+        // A session on another data folder (the input of its run) than the shipped one.
+        internal GameSession(bool enter, string data = null)
         {
-            Server = new GameServer(Path.Combine(AppContext.BaseDirectory, "data"), FreePort(), null);
+            Server = new GameServer(data ?? Path.Combine(AppContext.BaseDirectory, "data"), FreePort(), null);
             Gateway = new Gateway(Server, FreePort());
             resources = Path.Combine(Path.GetTempPath(), "tornevex-game-" + Gateway.Port);
             CopyResources(shipped, resources, Gateway.Port);
