@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+
+namespace cs
+{
+  [Serializable, ProtoContract(Name=@"S2C_AchievementUpdate")]
+  public class S2C_AchievementUpdate : IExtensible
+  {
+    private int _ret;
+    [ProtoMember(1, IsRequired = true, Name=@"ret", DataFormat = DataFormat.TwosComplement)]
+    public int ret
+    {
+      get { return _ret;}
+      set { _ret = value;}
+    }
+    private int _oseq;
+    [ProtoMember(2, IsRequired = true, Name=@"oseq", DataFormat = DataFormat.TwosComplement)]
+    public int oseq
+    {
+      get { return _oseq;}
+      set { _oseq = value;}
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
