@@ -476,3 +476,341 @@ namespace Tornevex.Tests
         }
     }
 }
+
+namespace Tornevex.Tests
+{
+    using System.Collections.Generic;
+    using cs;
+    using UnityEngine;
+    using Xunit;
+
+    // The rules under the events, reward, social and shop jobs, through the game's data managers and
+    // handlers on a player made here (the configs shipped, a root for the managers' listeners).
+    public class EventsRulesTests
+    {
+        class TestRoot : UIRoot
+        {
+            protected override void InitPrefabPath()
+            {
+                prefab_path = "UI/Main/";
+                prefab_name = "UIMain";
+            }
+
+            protected override void BindListeners() { }
+
+            protected override void OnStart() { }
+        }
+
+        readonly int now;
+
+        public EventsRulesTests()
+        {
+            Singleton<LangData>.Instance.Load();
+            Singleton<DbcLoader>.Instance.LoadAll();
+            PlayerLoop.Reset();
+            TestRoot root = new GameObject("Main").AddComponent<TestRoot>();
+            PlayerLoop.Frame();
+            GlobalVar.LayerPop = root.PushPanel<LayerPop>();
+            GlobalVar.Me = new PlayerInfo
+            {
+                name = "Aldric",
+                moneyData = new MoneyDataInfo { money = 500, gold = "1000" },
+                holidayData = new HolidayDataInfo(),
+                taskData = new TaskDataInfo(),
+                achievementData = new AchievementDataInfo(),
+                signData = new SignDataInfo(),
+                shopData = new ShopDataInfo(),
+                chatData = new ChatDataInfo(),
+                msgCountData = new MsgCountInfo(),
+                festivityData = new FestivityDataInfo { days = 3, maxDays = 7 },
+                randomShopData = new RandomShopDataInfo(),
+                weaponTaskData = new WeaponTaskDataInfo(),
+                statisticsData = new StatisticsDataInfo { maxLevel = 40, maxdps = "0", gotGold = "0" },
+            };
+            for (int id = 10; id <= 17; id += 7) GlobalVar.Me.weaponTaskData.weapon_task_infos.Add(new WeaponTaskUnitInfo { id = id, status = 3 });
+            Singleton<MoneyData>.Instance.Init();
+            Singleton<StatisticsData>.Instance.Init();
+            now = Singleton<TimeUtils>.Instance.serverTime;
+        }
+
+        HolidayUnitInfo Holiday(EM_HolidayType type, HDataInfo hdata, int open = -100, int end = 100)
+        {
+            HolidayUnitInfo info = new HolidayUnitInfo { em_holidayType = (int)type, cfgid = "hd_2024_1", open_time = now + open, end_time = now + end, hdata = hdata };
+            GlobalVar.Me.holidayData.holidays.Add(info);
+            return info;
+        }
+
+        static HDataInfo Data(int value = 0, int money = 0, int[] got = null, int[] can = null)
+        {
+            HDataInfo data = new HDataInfo { value = value, money = money };
+            data.getRewards.AddRange(got ?? new int[0]);
+            data.canRewards.AddRange(can ?? new int[0]);
+            return data;
+        }
+
+        [Fact]
+        public void AnEventCountsOnlyBetweenItsOpenAndEndTimes()
+        {
+            HolidayData holidays = Singleton<HolidayData>.Instance;
+            Holiday(EM_HolidayType.DEFEND_TIMES, Data(1));
+            Holiday(EM_HolidayType.ARENA_TIMES, Data(1), 50, 100);
+            Holiday(EM_HolidayType.JR_EXCHANGE, Data(0, 4), -100, -1);
+
+            Assert.True(holidays.IsOpen(EM_HolidayType.DEFEND_TIMES));
+            Assert.InRange(holidays.GetLeftTime(EM_HolidayType.DEFEND_TIMES), 99, 100);
+            Assert.False(holidays.IsOpen(EM_HolidayType.ARENA_TIMES));
+            Assert.Equal(0, holidays.GetLeftTime(EM_HolidayType.JR_EXCHANGE));
+            Assert.False(holidays.IsOpen(EM_HolidayType.SLOTS));
+
+            holidays.AddTimes(EM_HolidayType.DEFEND_TIMES, 2);
+            holidays.AddTimes(EM_HolidayType.ARENA_TIMES, 2);
+            holidays.AddJrExchangeMoney(5);
+            Assert.Equal(3, holidays.GetTimes(EM_HolidayType.DEFEND_TIMES));
+            Assert.Equal(1, holidays.GetTimes(EM_HolidayType.ARENA_TIMES));
+            Assert.Equal(4, holidays.GetJrExchangeMoney());
+        }
+
+        [Fact]
+        public void TheMoneyWheelRollsWhenTheChargeLimitIsReachedAndItsStepsEndAtTheLast()
+        {
+            HolidayData holidays = Singleton<HolidayData>.Instance;
+            HolidayUnitInfo wheel = Holiday(EM_HolidayType.MONEY_WHEEL, Data(0, 80));
+            Assert.Equal(new[] { 50, 100, 10 }, new[] { holidays.GetMoneyWheelCost(), holidays.GetMoneyWheelLimit(), holidays.GetMoneyWheelReward(1) });
+            Assert.False(holidays.IsMoneyWheelCanRoll());
+
+            wheel.hdata.money = 100;
+            Assert.True(holidays.IsMoneyWheelCanRoll());
+            Singleton<MoneyData>.Instance.SetMoney(49);
+            Assert.False(holidays.IsMoneyWheelCanRoll());
+
+            Singleton<MoneyData>.Instance.SetMoney(5000);
+            wheel.hdata = Data(5, 600);
+            Assert.Equal(300, holidays.GetMoneyWheelCost());
+            Assert.True(holidays.IsMoneyWheelCanRoll());
+            holidays.AddMoneyWheelTimes();
+            Assert.Equal(300, holidays.GetMoneyWheelCost());
+            Assert.False(holidays.IsMoneyWheelCanRoll());
+        }
+
+        [Fact]
+        public void RewardStatesAndRedDotsFollowTheClaimedAndClaimableIndexes()
+        {
+            HolidayData holidays = Singleton<HolidayData>.Instance;
+            Holiday(EM_HolidayType.JR_SIGN, Data(2, 0, new[] { 1 }, new[] { 2 }));
+            Assert.Equal(new[] { 0, 1, 2 }, new[] { holidays.GetJrSignState(1), holidays.GetJrSignState(2), holidays.GetJrSignState(3) });
+            Assert.True(holidays.HolidayUnitRedDot(EM_HolidayType.JR_SIGN));
+            holidays.SetRewardGetted(EM_HolidayType.JR_SIGN, 2);
+            Assert.Equal(0, holidays.GetJrSignState(2));
+            Assert.False(holidays.HolidayUnitRedDot(EM_HolidayType.JR_SIGN));
+
+            // a day passed unclaimed is lost
+            Holiday(EM_HolidayType.JR_SIGN, Data(3, 0, new[] { 1 }));
+            GlobalVar.Me.holidayData.holidays.RemoveAt(0);
+            Assert.Equal(-1, holidays.GetJrSignState(2));
+
+            HolidayUnitInfo times = Holiday(EM_HolidayType.DEFEND_TIMES, Data(6, 0, new[] { 1 }));
+            Assert.True(holidays.HolidayUnitRedDot(EM_HolidayType.DEFEND_TIMES));
+            times.hdata.getRewards.Add(2);
+            Assert.False(holidays.HolidayUnitRedDot(EM_HolidayType.DEFEND_TIMES));
+
+            Holiday(EM_HolidayType.MONEY_CONSUME_REWARD, Data(0, 199));
+            Assert.False(holidays.HolidayUnitRedDot(EM_HolidayType.MONEY_CONSUME_REWARD));
+            GlobalVar.Me.holidayData.holidays[2].hdata.money = 200;
+            Assert.True(holidays.HolidayUnitRedDot(EM_HolidayType.MONEY_CONSUME_REWARD));
+        }
+
+        [Fact]
+        public void FestivalItemsAreSpentOnlyWhenEnoughAndTheFreeGetIsDaily()
+        {
+            HolidayData holidays = Singleton<HolidayData>.Instance;
+            Holiday(EM_HolidayType.JR_EXCHANGE, Data(0, 12));
+            Assert.Equal(1, holidays.JrExchangeFreeTimes());
+            Assert.True(holidays.HolidayUnitRedDot(EM_HolidayType.JR_EXCHANGE));
+            Assert.False(holidays.CostJrExchangeMoney(20));
+            Assert.Equal(12, holidays.GetJrExchangeMoney());
+            Assert.True(holidays.CostJrExchangeMoney(12));
+            Assert.Equal(0, holidays.GetJrExchangeMoney());
+
+            holidays.CostJrExchangeFreeTimes();
+            new HolidayHandler().on_S2C_HolidayJRBuy(new S2C_HolidayJRBuy());
+            Assert.Equal(0, holidays.JrExchangeFreeTimes());
+            Assert.Equal(GameConst_info.GetIntValue("HOLIDAY_JREXCHANGE_MONEY_BUY"), holidays.GetJrExchangeMoney());
+            Assert.False(holidays.HolidayUnitRedDot(EM_HolidayType.JR_EXCHANGE));
+        }
+
+        [Fact]
+        public void ARedBagCountsTheOpeningAndTheDiamondsItGave()
+        {
+            Holiday(EM_HolidayType.RED_BAG, Data(2, 4, new[] { 1, 15 }));
+            S2C_HolidayRedBag bag = new S2C_HolidayRedBag();
+            bag.items.Add(new ItemInfo { type = 1, id = 90001, num = 8 });
+            bag.items.Add(new ItemInfo { type = 1, id = 90003, num = 30 });
+            new HolidayHandler().on_S2C_HolidayRedBag(bag);
+
+            HDataInfo data = Singleton<HolidayData>.Instance.GetHolidayUnitInfo(EM_HolidayType.RED_BAG).hdata;
+            Assert.Equal(1, data.value);
+            Assert.Equal(new[] { 2, 23 }, data.getRewards);
+            Assert.Equal(508, Singleton<MoneyData>.Instance.GetMoney());
+            Assert.True(Singleton<HolidayData>.Instance.HolidayUnitRedDot(EM_HolidayType.RED_BAG));
+        }
+
+        [Fact]
+        public void AnAchievementClaimMovesToTheNextStepOrEndsTheLine()
+        {
+            AchievementData achievements = Singleton<AchievementData>.Instance;
+            List<AchievementUnitInfo> list = GlobalVar.Me.achievementData.achievements;
+            list.Add(new AchievementUnitInfo { type = 1, index = 1, status = 2 });
+            list.Add(new AchievementUnitInfo { type = 3, index = 3, status = 2 });
+            Assert.Equal(2, achievements.GetCompleteCount());
+            Assert.True(achievements.IsShowRedDot());
+
+            AchievementHandler handler = new AchievementHandler();
+            handler.on_S2C_AchievementGetReward(new S2C_AchievementGetReward { ret = 1, id = 101 });
+            Assert.Equal(new[] { 1, 2 }, new[] { list[0].index, list[0].status });
+
+            handler.on_S2C_AchievementGetReward(new S2C_AchievementGetReward { id = 101 });
+            Assert.Equal(new[] { 2, 1 }, new[] { list[0].index, list[0].status });
+            Assert.Equal(520, Singleton<MoneyData>.Instance.GetMoney());
+
+            handler.on_S2C_AchievementGetReward(new S2C_AchievementGetReward { id = 303 });
+            Assert.Equal(new[] { 3, 3 }, new[] { list[1].index, list[1].status });
+            Assert.True(achievements.IsCompleteAchiev(3));
+            Assert.Equal(4, achievements.GetCompleteCount());
+            Assert.Equal(0.05, achievements.GetDpsAddRatio(), 6);
+            Assert.False(achievements.IsShowRedDot());
+        }
+
+        [Fact]
+        public void EveryThirdTaskRewardBlessesTheAttackAndARefusedClaimChangesNothing()
+        {
+            TaskDataInfo tasks = GlobalVar.Me.taskData;
+            tasks.taskNum = 1;
+            for (int id = 1; id <= 3; id++) tasks.taskInfos.Add(new TaskUnitInfo { id = id, status = 2 });
+            TaskHandler handler = new TaskHandler();
+
+            handler.on_S2C_TaskGetReward(new S2C_TaskGetReward { ret = 5, id = 1 });
+            Assert.Equal(2, tasks.taskInfos[0].status);
+            handler.on_S2C_TaskGetReward(new S2C_TaskGetReward { id = 1 });
+            Assert.Equal(new[] { 3, 2, 0 }, new[] { tasks.taskInfos[0].status, tasks.taskNum, tasks.power });
+            Assert.Equal(510, Singleton<MoneyData>.Instance.GetMoney());
+
+            handler.on_S2C_TaskGetReward(new S2C_TaskGetReward { id = 2 });
+            Assert.Equal(new[] { 0, 1 }, new[] { tasks.taskNum, tasks.power });
+            Assert.Equal(0.1, Singleton<TaskData>.Instance.GetDpsAddRatio(), 6);
+            Assert.False(Singleton<TaskData>.Instance.IsFinishAllTask());
+            Assert.True(Singleton<TaskData>.Instance.HasRedPoint());
+        }
+
+        [Fact]
+        public void SigningRewardsTheDayOfItsTableAndARefusedSignChangesNothing()
+        {
+            SignDataInfo sign = GlobalVar.Me.signData;
+            sign.days = 1;
+            sign.totalDays = 15;
+            new SignHandler().on_S2C_Sign(new S2C_Sign { ret = 3 });
+            Assert.False(Singleton<SignData>.Instance.IsSignToday());
+
+            new SignHandler().on_S2C_Sign(new S2C_Sign());
+            Assert.True(Singleton<SignData>.Instance.IsSignToday());
+            Assert.Equal(2, Singleton<SignData>.Instance.GetSignedType());
+            Assert.Equal(510, Singleton<MoneyData>.Instance.GetMoney());
+        }
+
+        [Fact]
+        public void AChargeCountsForItsProductAndTheChargeLevelFollowsTheTotal()
+        {
+            ShopData shop = Singleton<ShopData>.Instance;
+            Assert.True(shop.IsFirstPay(2));
+            Assert.Equal(1, shop.GetCurChargeLevelInfo().id);
+            Assert.False(shop.CompleteAllChargeTarget());
+
+            new ShopHandler().on_S2C_ChargePush(new S2C_ChargePush { index = 2, is_first = 1, add_money = 630, total_charge = 10 });
+            Assert.False(shop.IsFirstPay(2));
+            Assert.True(shop.IsFirstPay(3));
+            Assert.Equal(1, GlobalVar.Me.shopData.firstPay);
+            Assert.Equal(1130, Singleton<MoneyData>.Instance.GetMoney());
+            Assert.Equal(3, shop.GetCurChargeLevelInfo().id);
+
+            new ShopHandler().on_S2C_ChargePush(new S2C_ChargePush { index = 2, total_charge = 50 });
+            Assert.Equal(2, GlobalVar.Me.shopData.chargeInfos[0].count);
+            Assert.True(shop.CompleteAllChargeTarget());
+        }
+
+        [Fact]
+        public void AMysteryShopBuyCostsItsPriceOnceAndARefusedBuyCostsNothing()
+        {
+            List<RandomShopItemInfo> items = GlobalVar.Me.randomShopData.black_list;
+            items.Add(new RandomShopItemInfo { id = 3 });
+            items.Add(new RandomShopItemInfo { id = 2 });
+            ShopHandler handler = new ShopHandler();
+            handler.on_S2C_RandomShopBlackShopBuy(new S2C_RandomShopBlackShopBuy { ret = 2, index = 2 });
+            Assert.Equal(0, items[1].status);
+            Assert.Equal(500, Singleton<MoneyData>.Instance.GetMoney());
+
+            handler.on_S2C_RandomShopBlackShopBuy(new S2C_RandomShopBlackShopBuy { index = 2 });
+            Assert.Equal(new[] { 0, 1 }, new[] { items[0].status, items[1].status });
+            Assert.Equal(470, Singleton<MoneyData>.Instance.GetMoney());
+            Assert.Equal(20, Singleton<MoneyData>.Instance.GetStone());
+            Assert.Equal(20, Singleton<ShopRandomData>.Instance.GetBlackRefreshCost());
+        }
+
+        [Fact]
+        public void ChatKeepsTheLastFiftyLinesOfEachChannel()
+        {
+            ChatData chat = Singleton<ChatData>.Instance;
+            chat.Init();
+            for (int i = 1; i <= 51; i++) chat.AddNewChat(new ChatUnitInfo { chatType = 1, player_name = "P" + i, content = "hi" });
+            chat.AddNewChat(new ChatUnitInfo { chatType = 2, player_name = "G", content = "guild" });
+
+            Assert.Equal(50, GlobalVar.Me.chatData.worldChats.Count);
+            Assert.Equal("P2: hi", chat.GetChatText(GlobalVar.Me.chatData.worldChats[0]));
+            Assert.Single(GlobalVar.Me.chatData.guildChats);
+            Assert.Equal(52, chat.GetUnReadCountAll());
+            Assert.Equal("G: guild", chat.GetChatText(chat.GetLastChatInfo()));
+        }
+
+        [Fact]
+        public void ANameIsSixToTwelveWideAndAWideLetterCountsTwice()
+        {
+            Assert.Equal((int)PlayerData.ValidCode.TooShort, PlayerData.IsPlayerNameValid("Aldri"));
+            Assert.Equal((int)PlayerData.ValidCode.OK, PlayerData.IsPlayerNameValid("Aldric"));
+            Assert.Equal((int)PlayerData.ValidCode.OK, PlayerData.IsPlayerNameValid("AldricTheBra"));
+            Assert.Equal((int)PlayerData.ValidCode.TooLong, PlayerData.IsPlayerNameValid("AldricTheBrav"));
+            Assert.Equal((int)PlayerData.ValidCode.OK, PlayerData.IsPlayerNameValid("骑士王"));
+            Assert.Equal((int)PlayerData.ValidCode.TooShort, PlayerData.IsPlayerNameValid("骑士"));
+        }
+
+        [Fact]
+        public void NewMailCountsAsSystemOrSocialAndABroadcastNotAtAll()
+        {
+            MailHandler mail = new MailHandler();
+            foreach (int type in new[] { 2, 3, 3, 1 })
+                mail.on_S2C_MsgNewAdd(new S2C_MsgNewAdd { msg_info = new MsgInfo { em_msgType = type } });
+            Assert.Equal(1, GlobalVar.Me.msgCountData.system_unread_count);
+            Assert.Equal(2, GlobalVar.Me.msgCountData.social_unread_count);
+            Assert.Equal(3, Singleton<MailData>.Instance.GetTotalUnreadCount());
+        }
+
+        [Fact]
+        public void AFestivalLevelRewardIsClaimableOnceReachedAndNotAfterItIsClaimed()
+        {
+            FestivityData festivity = Singleton<FestivityData>.Instance;
+            GlobalVar.Me.festivityData.getReward.Add(1);
+            festivity.CheckLvReward(30);
+            Assert.Equal(new[] { 2 }, GlobalVar.Me.festivityData.canReward);
+            Assert.True(festivity.RedbotByIndex(2));
+
+            new HolidayHandler().on_S2C_FestivityGetReward(new S2C_FestivityGetReward { ret = 1, id = 2 });
+            Assert.True(festivity.IsFstvCanGet(2));
+            new HolidayHandler().on_S2C_FestivityGetReward(new S2C_FestivityGetReward { id = 2 });
+            Assert.True(festivity.IsFstvGot(2));
+            Assert.False(festivity.RedbotByIndex(2));
+            festivity.CheckLvReward(60);
+            Assert.Equal(new[] { 3 }, GlobalVar.Me.festivityData.canReward);
+
+            GlobalVar.Me.festivityData.days = 8;
+            Assert.False(festivity.IsFestivityOpen());
+            Assert.Equal(2, festivity.GetWeek());
+        }
+    }
+}
