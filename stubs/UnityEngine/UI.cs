@@ -91,7 +91,6 @@ namespace UnityEngine.UI
             get { return transform as RectTransform ?? gameObject.AddComponent<RectTransform>(); }
         }
 
-        public virtual void SetAllDirty() { }
     }
 
     public abstract class MaskableGraphic : Graphic { }
@@ -100,17 +99,12 @@ namespace UnityEngine.UI
     {
         [SerializeField] string _text = "";
         public int fontSize = 14;
-        public bool supportRichText = true;
-        public TextAnchor alignment;
 
         public virtual string text { get { return _text; } set { _text = value ?? ""; } }
 
         // No font here: a character is half the font size wide.
         public float preferredWidth { get { return _text.Length * fontSize * 0.5f; } }
-        public float preferredHeight { get { return fontSize * (1 + _text.Split('\n').Length - 1) * 1.2f; } }
     }
-
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
     public class Image : MaskableGraphic
     {
@@ -119,11 +113,8 @@ namespace UnityEngine.UI
         [SerializeField] Sprite _sprite;
         public Type type;
         public float fillAmount = 1f;
-        public bool preserveAspect;
 
         public Sprite sprite { get { return _sprite; } set { _sprite = value; } }
-
-        public void SetNativeSize() { }
     }
 
     public class RawImage : MaskableGraphic
@@ -145,7 +136,6 @@ namespace UnityEngine.UI
 
         public bool interactable = true;
         public Transition transition = Transition.ColorTint;
-        public Graphic targetGraphic;
     }
 
     public class Button : Selectable
@@ -157,12 +147,11 @@ namespace UnityEngine.UI
 
         public ButtonClickedEvent onClick { get { return _onClick; } set { _onClick = value; } }
 
-        // A tap: an interactable, active button becomes the selected object and calls its listeners, then
-        // the prefab's own call (a method of the first script above it that has one).
+        // A tap: an interactable, active button calls its listeners, then the prefab's own call (a
+        // method of the first script above it that has one).
         public void Press()
         {
             if (!interactable || !isActiveAndEnabled) return;
-            EventSystem.current.currentSelectedGameObject = gameObject;
             _onClick.Invoke();
             if (onClickMethod == null) return;
             for (Transform t = transform; t != null; t = t.parent)
@@ -181,7 +170,6 @@ namespace UnityEngine.UI
         [SerializeField] bool _isOn;
         public ToggleEvent onValueChanged = new ToggleEvent();
         public ToggleGroup group;
-        public Graphic graphic;
 
         public bool isOn
         {
@@ -218,7 +206,6 @@ namespace UnityEngine.UI
         [SerializeField] string _text = "";
         public SubmitEvent onEndEdit = new SubmitEvent();
         public OnChangeEvent onValueChanged = new OnChangeEvent();
-        public int characterLimit;
 
         public string text
         {
@@ -226,7 +213,6 @@ namespace UnityEngine.UI
             set
             {
                 string v = value ?? "";
-                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
                 if (_text == v) return;
                 _text = v;
                 onValueChanged.Invoke(v);
@@ -241,9 +227,14 @@ namespace UnityEngine.UI
         [SerializeField] float _value;
         public float minValue;
         public float maxValue = 1f;
-        public bool wholeNumbers;
         public RectTransform fillRect;
         public SliderEvent onValueChanged = new SliderEvent();
+
+        // A placeholder (missing art) gets the Fill Area/Fill child that a slider prefab has.
+        protected override void Awake()
+        {
+            if (fillRect == null && gameObject.placeholder) fillRect = transform.Find("Fill Area/Fill") as RectTransform;
+        }
 
         public float value
         {
@@ -251,7 +242,6 @@ namespace UnityEngine.UI
             set
             {
                 float v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) v = Mathf.Round(v);
                 if (_value == v) return;
                 _value = v;
                 onValueChanged.Invoke(v);
@@ -259,11 +249,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Scrollbar : Selectable
-    {
-        public float value;
-        public float size;
-    }
+    public class Scrollbar : Selectable { }
 
     public class ScrollRect : UIBehaviour
     {
@@ -276,41 +262,17 @@ namespace UnityEngine.UI
         public bool horizontal = true;
         public bool vertical = true;
         public MovementType movementType = MovementType.Elastic;
-        public Scrollbar verticalScrollbar;
-        public Scrollbar horizontalScrollbar;
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
-        [SerializeField] Vector2 _normalizedPosition = new Vector2(0f, 1f);
 
-        // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has;
-        // a plain view's listed Viewport/Content are the ones its prefab names.
+        // A placeholder (missing art) gets the Viewport/Content children that a scroll view prefab has.
         protected override void Awake()
         {
-            if (content == null)
+            if (content == null && gameObject.placeholder)
             {
                 viewport = transform.Find("Viewport") as RectTransform;
                 content = transform.Find("Viewport/Content") as RectTransform;
             }
         }
-
-        public Vector2 normalizedPosition
-        {
-            get { return _normalizedPosition; }
-            set { _normalizedPosition = value; onValueChanged.Invoke(value); }
-        }
-
-        public float verticalNormalizedPosition
-        {
-            get { return _normalizedPosition.y; }
-            set { normalizedPosition = new Vector2(_normalizedPosition.x, value); }
-        }
-
-        public float horizontalNormalizedPosition
-        {
-            get { return _normalizedPosition.x; }
-            set { normalizedPosition = new Vector2(value, _normalizedPosition.y); }
-        }
-
-        public void StopMovement() { }
     }
 
     public class Dropdown : Selectable

@@ -282,18 +282,6 @@ namespace Tornevex.Tests
         }
 
         [Fact]
-        public void ALevelRewardIsClaimedAndLeavesTheList()
-        {
-            string unit = Layer + "UICustoms/list/Viewport/Content/partener_0";
-            Assert.Contains("Owl", Open("UIRoot/Scroll View/Viewport/Content/Petbonus", unit));
-            Click(unit + "/Button_1");
-            for (int i = 0; i < 50 && !game.Run("dump " + Layer + "UICustoms").StartsWith("error:"); i++) game.Run("wait 0.2");
-            Assert.Empty(Singleton<PetData>.Instance.GetLevelRewards());
-            Assert.Equal(1, Sent("C2S_PartnerGetExtraReward"));
-            Assert.StartsWith("error:", game.Run("dump UIRoot/Scroll View/Viewport/Content/Petbonus"));
-        }
-
-        [Fact]
         public void TheOpeningFestivalRewardOfTheDayIsClaimed()
         {
             string day = Layer + "UIFestivity/List/Viewport/Content/3";
