@@ -8,7 +8,6 @@ namespace Tornevex.Tests
     // The cards, pets, familiars, totems and stars of the example player, from the main screen's
     // buttons against the server stand-in's replies; then the rules of their data managers.
     [Collection("Game")]
-    [Leftovers]
     public class CardsTests
     {
         const string Cards = "UIRoot/LayerMenu/UICard/CardList/Viewport/Content/";

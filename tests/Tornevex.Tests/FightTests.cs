@@ -8,7 +8,6 @@ namespace Tornevex.Tests
     // level's monsters, the level goes on, a boss level runs its timer, the skills bar and the horse,
     // offline gold and the auto-fight reward; then the rules these rest on.
     [Collection("Game")]
-    [Leftovers]
     public class FightTests
     {
         const string Boss = "UIRoot/Panel_boss/";
@@ -60,10 +59,12 @@ namespace Tornevex.Tests
             GameAttribute weak = new GameAttribute();
             weak.Set((int)AttributeType.DPS, (BigInteger)1);
             Singleton<FightManager>.Instance.PVESetPetAttr(weak);
+            bool refused = false;
             Until(() =>
             {
-                if (!game.Run("dump UIRoot/LayerPop/UITip/panel/btnCancel").StartsWith("error:"))
-                    game.Run("click UIRoot/LayerPop/UITip/panel/btnCancel");
+                // the tip's no, once: a second click while it closes would give up one more level
+                if (!refused && !game.Run("dump UIRoot/LayerPop/UITip/panel/btnCancel").StartsWith("error:"))
+                    refused = game.Run("click UIRoot/LayerPop/UITip/panel/btnCancel") == "";
                 return Level.GetCurLevel() == boss - 1;
             }, 40, "the boss timer never ran out");
             Assert.True(Level.IsShowBossFight());

@@ -12,7 +12,6 @@ namespace Tornevex.Tests
     // refine, refine, advance stones, advance) and its tasks, the horse (level, skills, advance) and
     // the fashions; then the rules those screens rest on.
     [Collection("Game")]
-    [Leftovers]
     public class GearTests
     {
         const string Equip = "UIRoot/LayerMenu/UIEquip/";

@@ -13,7 +13,6 @@ namespace Tornevex.Tests
     // shop and the guild war, against the server stand-in's answers (stubs/GameServer/data). A test that
     // joins a guild leaves it again with the server's kick push, so the next one starts without a guild.
     [Collection("Game")]
-    [Leftovers]
     public class GuildTests
     {
         const string Menu = "UIRoot/LayerMenu/", Ui = "UIRoot/LayerUI/", Pop = "UIRoot/LayerPop/";
@@ -232,6 +231,7 @@ namespace Tornevex.Tests
             game.WaitFor(null, "Text_Demand_Count \"0\"");
             Assert.Equal(new[] { "C2S_GuildGiveCard", "C2S_GuildLoadCardlog", "C2S_GuildDemandCard", "C2S_GuildLoadDemandCardPanel" },
                 Since(n).Where(x => x.StartsWith("C2S_Guild")));
+            Singleton<CardData>.Instance.SetCardSuiPian(1003, chips);
             LeaveGuild();
         }
 

@@ -12,7 +12,6 @@ namespace Tornevex.Tests
     // screen against the server stand-in's replies (a fight comes as the pushed S2C_CardFightReplay and
     // is replayed by PVPFight); then the rules of their data managers and handlers.
     [Collection("Game")]
-    [Leftovers]
     public class PvpTests : IDisposable
     {
         const string Activity = "UIRoot/LayerUI/UIActivity/";
