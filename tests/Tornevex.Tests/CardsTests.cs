@@ -82,12 +82,14 @@ namespace Tornevex.Tests
             Assert.Equal(2, cards.GetLevel(1002));
             Assert.Contains("\"3/10\"", game.Run("dump " + Detail + "panelShengji"));
 
-            Assert.Contains("\"120/50\"", game.Run("dump " + Detail + "panelTupo"));
+            // a boss the idle fight kills meanwhile drops spirit too
+            int spirit = Singleton<MoneyData>.Instance.GetSprite();
+            Assert.Contains("\"" + spirit + "/50\"", game.Run("dump " + Detail + "panelTupo"));
             Click(Detail + "panelTupo/btnTupo");
             Sent("C2S_CardTalentUp", talent + 1);
             Assert.Equal(2, cards.GetTalent(1002));
-            Assert.Equal(70, Singleton<MoneyData>.Instance.GetSprite());
-            Assert.Contains("\"70/100\"", game.Run("dump " + Detail + "panelTupo"));
+            Assert.Equal(spirit - 50, Singleton<MoneyData>.Instance.GetSprite());
+            Assert.Contains("\"" + (spirit - 50) + "/100\"", game.Run("dump " + Detail + "panelTupo"));
 
             Click(Detail + "btnClose");
             Gone("UIRoot/LayerUI/CardDetail");
