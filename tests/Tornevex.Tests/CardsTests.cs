@@ -48,7 +48,8 @@ namespace Tornevex.Tests
         void Gone(string path)
         {
             for (int i = 0; i < 50 && !game.Run("dump " + path).StartsWith("error:"); i++) game.Run("wait 0.1");
-            Assert.StartsWith("error:", game.Run("dump " + path));
+            string dump = game.Run("dump " + path);
+            Assert.True(dump.StartsWith("error:"), dump);
         }
 
         int Count(string request) { return game.Received().Count(r => r == request); }

@@ -50,6 +50,9 @@ namespace Tornevex.Tests
             WaitFor(MainScreen, null);
             // the main screen adds its equip menu a moment later, closing any menu opened before it
             WaitFor(EquipMenu, null);
+            // the settings' boss reminder off: a boss the idle fight can't beat gives up with no tip
+            // in the middle of another test
+            Singleton<SettingData>.Instance.SetBossLoseWarning(2);
         }
 
         // What a typed command prints.
