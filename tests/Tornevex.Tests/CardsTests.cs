@@ -164,7 +164,8 @@ namespace Tornevex.Tests
             string rewards = game.WaitFor("UIRoot/LayerUI/UICustoms", "\"Phoenix\"");
             Click("UIRoot/LayerUI/UICustoms/list/Viewport/Content/partener_0/Button_1");
             Sent("C2S_PartnerGetExtraReward", taken + 1);
-            Assert.Equal(gold, Singleton<MoneyData>.Instance.GetGold());
+            // and what the idle fight killed meanwhile
+            Assert.True(Singleton<MoneyData>.Instance.GetGold() >= gold);
             Assert.Empty(Singleton<PetData>.Instance.GetLevelRewards());
             if (!game.Run("dump UIRoot/LayerUI/UICustoms").StartsWith("error:")) Click("UIRoot/LayerUI/UICustoms/btnClose");
             Gone("UIRoot/LayerUI/UICustoms");
