@@ -1,6 +1,6 @@
 // Stand-in of the game's HTTP side (not its code), on 127.0.0.1: the remote config that AssetManager
 // reads (UpdateConfigs, every URL pointing back here), the gateway's lorvotoSdkLogin, accountToken and
-// getServerList (one server: this stand-in's TCP port), the notice, and the Lorvoto account SDK's calls
+// getServerList (one server: this stand-in's TCP port), the notice and faq, and the Lorvoto account SDK's calls
 // (a login answers a token made from the request; purchase verification always answers unpaid).
 using System;
 using System.Collections.Specialized;
@@ -92,7 +92,8 @@ namespace StandIn
                         name = "default", resourceUrl = Base + "/res", resourceVer = 0, minVerion = 0, gatewayUrl = Base, ipv6 = false,
                         updateUrl = Base + "/update", reviewPostUrl = Base + "/review", sharePostUrl = Base + "/share",
                         noticeUrl = Base + "/notice", faqUrl = Base + "/faq", lorvotoUrl = Base + "/lorvoto/",
-                        silentBytes = 0, exceptionQuit = false, slientReport = true, changeLocation = false, admob_enable = false
+                        silentBytes = 0, exceptionQuit = false, slientReport = true, changeLocation = false,
+                        admob_enable = true, admob_rwd_1001 = "rwd-offline-gold", admob_rwd_1002 = "rwd-gold-double"
                     }
                 },
                 locations = new[] { new { name = "local", lang = "en", prefix = "" } },
