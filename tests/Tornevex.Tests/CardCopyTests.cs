@@ -61,6 +61,7 @@ namespace Tornevex.Tests
             for (int i = 0; i < lifeStatus.Length; i++) fb.lifeStatus[i] = lifeStatus[i];
             Singleton<MoneyData>.Instance.SetLife(life);
             Singleton<CardData>.Instance.SetCardSuiPian(Knight, chips);
+            Singleton<CardData>.Instance.GetLevelRewards().RemoveAll(r => r.id == Knight);
             copy.curCardId = card;
         }
 
