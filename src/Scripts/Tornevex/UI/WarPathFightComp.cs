@@ -87,6 +87,7 @@ namespace Tornevex
             _pveFight.Action_MonsterDie = OnMonsterDie;
             _pveFight.Action_WaveComplete = OnWaveComplete;
             _pveFight.Action_BossHp = ShowBossHp;
+            UIPanel.BindListener(_touchPanel, OnClick, EventTriggerType.PointerDown);
         }
 
         private void UpdateBossUI()
