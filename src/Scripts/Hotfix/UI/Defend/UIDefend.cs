@@ -39,7 +39,7 @@ namespace Tornevex
         public virtual void OnInit()
         {
             Debuger.Log("[UIDefend OnInit]");
-            Singleton<TimeUtils>.Instance.SetTimer(gameObject, 1, CheckIfOpen, true).Triggle();
+            Singleton<TimeUtils>.Instance.SetTimer(gameObject, 1, OnTimer, true).Triggle();
             ShowRule();
         }
 
