@@ -145,6 +145,12 @@ namespace Tornevex.Tests
         public void MonstersThatGetThroughTakeTheCastleDownAndEndTheFight()
         {
             StartFight();
+            // the cheapest skill is cast for its mana
+            string bottom = Fight + "u_bottom_bg/";
+            int mana = int.Parse(Text(game.Run("dump " + bottom + "box_money_top2"), "Text_diamonds_num"));
+            Click(bottom + "Panel_skill/Panel_skill13");
+            Assert.Equal(mana - Skill_info.Get(13).cost, int.Parse(Text(game.Run("dump " + bottom + "box_money_top2"), "Text_diamonds_num")));
+            Assert.True(Data.GetCastTime(13) > 0);
             HoldGround ground = Commands.Find(Fight + "RawImage").GetComponent<HoldGround>();
             int hp = GameConst_info.GetIntValue("CASTLE_BASE_HP_NUMBER");
             for (int i = 0; i < hp; i++) ground.MonsterEscape();
