@@ -67,6 +67,13 @@ namespace Tornevex.Tests
 
         static string Text(string dump, string name) { return dump.Split('\n').First(l => l.Trim().StartsWith(name + " \"")).Split('"')[1]; }
 
+        // The gold as the items tip lists it.
+        static string GoldItem(BigInteger gold)
+        {
+            ItemDetailInfo item = ItemUtils.GetItemDetailInfo(1, 90002, gold.ToString());
+            return "txtCountLong \"" + item.name + " X " + item.countDesc + "\"";
+        }
+
         void OpenDefend()
         {
             Click("UIRoot/u_top_bg/Button_activity");
@@ -93,8 +100,8 @@ namespace Tornevex.Tests
             int kills = int.Parse(Text(game.Run("dump " + Fight + "DefendTip"), "Text_monster"));
             BigInteger reward = Data.GetTotalGold(kills), before = Singleton<MoneyData>.Instance.GetGold();
             Click(Fight + "DefendTip/panel/" + button);
-            string items = game.WaitFor("UIRoot/LayerPop/UIItemsTip/items/Viewport/Content/0", null);
-            Assert.Contains("Gold X " + reward.ToNumStr(), items);
+            game.WaitFor("UIRoot/LayerPop/UIItemsTip/items/Viewport/Content/0", null);
+            Assert.Contains(GoldItem(reward), game.Run("dump UIRoot/LayerPop/UIItemsTip"));
             Assert.True(Singleton<MoneyData>.Instance.GetGold() >= before + reward);
             Singleton<MoneyData>.Instance.CostGold(reward);
             Gone(Fight);
@@ -177,7 +184,7 @@ namespace Tornevex.Tests
             Click(Defend + "PanelRule/BtnPanel/Button2");
             Click("UIRoot/LayerPop/UITip/panel/btnOk");
             string items = game.WaitFor("UIRoot/LayerPop/UIItemsTip/items/Viewport/Content/0", null);
-            Assert.Contains("Gold X " + reward.ToNumStr(), items);
+            Assert.Contains(GoldItem(reward), items);
             Assert.True(Singleton<MoneyData>.Instance.GetGold() >= before + reward);
             Singleton<MoneyData>.Instance.CostGold(reward);
             Assert.Equal(final + 1, Count("C2S_DefendGetFinalReward"));
