@@ -176,6 +176,13 @@ namespace Tornevex.Tests
         }
 
         // What the ad plug-in reports reaches the screens on the next frame through AdmobBehaviourScript.
+        // Runs frames until the server has had that many of a request (it reads its socket on its own thread).
+        int Arrived(string request, int count)
+        {
+            for (int i = 0; i < 50 && Count(request) < count; i++) game.Run("wait 0.1");
+            return Count(request);
+        }
+
         void AdReports(string eventName)
         {
             typeof(AdmobBehaviourScript).GetMethod("onRewardedVideoEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -201,7 +208,7 @@ namespace Tornevex.Tests
                 Assert.False(ads.IsDouble());
 
                 AdReports(AdmobEvent.onRewarded);
-                Assert.Equal(sent + 1, Count("C2S_GoldDropRewardAds"));
+                Assert.Equal(sent + 1, Arrived("C2S_GoldDropRewardAds", sent + 1));
                 Assert.InRange(ads.GetRealLeftTime(), 1798, 1800);
                 Assert.Equal("2", (Singleton<LevelData>.Instance.GetAddiTioanGold((BigInteger)100) / Singleton<LevelData>.Instance.GetAddiTioanGold((BigInteger)50)).ToString());
                 for (int i = 0; i < 4; i++) AdReports(AdmobEvent.onRewarded);
@@ -211,7 +218,7 @@ namespace Tornevex.Tests
                 game.Run("click " + Video + "Bnt_cancel");
                 Gone("UIRoot/LayerUI/UIVideoDoubling");
                 AdReports(AdmobEvent.onRewarded);
-                Assert.Equal(sent + 5, Count("C2S_GoldDropRewardAds"));
+                Assert.Equal(sent + 5, Arrived("C2S_GoldDropRewardAds", sent + 5));
             }
             finally
             {
