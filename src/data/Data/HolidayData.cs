@@ -114,7 +114,7 @@ namespace Tornevex
                Holiday_info.Get((int)EM_HolidayType.Five_Star_Rate).index = 999;
             }
             
-            if(!GlobalVar.Me.holidayData.holidays.Contains(holiday))
+            if(GetHolidayUnitInfo(EM_HolidayType.Five_Star_Rate) == null)
             {
                 GlobalVar.Me.holidayData.holidays.Add(holiday);
             }

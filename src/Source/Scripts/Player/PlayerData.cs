@@ -207,7 +207,7 @@ namespace Tornevex
             dps *= Singleton<GuildData>.Instance.GetEnchantmentAttackDPS();
             dps *= (1 + Singleton<BuffData>.Instance.GetDpsAddRatio());
             dps *= (1 + Singleton<BuffData>.Instance.GetDpsAddRatioMonthCard());
-            dps *= (1 + Singleton<PlayerData>.Instance.GetShareTimes());
+            dps *= (1 + Singleton<PlayerData>.Instance.GetShareTimes() * GameConst_info.GetValue("HOLIDAY_SHARE_ATTACK_RATIO"));
             dps *= (1 + Singleton<WeaponData>.Instance.GetTotalWeaponAddRatio());
             if (Singleton<FightManager>.Instance.isLevelPVE || Singleton<FightManager>.Instance.isBoxBossFight)
             {        

@@ -76,6 +76,7 @@ namespace Tornevex
             var str1 = Singleton<LangData>.Instance.Get("client_lang_info_name_Share_Body");
             var str2 = Singleton<LangData>.Instance.Get("client_lang_info_name_Share_Subject");
             Lorvoto.Lorvoto.Instance.Share(str1, Singleton<AssetManager>.Instance.GetShareImagePath(), Lorvoto.Lorvoto.Instance.GetStoreUrl(), str2, "text/html", false, "Select sharing app");
+            Singleton<HolidayData>.Instance.C2S_HolidayShare();
         }
         /// <summary>
         /// 分享相册
