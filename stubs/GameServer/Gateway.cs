@@ -92,11 +92,11 @@ namespace StandIn
                         name = "default", resourceUrl = Base + "/res", resourceVer = 0, minVerion = 0, gatewayUrl = Base, ipv6 = false,
                         updateUrl = Base + "/update", reviewPostUrl = Base + "/review", sharePostUrl = Base + "/share",
                         noticeUrl = Base + "/notice", faqUrl = Base + "/faq", lorvotoUrl = Base + "/lorvoto/",
-                        silentBytes = 0, exceptionQuit = false, slientReport = true, changeLocation = false,
+                        silentBytes = 0, exceptionQuit = false, slientReport = true, changeLocation = true,
                         admob_enable = true, admob_rwd_1001 = "rwd-offline-gold", admob_rwd_1002 = "rwd-gold-double"
                     }
                 },
-                locations = new[] { new { name = "local", lang = "en", prefix = "" } },
+                locations = new[] { new { name = "local", lang = "en", prefix = "" }, new { name = "asia", lang = "tw", prefix = "asia_" } },
                 whiteList = new string[0]
             };
         }

@@ -5,7 +5,8 @@ using Xunit;
 namespace Tornevex.Tests
 {
     // Screens that other screens open: the statistics from the settings, the share and five-star events
-    // of the holiday screen (over the NativeShare and store stand-ins); then the rules they rest on.
+    // of the holiday screen (over the NativeShare and store stand-ins), the login screen's region choice;
+    // then the rules they rest on.
     [Collection("Game")]
     public class ScreensTests
     {
@@ -140,6 +141,57 @@ namespace Tornevex.Tests
             {
                 holiday.SetShareTimes(today);
                 player.SetShareTimes(total);
+            }
+        }
+    }
+
+    // The login screen's region choice, in a session of its own that stops at the login screen.
+    public class RegionScreensTests
+    {
+        const string Region = "UIRoot/UIRegionChoice/panelServerList/Viewport/Content/";
+
+        static string Lang(string key) { return Singleton<LangData>.Instance.Get("client_lang_info_name_" + key); }
+
+        [Fact]
+        public void AnotherRegionReloadsTheRemoteConfigAndItsServerListThenEntersTheGame()
+        {
+            using (GameSession game = new GameSession(false))
+            {
+                try
+                {
+                    Assert.Contains("Text \"" + Lang("en") + "\"", game.Run("dump UIRoot/bnt_region"));
+                    game.Run("click UIRoot/bnt_region");
+                    string list = game.WaitFor(Region + "asia", null);
+                    Assert.Contains("Text \"" + Lang("tw") + "\"", list);
+                    game.Run("click " + Region + "asia");
+                    game.WaitFor(null, "Text \"" + Lang("tw") + "\"");
+                    Assert.Equal("asia", Singleton<AssetManager>.Instance.CurrentLocation.name);
+                    Assert.StartsWith("error:", game.Run("dump UIRoot/UIRegionChoice"));
+
+                    game.WaitFor(GameSession.EnterGame, null);
+                    game.Run("click " + GameSession.EnterGame);
+                    game.WaitFor(GameSession.MainScreen, null);
+                }
+                finally { Singleton<AssetManager>.Instance.ReloadRemoteConfig("local"); }
+            }
+        }
+
+        [Fact]
+        public void AnUnknownRegionFallsBackToTheFirstAndARegionWithoutItsOwnConfigToTheDefault()
+        {
+            using (GameSession game = new GameSession(false))
+            {
+                AssetManager assets = Singleton<AssetManager>.Instance;
+                try
+                {
+                    Assert.True(assets.ReloadRemoteConfig("asia"));
+                    Assert.Equal("asia_", assets.CurrentLocation.prefix);
+                    Assert.Equal("http://127.0.0.1:" + game.Gateway.Port, assets.RemoteConfig.gatewayUrl);
+                    Assert.True(assets.ReloadRemoteConfig("nowhere"));
+                    Assert.Equal("local", assets.CurrentLocation.name);
+                    Assert.Equal(2, assets.Locations.Length);
+                }
+                finally { assets.ReloadRemoteConfig("local"); }
             }
         }
     }
