@@ -14,6 +14,8 @@ namespace Tornevex
 		public void on_S2C_Reborn(cs.S2C_Reborn data)
 		{
 			Singleton<PopManager>.Instance.CloseWaiting();
+			GlobalVar.LayerUI.PopAllPanel();
+			GlobalVar.LayerMenu.PopAllPanel();
 			GlobalVar.LayerUI.PushPanel<UIRebornTip>();
 			Singleton<StatisticsData>.Instance.SetRebornTime(Singleton<TimeUtils>.Instance.serverTime);
 			Singleton<StatisticsData>.Instance.AddRobornTimes();
@@ -25,8 +27,6 @@ namespace Tornevex
 			Singleton<PetData>.Instance.OnReborn();
 			Singleton<OfflineData>.Instance.OnReborn();
 			Singleton<EquipData>.Instance.OnReborn();
-			GlobalVar.LayerUI.PopAllPanel();
-			GlobalVar.LayerMenu.PopAllPanel();
 			Singleton<FightManager>.Instance.LevelFightStart();
 			Singleton<WeaponTaskData>.Instance.AddWeaponTaskTimes(WeaponTaskData.Em_TType.Reborn, 1);
 		}
