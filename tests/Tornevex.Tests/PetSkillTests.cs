@@ -113,6 +113,7 @@ namespace Tornevex.Tests
                 Assert.True(skills.GetCDTime(1) <= 0);
                 Assert.Equal(GameConst_info.GetIntValue("ENERGY_MAX_COUNT"), skills.GetPower());
                 Assert.DoesNotContain("Text_state", game.Run("dump " + unit));
+                Gone(Tip);
             }
             finally
             {
@@ -124,72 +125,131 @@ namespace Tornevex.Tests
             }
         }
 
-        [Fact]
-        public void RebirthFromThePetScreenResetsTheRunAndPaysSoulsAndGold()
+        // What a rebirth changes in the shared session's player, put back afterwards.
+        sealed class Saved : IDisposable
         {
-            MoneyData money = Singleton<MoneyData>.Instance;
-            LevelData levels = Singleton<LevelData>.Instance;
-            PetData pets = Singleton<PetData>.Instance;
-            EquipData equips = Singleton<EquipData>.Instance;
-            RebornData reborn = Singleton<RebornData>.Instance;
-            cs.PlayerInfo saved = ProtoBuf.Serializer.DeepClone(GlobalVar.Me);
-            BigInteger gold = money.GetGold();
-            long soul = money.GetSoul(), stone = money.GetStone();
-            int stones = money.GetReborn(), level = levels.GetCurLevel(), petLevel = pets.GetLv(), rebirths = Singleton<StatisticsData>.Instance.GetRebornTimes();
-            var equipLevels = equips.GetAllEquipConfigs().Values.ToDictionary(e => e.id, e => equips.GetLv(e.id));
-            int sent = Count("C2S_Reborn");
-            try
-            {
-                money.SetReborn(Math.Max(stones, 1));
-                levels.SetCurLevel(reborn.GetUnlockLevel());
-                BigInteger addGold = reborn.GetRebornAddGold();
-                long addSoul = reborn.GetRebornAddSoul();
+            readonly cs.PlayerInfo me = ProtoBuf.Serializer.DeepClone(GlobalVar.Me);
+            readonly BigInteger gold = Singleton<MoneyData>.Instance.GetGold();
+            readonly long soul = Singleton<MoneyData>.Instance.GetSoul(), stone = Singleton<MoneyData>.Instance.GetStone();
+            readonly int stones = Singleton<MoneyData>.Instance.GetReborn(), level = Singleton<LevelData>.Instance.GetCurLevel(), pet = Singleton<PetData>.Instance.GetLv();
+            readonly System.Collections.Generic.Dictionary<int, int> equips = Singleton<EquipData>.Instance.GetAllEquipConfigs().Values.ToDictionary(e => e.id, e => Singleton<EquipData>.Instance.GetLv(e.id));
 
-                Click("UIRoot/u_bottom/Button1");
-                Assert.Contains("txtTime \"" + money.GetReborn() + "/", game.WaitFor(Pets + "r1/samsaraPanel", null));
-                Click(Pets + "r1/samsaraPanel/Button");
-                string screen = game.WaitFor("UIRoot/LayerUI/UIRebron", null);
-                Assert.Contains("txt3 \"Rebirths: " + (rebirths + 1) + "\"", screen);
-                Assert.Contains("txtSoulNumber \"" + BigInteger.FormatNumStr((BigInteger)addSoul) + "\"", screen);
-                Click("UIRoot/LayerUI/UIRebron/btnPanel/btnRebron");
-                game.WaitFor("UIRoot/LayerUI/UIRebronSenior/panel/btnOrdinary", null);
-                Click("UIRoot/LayerUI/UIRebronSenior/panel/btnOrdinary");
-                Sent("C2S_Reborn", sent + 1);
-
-                Assert.Contains("txt_num4 \"" + addGold.ToNumStr() + "\"", game.WaitFor("UIRoot/LayerUI/UIRebronTip", null));
-                Assert.StartsWith("error:", game.Run("dump UIRoot/LayerMenu/UIBB"));
-                Assert.Equal(rebirths + 1, Singleton<StatisticsData>.Instance.GetRebornTimes());
-                Assert.Equal(Math.Max(stones, 1) - 1, money.GetReborn());
-                Assert.True(money.GetGold() >= addGold && money.GetGold() < addGold + addGold, money.GetGold().ToNumStr());
-                Assert.True(money.GetSoul() >= soul + addSoul);
-                Assert.Equal(1, pets.GetLv());
-                Assert.True(levels.GetCurLevel() < 10);
-                Assert.Equal(1, equips.GetLv(1));
-                Click("UIRoot/LayerUI/UIRebronTip/Bnt_ok");
-                Gone("UIRoot/LayerUI/UIRebronTip");
-            }
-            finally
+            public void Dispose()
             {
-                if (!game.Run("dump UIRoot/LayerMenu/UIBB").StartsWith("error:")) Click("UIRoot/LayerMenu/UIBB/btnClose");
-                GlobalVar.Me.statisticsData = saved.statisticsData;
-                GlobalVar.Me.achievementData = saved.achievementData;
-                GlobalVar.Me.weaponTaskData = saved.weaponTaskData;
-                GlobalVar.Me.offLineGoldData = saved.offLineGoldData;
-                GlobalVar.Me.taskData.power = saved.taskData.power;
+                MoneyData money = Singleton<MoneyData>.Instance;
+                GlobalVar.Me.statisticsData = me.statisticsData;
+                GlobalVar.Me.achievementData = me.achievementData;
+                GlobalVar.Me.weaponTaskData = me.weaponTaskData;
+                GlobalVar.Me.offLineGoldData = me.offLineGoldData;
+                GlobalVar.Me.taskData = me.taskData;
+                GlobalVar.Me.buffData = me.buffData;
                 GlobalVar.Me.partnerData.unrewardList.Clear();
-                GlobalVar.Me.partnerData.unrewardList.AddRange(saved.partnerData.unrewardList);
+                GlobalVar.Me.partnerData.unrewardList.AddRange(me.partnerData.unrewardList);
                 Singleton<StatisticsData>.Instance.Init();
                 money.SetGold(gold);
                 money.SetSoul(soul);
                 money.SetStone(stone);
                 money.SetReborn(stones);
-                foreach (var e in equipLevels) equips.SetLv(e.Key, e.Value);
-                pets.SetLv(petLevel);
+                foreach (var e in equips) Singleton<EquipData>.Instance.SetLv(e.Key, e.Value);
+                Singleton<PetData>.Instance.SetLv(pet);
                 Singleton<FightManager>.Instance.FightEnd();
-                GlobalVar.Me.levelData.curLevelCount = saved.levelData.curLevelCount;
-                levels.SetCurLevel(level);
+                GlobalVar.Me.levelData.curLevelCount = me.levelData.curLevelCount;
+                Singleton<LevelData>.Instance.SetCurLevel(level);
                 Singleton<FightManager>.Instance.LevelFightStart();
                 Singleton<EventManager>.Instance.Dispatch(cs.EM_Event.EVT_PARTNER);
+            }
+        }
+
+        // The pet screen's rebirth unit, its screen and the choice of rebirths.
+        string OpenRebirth()
+        {
+            Click("UIRoot/u_bottom/Button1");
+            Assert.Contains("txtTime \"" + Singleton<MoneyData>.Instance.GetReborn() + "/", game.WaitFor(Pets + "r1/samsaraPanel", null));
+            Click(Pets + "r1/samsaraPanel/Button");
+            string screen = game.WaitFor("UIRoot/LayerUI/UIRebron", null);
+            Click("UIRoot/LayerUI/UIRebron/btnPanel/btnRebron");
+            game.WaitFor("UIRoot/LayerUI/UIRebronSenior/panel/btnOrdinary", null);
+            return screen;
+        }
+
+        [Fact]
+        public void RebirthFromThePetScreenResetsTheRunAndPaysSoulsAndGold()
+        {
+            MoneyData money = Singleton<MoneyData>.Instance;
+            RebornData reborn = Singleton<RebornData>.Instance;
+            int rebirths = Singleton<StatisticsData>.Instance.GetRebornTimes(), sent = Count("C2S_Reborn");
+            long soul = money.GetSoul();
+            using (new Saved())
+            {
+                try
+                {
+                    money.SetReborn(Math.Max(money.GetReborn(), 1));
+                    int stones = money.GetReborn();
+                    Singleton<LevelData>.Instance.SetCurLevel(reborn.GetUnlockLevel());
+                    BigInteger addGold = reborn.GetRebornAddGold();
+                    long addSoul = reborn.GetRebornAddSoul();
+
+                    string screen = OpenRebirth();
+                    Assert.Contains("txt3 \"Rebirths: " + (rebirths + 1) + "\"", screen);
+                    Assert.Contains("txtSoulNumber \"" + BigInteger.FormatNumStr((BigInteger)addSoul) + "\"", screen);
+                    Click("UIRoot/LayerUI/UIRebronSenior/panel/btnOrdinary");
+                    Sent("C2S_Reborn", sent + 1);
+
+                    Assert.Contains("txt_num4 \"" + addGold.ToNumStr() + "\"", game.WaitFor("UIRoot/LayerUI/UIRebronTip", null));
+                    Assert.StartsWith("error:", game.Run("dump UIRoot/LayerMenu/UIBB"));
+                    Assert.Equal(rebirths + 1, Singleton<StatisticsData>.Instance.GetRebornTimes());
+                    Assert.Equal(stones - 1, money.GetReborn());
+                    Assert.True(money.GetGold() >= addGold && money.GetGold() < addGold + addGold, money.GetGold().ToNumStr());
+                    Assert.True(money.GetSoul() >= soul + addSoul);
+                    Assert.Equal(1, Singleton<PetData>.Instance.GetLv());
+                    Assert.True(Singleton<LevelData>.Instance.GetCurLevel() < 10);
+                    Assert.Equal(1, Singleton<EquipData>.Instance.GetLv(1));
+                    Click("UIRoot/LayerUI/UIRebronTip/Bnt_ok");
+                    Gone("UIRoot/LayerUI/UIRebronTip");
+                }
+                finally
+                {
+                    if (!game.Run("dump UIRoot/LayerMenu/UIBB").StartsWith("error:")) Click("UIRoot/LayerMenu/UIBB/btnClose");
+                    Gone("UIRoot/LayerMenu/UIBB");
+                }
+            }
+        }
+
+        [Fact]
+        public void SeniorRebirthKeepsTheRunAndAddsTheServersRewards()
+        {
+            MoneyData money = Singleton<MoneyData>.Instance;
+            int rebirths = GameConst_info.GetIntValue("REBORN_SUPER_LEVEL"), sent = Count("C2S_SuperReborn");
+            using (new Saved())
+            {
+                try
+                {
+                    money.SetReborn(Math.Max(money.GetReborn(), 1));
+                    int stones = money.GetReborn(), pet = Singleton<PetData>.Instance.GetLv();
+                    GlobalVar.Me.statisticsData.rebornTimes = rebirths;
+                    Singleton<LevelData>.Instance.SetCurLevel(Singleton<RebornData>.Instance.GetUnlockLevel());
+                    Singleton<BuffData>.Instance.SetBuffEndTime((int)EM_AllBuffType.buff_card, Singleton<TimeUtils>.Instance.serverTime + 600);
+                    BigInteger gold = money.GetGold();
+                    long soul = money.GetSoul(), stone = money.GetStone();
+
+                    OpenRebirth();
+                    Click("UIRoot/LayerUI/UIRebronSenior/panel/btnSenior");
+                    Sent("C2S_SuperReborn", sent + 1);
+                    Gone("UIRoot/LayerUI/UIRebronSenior");
+                    Assert.Equal(rebirths + 1, Singleton<StatisticsData>.Instance.GetRebornTimes());
+                    Assert.Equal(stones - 1, money.GetReborn());
+                    Assert.True(money.GetGold() >= gold + new BigInteger("120000"));
+                    Assert.True(money.GetSoul() >= soul + stone);
+                    Assert.True(money.GetStone() >= 5);
+                    Assert.Equal(pet, Singleton<PetData>.Instance.GetLv());
+                }
+                finally
+                {
+                    if (!game.Run("dump UIRoot/LayerUI/UIRebronSenior").StartsWith("error:")) Click("UIRoot/LayerUI/UIRebronSenior/btnClose");
+                    if (!game.Run("dump UIRoot/LayerUI/UIRebron").StartsWith("error:")) Click("UIRoot/LayerUI/UIRebron/btnClose");
+                    if (!game.Run("dump UIRoot/LayerMenu/UIBB").StartsWith("error:")) Click("UIRoot/LayerMenu/UIBB/btnClose");
+                    Gone("UIRoot/LayerMenu/UIBB");
+                }
             }
         }
 
