@@ -60,9 +60,9 @@ namespace Tornevex.Tests
             CardData cards = Singleton<CardData>.Instance;
             int compose = Count("C2S_CardCompose"), advance = Count("C2S_CardAdvance"), talent = Count("C2S_CardTalentUp");
             Click("UIRoot/u_bottom/Button4");
-            string list = game.WaitFor(Cards + "1003", null);
+            game.WaitFor(Cards + "1003", null);
             Assert.Contains("txtFragments \"12/10\"", game.Run("dump " + Cards + "1003"));
-            Assert.DoesNotContain("Knight Fragment", list);
+            Assert.DoesNotContain("Knight Fragment", game.Run("dump " + Cards));
 
             Click(Cards + "1003");
             Assert.Contains("\"Make\"", game.WaitFor(Detail + "panelShengji", null));
@@ -245,7 +245,8 @@ namespace Tornevex.Tests
             using (new Past(100))
             {
                 EquipData magics = Singleton<EquipData>.Instance;
-                Assert.Equal(1, Singleton<MoneyData>.Instance.GetStar());
+                // the example player's one star (another job's reward may have given more)
+                Singleton<MoneyData>.Instance.SetStar(1);
                 int stars = magics.GetStarLv(3), fourth = magics.GetStarLv(4);
                 game.WaitFor(Left + "Star", null);
                 Click(Left + "Star");

@@ -151,9 +151,8 @@ namespace Tornevex.Tests
             game.Server.Push("S2C_AutoFightOver");
             Assert.Contains("TextMoney3 \"" + BigInteger.FormatNumStr("6000") + "\"", game.WaitFor("UIRoot/LayerUI/UIAutoProfit", null));
             game.Run("click UIRoot/LayerUI/UIAutoProfit/btnOK");
-            game.Run("wait 0.5");
+            Until(() => Singleton<MoneyData>.Instance.GetGold() >= gold + new BigInteger("78000"), 5, "the reward's gold");
             Assert.Contains("C2S_AutoFightGetReward", game.Received());
-            Assert.True(Singleton<MoneyData>.Instance.GetGold() >= gold + new BigInteger("78000"));
             Assert.StartsWith("error:", game.Run("dump " + button));
         }
 
