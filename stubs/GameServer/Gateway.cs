@@ -1,7 +1,8 @@
 // Stand-in of the game's HTTP side (not its code), on 127.0.0.1: the remote config that AssetManager
 // reads (UpdateConfigs, every URL pointing back here), the gateway's lorvotoSdkLogin, accountToken and
 // getServerList (one server: this stand-in's TCP port), the notice and faq, and the Lorvoto account SDK's calls
-// (a login answers a token made from the request; purchase verification always answers unpaid).
+// (a login answers a token made from the request, a bind or a password change the account the request names;
+// purchase verification always answers unpaid).
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -107,10 +108,24 @@ namespace StandIn
             if (call.StartsWith("verify")) return Json(new { status = 1, paid = false });
             if (call == "login" || call == "create" || call == "plogin" || call == "pcreate")
             {
-                // A guest is a create with no account: the device's random id names it.
+                // A guest is a create with no account: the device's random id names it, its password is made from the name.
                 string account = Given(q["account"]) ?? Given(q["telphone"]) ?? "guest_" + (Given(q["rand"]) ?? Given(q["device"]) ?? "0");
                 string pwd = Given(q["pwd"]) ?? Token(account, "guest").Substring(0, 8);
-                return Json(new { status = 0, openId = "o_" + account, binding = true, token = Token(account, pwd), account = account, pwd = pwd });
+                if (account.StartsWith("guest_") && pwd != Token(account, "guest").Substring(0, 8)) return Json(new { status = 1001 });
+                // a name the player registered has no phone or email bound yet
+                bool binding = Given(q["account"]) == null || account.StartsWith("guest_");
+                return Json(new { status = 0, openId = "o_" + account, binding = binding, token = Token(account, pwd), account = account, pwd = pwd });
+            }
+            // A code is sent to any phone or email given; a bind or a new password takes any code given (no codes kept).
+            bool phone = call == "pcode" || call == "bphone" || call == "cpwdp";
+            string to = phone ? Given(q["telphone"]) : Given(q["email"]);
+            if (call == "pcode" || call == "ecode") return Json(new { status = to == null ? 1 : 0 });
+            if (call == "bphone" || call == "bemail" || call == "cpwdp" || call == "cpwde")
+            {
+                if (to == null) return Json(new { status = 1 });
+                if (Given(q["code"]) == null) return Json(new { status = phone ? 1006 : 1007 });
+                if (call.StartsWith("cpwd")) return Json(new { status = Given(q["pwd"]) == null ? 1 : 0, account = to, pwd = q["pwd"] });
+                return Json(new { status = 0 });
             }
             return Json(new { status = 0, ad = false });
         }

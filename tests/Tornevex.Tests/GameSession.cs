@@ -39,6 +39,8 @@ namespace Tornevex.Tests
             Gateway.Start();
             Resources.Folder = resources;
             PlayerLoop.Reset();
+            // a new device: no account saved by the SDK of an earlier session
+            PlayerPrefs.SetString("lorvoto_account", string.Empty);
             Scenes.Register();
             UnityEngine.SceneManagement.SceneManager.LoadScene(Scenes.First);
             Player = new Commands(screen);

@@ -278,7 +278,7 @@ namespace Lorvoto
                 }
                 return account;
             }
-            set { this.SetKeychainValue("lorvoto_account", value); }
+            set { this.SetKeychainValue("lorvoto_account", value); PlayerPrefs.SetString("lorvoto_account", value); }
         }
 
         public string Password
@@ -292,7 +292,7 @@ namespace Lorvoto
                 }
                 return password;
             }
-            set { this.SetKeychainValue("lorvoto_password", value); }
+            set { this.SetKeychainValue("lorvoto_password", value); PlayerPrefs.SetString("lorvoto_password", value); }
         }
         public string Token { get; set; }
 
