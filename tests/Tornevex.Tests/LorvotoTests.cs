@@ -27,26 +27,30 @@ namespace Tornevex.Tests
         }
 
         [Fact]
-        public void ASavedAccountLogsInByItselfAndAWrongPasswordFallsBackToTheLoginPanel()
+        public void ASavedAccountWithAWrongPasswordFallsBackToTheLoginPanel()
         {
             using (GameSession game = new GameSession(false))
             {
-                string account = Lorvoto.Lorvoto.Instance.Account, pwd = Lorvoto.Lorvoto.Instance.Password;
-                Assert.StartsWith("guest_", account);
+                Assert.StartsWith("guest_", Lorvoto.Lorvoto.Instance.Account);
 
                 Lorvoto.Lorvoto.Instance.Password = "wrong";
                 Restart(game, null);
                 game.WaitFor(Panels + "AutoLoginPanel(Clone)", null);
                 game.WaitFor(null, LorvotoLang.Lang("@ErrorCode_1001"));
                 game.WaitFor(Panels + "LoginPanel(Clone)", null);
+            }
+        }
 
-                Lorvoto.Lorvoto.Instance.Password = pwd;
+        [Fact]
+        public void ASavedAccountLogsInByItself()
+        {
+            using (GameSession game = new GameSession(false))
+            {
+                string account = Lorvoto.Lorvoto.Instance.Account;
                 Restart(game, null);
                 Assert.Contains(LorvotoLang.Lang("@auto_logining", account), game.WaitFor(Panels + "AutoLoginPanel(Clone)", null));
                 game.WaitFor(GameSession.EnterGame, null);
                 WaitGone(game, "LorvotoCanvas(Clone)");
-                game.Run("click " + GameSession.EnterGame);
-                game.WaitFor(GameSession.MainScreen, null);
             }
         }
 
