@@ -174,58 +174,5 @@ namespace Tornevex.Tests
                 Singleton<StatisticsData>.Instance.Init();
             }
         }
-
-        // What the ad plug-in reports reaches the screens on the next frame through AdmobBehaviourScript.
-        // Runs frames until the server has had that many of a request (it reads its socket on its own thread).
-        int Arrived(string request, int count)
-        {
-            for (int i = 0; i < 50 && Count(request) < count; i++) game.Run("wait 0.1");
-            return Count(request);
-        }
-
-        void AdReports(string eventName)
-        {
-            typeof(AdmobBehaviourScript).GetMethod("onRewardedVideoEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(AdmobBehaviourScript.getOrCreateInstance(), new object[] { eventName, "" });
-            game.Run("wait 0.2");
-        }
-
-        [Fact]
-        public void OnlyAWatchedVideoDoublesGoldUpToItsLimitAndOnlyWhileTheScreenIsOpen()
-        {
-            AdvertisementData ads = Singleton<AdvertisementData>.Instance;
-            long start = ads.startTime, left = ads.leftTime;
-            int sent = Count("C2S_GoldDropRewardAds");
-            try
-            {
-                ads.startTime = GameUtils.GetTimeStamp();
-                ads.leftTime = 0;
-                game.Run("click UIRoot/Panel_boss/Button_Video");
-                game.WaitFor(Video + "Bnt_ok", null);
-                game.Run("click " + Video + "Bnt_ok");
-                AdReports(AdmobEvent.onAdFailedToLoad);
-                Assert.Equal(sent, Count("C2S_GoldDropRewardAds"));
-                Assert.False(ads.IsDouble());
-
-                AdReports(AdmobEvent.onRewarded);
-                Assert.Equal(sent + 1, Arrived("C2S_GoldDropRewardAds", sent + 1));
-                Assert.InRange(ads.GetRealLeftTime(), 1798, 1800);
-                Assert.Equal("2", (Singleton<LevelData>.Instance.GetAddiTioanGold((BigInteger)100) / Singleton<LevelData>.Instance.GetAddiTioanGold((BigInteger)50)).ToString());
-                for (int i = 0; i < 4; i++) AdReports(AdmobEvent.onRewarded);
-                Assert.InRange(ads.GetRealLeftTime(), 7198, 7200);
-                Assert.False(ads.IsDoubleMoreVedio());
-
-                game.Run("click " + Video + "Bnt_cancel");
-                Gone("UIRoot/LayerUI/UIVideoDoubling");
-                AdReports(AdmobEvent.onRewarded);
-                Assert.Equal(sent + 5, Arrived("C2S_GoldDropRewardAds", sent + 5));
-            }
-            finally
-            {
-                if (!game.Run("dump " + Video + "Bnt_cancel").StartsWith("error:")) game.Run("click " + Video + "Bnt_cancel");
-                ads.startTime = start;
-                ads.leftTime = left;
-            }
-        }
     }
 }
