@@ -150,7 +150,12 @@ namespace Tornevex.Tests
             BigInteger gold = Singleton<MoneyData>.Instance.GetGold();
             game.Server.Push("S2C_AutoFightOver");
             Assert.Contains("TextMoney3 \"" + BigInteger.FormatNumStr("6000") + "\"", game.WaitFor("UIRoot/LayerUI/UIAutoProfit", null));
-            game.Run("click UIRoot/LayerUI/UIAutoProfit/btnOK");
+            // OK on each rewards screen shown (one left by an earlier auto fight may stand before it)
+            for (int i = 0; i < 5 && !game.Run("dump UIRoot/LayerUI/UIAutoProfit").StartsWith("error:"); i++)
+            {
+                game.Run("click UIRoot/LayerUI/UIAutoProfit/btnOK");
+                game.Run("wait 0.5");
+            }
             Until(() => Singleton<MoneyData>.Instance.GetGold() >= gold + new BigInteger("78000"), 5, "the reward's gold");
             Assert.Contains("C2S_AutoFightGetReward", game.Received());
             Assert.StartsWith("error:", game.Run("dump " + button));
