@@ -31,5 +31,18 @@ namespace Tornevex.Tests
             Assert.Equal("2.00e15", big.ToNumStr());
             Assert.Equal(big, new BigInteger("2e15"));
         }
+
+        [Fact]
+        public void AnExactValueShowsExactly()
+        {
+            for (long i = 1; i < 1000; i++)
+            {
+                Assert.Equal(i.ToString(), new BigInteger(i).ToString());
+                Assert.Equal(i.ToString(), new BigInteger(i).ToNumStr());
+            }
+            Assert.Equal("11.10K", new BigInteger(11100L).ToNumStr());
+            Assert.Equal("435000000000", new BigInteger(435000000000L).ToString());
+            Assert.Equal("1.234K", new BigInteger(1234.5).ToNumStr());
+        }
     }
 }

@@ -555,7 +555,7 @@ namespace Tornevex
 
             if (this.exponent > 8)
             {
-                int num = (int)(this.baseValue * Math.Pow(10, 8));
+                int num = (int)Math.Round(this.baseValue * Math.Pow(10, 8), 6);
 
                 StringBuilder sb = new StringBuilder();
                 sb.Append(num);
@@ -568,7 +568,7 @@ namespace Tornevex
                 return sb.ToString();
             }
 
-            int num2 = (int)(this.baseValue * Math.Pow(10, (double)this.exponent));
+            int num2 = (int)Math.Round(this.baseValue * Math.Pow(10, (double)this.exponent), 6);
 
             return num2.ToString();
         }
@@ -716,6 +716,12 @@ namespace Tornevex
             return BigInteger.FormatNumStr(new BigInteger(numStr));
         }
 
+        // The shown digits of a double product, less its rounding error: 4.35 * 100 is 434.99999999999994.
+        static double Floor(double value)
+        {
+            return Math.Floor(Math.Round(value, 6));
+        }
+
         public static int GetPointKeepCount(BigInteger value)
         {
             int pointKeepCount = 3;
@@ -809,7 +815,7 @@ namespace Tornevex
             {//小于1
                 StringBuilder num_10 = new StringBuilder();
 
-                double temp = Math.Floor((value.baseValue * Math.Pow(10.0, pointKeepCount))) / Math.Pow(10, pointKeepCount);
+                double temp = Floor((value.baseValue * Math.Pow(10.0, pointKeepCount))) / Math.Pow(10, pointKeepCount);
 
                 num_10.Append(temp);
                 num_10.Append("e");
@@ -818,14 +824,14 @@ namespace Tornevex
             }
             else if (value.exponent >= 0 && value.exponent < exponent_10000)
             {//小于10000
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, value.exponent));
+                var temp = Floor(value.baseValue * Math.Pow(10, value.exponent));
                 numStr = temp.ToString();
             }
             else if (value.exponent >= exponent_10000 && value.exponent < exponent_100000000)
             {//小于100000000 大于等于10000
 
                 float rest = value.exponent - exponent_10000;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_10000 = new StringBuilder();
                 num_10000.Append(temp.ToString(numPointFormat));
@@ -835,7 +841,7 @@ namespace Tornevex
             else if (value.exponent >= exponent_100000000 && value.exponent < exponent_1000000000000)
             {//小于1000000000000 大于等于100000000
                 float rest = value.exponent - exponent_100000000;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_10000 = new StringBuilder();
                 num_10000.Append(temp.ToString(numPointFormat));
@@ -845,7 +851,7 @@ namespace Tornevex
             else if (value.exponent >= exponent_1000000000000 && value.exponent < exponent_10000000000000000)
             {//小于10000000000000000 大于等于1000000000000
                 float rest = value.exponent - exponent_1000000000000;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_10000 = new StringBuilder();
                 num_10000.Append(temp.ToString(numPointFormat));
@@ -856,7 +862,7 @@ namespace Tornevex
             else if (value.exponent >= exponent_10000000000000000)
             {//大于等于10000000000000000
                 StringBuilder num_10000000000000000 = new StringBuilder();
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
                 num_10000000000000000.Append(temp.ToString(numPointFormat));
                 num_10000000000000000.Append("e");
                 num_10000000000000000.Append(value.exponent);
@@ -880,7 +886,7 @@ namespace Tornevex
             {//小于1
                 StringBuilder num_10 = new StringBuilder();
 
-                double temp = Math.Floor((value.baseValue * Math.Pow(10.0, pointKeepCount))) / Math.Pow(10, pointKeepCount);
+                double temp = Floor((value.baseValue * Math.Pow(10.0, pointKeepCount))) / Math.Pow(10, pointKeepCount);
 
                 num_10.Append(temp);
                 num_10.Append("e");
@@ -889,14 +895,14 @@ namespace Tornevex
             }
             else if (value.exponent >= 0 && value.exponent < exponent_10000)
             {//小于10000
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, value.exponent));
+                var temp = Floor(value.baseValue * Math.Pow(10, value.exponent));
                 numStr = temp.ToString();
             }
             else if (value.exponent >= exponent_10000 && value.exponent < exponent_100000000)
             {//小于100000000 大于等于10000
 
                 float rest = value.exponent - exponent_10000;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_10000 = new StringBuilder();
                 num_10000.Append(temp.ToString(numPointFormat));
@@ -906,7 +912,7 @@ namespace Tornevex
             else if (value.exponent >= exponent_100000000 && value.exponent < exponent_1000000000000)
             {//小于1000000000000 大于等于100000000
                 float rest = value.exponent - exponent_100000000;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_10000 = new StringBuilder();
                 num_10000.Append(temp.ToString(numPointFormat));
@@ -918,7 +924,7 @@ namespace Tornevex
             else if (value.exponent >= exponent_1000000000000 && value.exponent < exponent_10000000000000000)
             {//小于10000000000000000 大于等于1000000000000
                 float rest = value.exponent - exponent_1000000000000;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_10000 = new StringBuilder();
                 num_10000.Append(temp.ToString(numPointFormat));
@@ -931,7 +937,7 @@ namespace Tornevex
             {//大于等于10000000000000000
                 StringBuilder num_10000000000000000 = new StringBuilder();
                 pointKeepCount = int.Parse(GameConst_info.GetString("E_POINT_KEEP_COUNT", null));
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
                 num_10000000000000000.Append(temp.ToString(numPointFormat));
                 num_10000000000000000.Append("e");
                 num_10000000000000000.Append(value.exponent);
@@ -955,7 +961,7 @@ namespace Tornevex
             {
                 StringBuilder num_e = new StringBuilder();
 
-                double temp = Math.Floor(value.baseValue * Math.Pow(10.0, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                double temp = Floor(value.baseValue * Math.Pow(10.0, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 num_e.Append(temp);
                 num_e.Append("e");
@@ -964,14 +970,14 @@ namespace Tornevex
             }
             else if (value.exponent >= 0 && value.exponent < exponentK)
             {
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, value.exponent));
+                var temp = Floor(value.baseValue * Math.Pow(10, value.exponent));
                 numStr = temp.ToString();
             }
             else if (value.exponent >= exponentK && value.exponent < exponentM)
             {//小于1000000 大于等于1000
 
                 float rest = value.exponent - exponentK;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_K = new StringBuilder();
                 num_K.Append(temp.ToString(numPointFormat));
@@ -981,7 +987,7 @@ namespace Tornevex
             else if (value.exponent >= exponentM && value.exponent < exponentB)
             {//小于1000000000 大于等于1000000
                 float rest = value.exponent - exponentM;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_M = new StringBuilder();
                 num_M.Append(temp.ToString(numPointFormat));
@@ -991,7 +997,7 @@ namespace Tornevex
             else if (value.exponent >= exponentB && value.exponent < exponentT)
             {//小于1000000000000 大于等于1000000000
                 float rest = value.exponent - exponentB;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_B = new StringBuilder();
                 num_B.Append(temp.ToString(numPointFormat));
@@ -1001,7 +1007,7 @@ namespace Tornevex
             else if (value.exponent >= exponentT && value.exponent < exponente)
             {//小于1000000000000000 大于等于1000000000000
                 float rest = value.exponent - exponentT;
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, rest) * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 StringBuilder num_T = new StringBuilder();
                 num_T.Append(temp.ToString(numPointFormat));
@@ -1012,7 +1018,7 @@ namespace Tornevex
             {//大于等于1000000000000000
                 StringBuilder num_e = new StringBuilder();
                 pointKeepCount = int.Parse(GameConst_info.GetString("E_POINT_KEEP_COUNT", null));
-                var temp = Math.Floor(value.baseValue * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
+                var temp = Floor(value.baseValue * Math.Pow(10, pointKeepCount)) / Math.Pow(10, pointKeepCount);
 
                 num_e.Append(temp.ToString(numPointFormat));
                 num_e.Append("e");
