@@ -236,8 +236,8 @@ namespace Tornevex.Tests
         }
     }
 
-    // The first-time guide of a player who has done none: it talks on the main screen, points at the
-    // battle, and once tapped is saved to the server. A session of its own, on a copy of the data folder.
+    // The first-time guides of a player who has done none: the first talks on the main screen, points at
+    // the battle, and once tapped is saved to the server; the second follows. A session of its own, on a copy of the data folder.
     public class FirstGuideTests
     {
         [Fact]
@@ -264,6 +264,15 @@ namespace Tornevex.Tests
                     Assert.Contains("C2S_GuideSave", game.Received());
                     Assert.Equal(new[] { 1 }, GlobalVar.Me.guideData.guides);
                     Assert.DoesNotContain("Tap the monster", game.Run("dump UIRoot/LayerGuide"));
+                    // the second, for a level of 5 or more: its card given ahead, it points at the cards
+                    // button and then at the pet, and is saved at its end
+                    game.WaitFor(null, "\"Open your cards here.\"");
+                    Assert.Contains("C2S_GuideReqPreItem", game.Received());
+                    game.Run("click UIRoot/LayerGuide/UIGuide/panelHand/panelTouch");
+                    game.WaitFor(null, "\"Your pet gains power over time.\"");
+                    game.Run("click UIRoot/LayerGuide/UIGuide/panelHand/panelTouch");
+                    game.Run("wait 1");
+                    Assert.Equal(new[] { 1, 2 }, GlobalVar.Me.guideData.guides);
                 }
             }
             finally
