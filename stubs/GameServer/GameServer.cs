@@ -12,6 +12,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Tornevex;
 
 namespace StandIn
@@ -155,13 +156,13 @@ namespace StandIn
                     server.log.WriteLine(name + " (no " + reply + ")");
                     return;
                 }
-                // the request's fields that the reply has too (oseq, an id, a level) come back, unless its file gives them
+                // the request's fields that the reply has too (oseq, an id, a level) come back, unless its file gives them at its top
                 string file = Path.Combine(server.DataFolder, reply + ".json");
-                string given = File.Exists(file) ? File.ReadAllText(file) : "";
+                JObject given = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : new JObject();
                 foreach (PropertyInfo p in msg.GetType().GetProperties())
                 {
                     PropertyInfo q = packet.Data.GetType().GetProperty(p.Name);
-                    if (q != null && p.CanWrite && q.PropertyType == p.PropertyType && (p.Name == "oseq" || !given.Contains("\"" + p.Name + "\"")))
+                    if (q != null && p.CanWrite && q.PropertyType == p.PropertyType && (p.Name == "oseq" || given.Property(p.Name) == null))
                         p.SetValue(msg, q.GetValue(packet.Data));
                 }
                 Send(msg, packet.Seq);

@@ -379,7 +379,7 @@ namespace Tornevex.Tests
         }
 
         [Fact]
-        public void TheShopSellsGoldForDiamonds()
+        public void TheShopSellsGoldAndTheSoulChestForDiamonds()
         {
             int money = Money;
             BigInteger gold = Singleton<MoneyData>.Instance.GetGold();
@@ -391,6 +391,15 @@ namespace Tornevex.Tests
             game.WaitFor(null, Lang("Shop_Buy_Times") + "9");
             Assert.Equal(money - 50, Money);
             Assert.True(Singleton<MoneyData>.Instance.GetGold() > gold);
+            Assert.Equal(1, Singleton<ShopData>.Instance.GetBuyGoldTimes());
+            // the soul chest: its own price and a day of the stone buff, not the gold pack tapped before
+            int buff = Singleton<BuffData>.Instance.GetStoneBuffLeftTime();
+            Click("UIRoot/LayerMenu/UIShop/shopList/Viewport/Content/17/Button");
+            Assert.Contains("txtMsg_2 \"100\"", game.WaitFor(Layer + "shopTip/panel/btnOk", null));
+            Click(Layer + "shopTip/panel/btnOk");
+            game.Run("wait 1");
+            Assert.Equal(money - 150, Money);
+            Assert.True(Singleton<BuffData>.Instance.GetStoneBuffLeftTime() > buff + 86000);
             Assert.Equal(1, Singleton<ShopData>.Instance.GetBuyGoldTimes());
             Close("UIRoot/LayerMenu/UIShop/btnClose", "UIRoot/LayerMenu/UIShop");
         }
