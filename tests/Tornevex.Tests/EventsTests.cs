@@ -102,7 +102,8 @@ namespace Tornevex.Tests
         public void TheFreeLuckyWheelSpinStopsOnTheServersRewardAndGrantsIt()
         {
             int money = Money;
-            OpenHoliday(EM_HolidayType.LUCKY_WHEEL, "UILuckyWheel/Panel/ButtonFree");
+            // each of the twelve cells shows its reward
+            Assert.Contains("Txt_ico \"X200\"", OpenHoliday(EM_HolidayType.LUCKY_WHEEL, "UILuckyWheel/Panel/ButtonFree"));
             Click(Holiday + "UILuckyWheel/Panel/ButtonFree");
             Assert.Contains("Diamond X 50", Tip(Holiday + "UILuckyWheel"));
             Assert.Equal(1, Sent("C2S_HolidayLuckyWheel"));
@@ -117,7 +118,9 @@ namespace Tornevex.Tests
         public void TheMoneyWheelCostsItsRollAndGrantsTheReward()
         {
             int money = Money;
-            Assert.Contains("TexMoney \"50\"", OpenHoliday(EM_HolidayType.MONEY_WHEEL, "UIMoneyWheel/Panel/Button"));
+            string wheel = OpenHoliday(EM_HolidayType.MONEY_WHEEL, "UIMoneyWheel/Panel/Button");
+            Assert.Contains("TexMoney \"50\"", wheel);
+            Assert.Contains("Txt_ico \"X200\"", wheel);
             Click(Holiday + "UIMoneyWheel/Panel/Button");
             Assert.Contains("Diamond X 10", Tip(Holiday + "UIMoneyWheel"));
             Assert.Equal(money - 50 + 10, Money);
