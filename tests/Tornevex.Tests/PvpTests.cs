@@ -128,7 +128,8 @@ namespace Tornevex.Tests
             game.WaitFor(Arena + "UIOppDetail/Panel/ButtonReplace", null);
             Click(Arena + "UIOppDetail/Panel/ButtonReplace");
             string card = Arena + "UIOppDetail/UITeamEdit/cardList/Viewport/Content/1001";
-            game.WaitFor(card, null);
+            // each card unit shows the stars of its card's level
+            game.WaitFor(card + "/Panel" + CardUpLevel_info.Get(Singleton<CardData>.Instance.GetLevel(1001)).max_star, null);
             Click(card);
             Assert.Contains("textZL \"0\"", game.Run("dump " + Arena + "UIOppDetail/UITeamEdit/teamInfo"));
             Click(card);
