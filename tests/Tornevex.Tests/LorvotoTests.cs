@@ -6,8 +6,9 @@ using Xunit;
 namespace Tornevex.Tests
 {
     // The account SDK's own panels, each in a session of its own (after its first guest login), the
-    // game started again as a player reopens it: auto-login of the saved account, binding a phone,
-    // a new password by email, and the gateway stand-in refusing each.
+    // game started again as a player reopens it: auto-login of the saved account, the login panel
+    // it falls back to and the phone login reached from there, binding a phone, a new password by
+    // email, and the gateway stand-in refusing each.
     public class LorvotoTests
     {
         const string Panels = "LorvotoCanvas(Clone)/container/";
@@ -27,17 +28,62 @@ namespace Tornevex.Tests
         }
 
         [Fact]
-        public void ASavedAccountWithAWrongPasswordFallsBackToTheLoginPanel()
+        public void ASavedAccountWithAWrongPasswordFallsBackToTheLoginPanelWhereItLogsInAgain()
         {
             using (GameSession game = new GameSession(false))
             {
-                Assert.StartsWith("guest_", Lorvoto.Lorvoto.Instance.Account);
+                string account = Lorvoto.Lorvoto.Instance.Account;
+                string password = Lorvoto.Lorvoto.Instance.Password;
+                Assert.StartsWith("guest_", account);
 
                 Lorvoto.Lorvoto.Instance.Password = "wrong";
                 Restart(game, null);
                 game.WaitFor(Panels + "AutoLoginPanel(Clone)", null);
                 game.WaitFor(null, LorvotoLang.Lang("@ErrorCode_1001"));
+                string panel = Panels + "LoginPanel(Clone)/";
+                game.WaitFor(panel + "btnLogin", null);
+
+                // no password: nothing is sent (the gateway would take a guest with none)
+                game.Run("type " + panel + "account " + account);
+                game.Run("click " + panel + "btnLogin");
+                game.Run("wait 1");
+                Assert.False(game.Run("dump " + panel + "btnLogin").StartsWith("error:"));
+                Assert.Equal("wrong", Lorvoto.Lorvoto.Instance.Password);
+
+                game.Run("type " + panel + "password " + password);
+                game.Run("click " + panel + "btnLogin");
+                WaitGone(game, "LorvotoCanvas(Clone)");
+                Assert.Contains("serverName \"Tornevex 1\"", game.WaitFor(GameSession.EnterGame, null));
+                Assert.Equal(password, Lorvoto.Lorvoto.Instance.Password);
+            }
+        }
+
+        [Fact]
+        public void ChangingTheSavedAccountLeadsToAPhoneLoginThatWaitsForItsCode()
+        {
+            using (GameSession game = new GameSession(false))
+            {
+                Restart(game, null);
+                game.WaitFor(Panels + "AutoLoginPanel(Clone)", null);
+                game.Run("click " + Panels + "AutoLoginPanel(Clone)/btnChange");
                 game.WaitFor(Panels + "LoginPanel(Clone)", null);
+                game.Run("click " + Panels + "LoginPanel(Clone)/btnPhoneLogin");
+                string panel = Panels + "PhoneLoginPanel(Clone)/";
+                game.WaitFor(panel + "btnLogin", null);
+
+                game.Run("type " + panel + "phone 13800000000");
+                game.Run("click " + panel + "btnPhoneCode");
+                game.WaitFor(null, "\"60s\"");
+                // no code: nothing is sent (the gateway would take any)
+                game.Run("click " + panel + "btnLogin");
+                game.Run("wait 1");
+                Assert.False(game.Run("dump " + panel + "btnLogin").StartsWith("error:"));
+
+                game.Run("type " + panel + "code 4821");
+                game.Run("click " + panel + "btnLogin");
+                WaitGone(game, "LorvotoCanvas(Clone)");
+                Assert.Contains("serverName \"Tornevex 1\"", game.WaitFor(GameSession.EnterGame, null));
+                Assert.Equal("13800000000", Lorvoto.Lorvoto.Instance.Account);
             }
         }
 
