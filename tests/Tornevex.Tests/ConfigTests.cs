@@ -27,6 +27,14 @@ namespace Tornevex.Tests
         }
 
         [Fact]
+        public void LangRowsShowTheValuesTheirCallersFormat()
+        {
+            // UIStarTrans fills the star rate, UIStarManage the free transfers left
+            Assert.Contains("12%", Singleton<LangData>.Instance.Get("client_lang_info_name_Star_Trans_Desc_2", "12%"));
+            Assert.Contains("7", Singleton<LangData>.Instance.Get("client_lang_info_name_Magic_Trans", 7));
+        }
+
+        [Fact]
         public void MapTableRowsAreKeyedAndLinkedByAssemble()
         {
             Card_info card = Card_info.Get(1001);
