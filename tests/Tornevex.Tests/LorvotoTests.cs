@@ -133,9 +133,12 @@ namespace Tornevex.Tests
         {
             using (GameSession game = new GameSession(false))
             {
-                Restart(game, string.Empty);
-                game.WaitFor(Panels + "RegPanel(Clone)", null);
-                LorvotoCanvas.instance.ToState(LorvotoCanvas.STATE_FORGET_PASSWORD);
+                // from the login panel that a refused saved account falls back to
+                string account = Lorvoto.Lorvoto.Instance.Account;
+                Lorvoto.Lorvoto.Instance.Password = "wrong";
+                Restart(game, null);
+                game.WaitFor(Panels + "LoginPanel(Clone)/btnForget", null);
+                game.Run("click " + Panels + "LoginPanel(Clone)/btnForget");
                 string panel = Panels + "ChangePasswordPanel(Clone)/";
                 game.WaitFor(panel + "btnChange", null);
                 game.Run("click " + panel + "btnEmail");
@@ -145,7 +148,7 @@ namespace Tornevex.Tests
                 game.WaitFor(null, "\"60s\"");
                 game.Run("click " + panel + "btnChange");
                 game.WaitFor(null, LorvotoLang.Lang("@ErrorCode_1007"));
-                Assert.Equal(string.Empty, Lorvoto.Lorvoto.Instance.Account);
+                Assert.Equal(account, Lorvoto.Lorvoto.Instance.Account);
 
                 game.Run("type " + panel + "code_email 5093");
                 game.Run("click " + panel + "btnChange");
