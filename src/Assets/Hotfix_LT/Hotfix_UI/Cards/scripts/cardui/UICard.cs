@@ -195,13 +195,21 @@ namespace Tornevex
             
             //卡牌名称加描边
             int quality = Singleton<CardData>.Instance.GetCardQuality(level);
+            var txtName = UIPanel.FindObject(unit, "Image_name_bg/txtName").GetComponent<Text>();
+            var outline = txtName.GetComponent<Outline>();
             if(quality >= 8)
             {
-                var txtName = UIPanel.FindObject(unit, "Image_name_bg/txtName").GetComponent<Text>();
-                var outline = txtName.gameObject.AddComponent<Outline>();
+                if (outline == null)
+                {
+                    outline = txtName.gameObject.AddComponent<Outline>();
+                }
                 outline.effectDistance = new Vector2(1f / GameUtils.FONT_SCALE, -1f / GameUtils.FONT_SCALE);
                 outline.effectColor = CardData.NameOutLineColors[quality - 1];
                 outline.enabled = true;
+            }
+            else if (outline != null)
+            {
+                outline.enabled = false;
             }
             
             UIPanel.SetTextValue(unit, "txtDesc",
