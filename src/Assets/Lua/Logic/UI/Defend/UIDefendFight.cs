@@ -194,7 +194,7 @@ namespace Tornevex
             ShowEnemyCount();
 
             var manaIncrement = killIncrement * Singleton<DefendData>.Instance.GetRandManaDrop(_dropLevel);
-            _manaCount += manaIncrement * 2;
+            _manaCount += manaIncrement;
             ShowMana();
             ShowSkills();
             var crystalIncrement = killIncrement * Singleton<DefendData>.Instance.GetRandCrystalDrop(_curWave);
