@@ -62,7 +62,7 @@ namespace Tornevex
 			{
 				foreach (ParticleSystem particle in m_pParticle)
 				{
-					if (!particle.emission.enabled)
+					if (!particle || !particle.emission.enabled)
 					{
 						continue;
 					}
@@ -186,7 +186,10 @@ namespace Tornevex
 			{
 				for (int i = 0; i < m_pParticle.Length; i++)
 				{
-					m_pParticle[i].Play();
+					if (m_pParticle[i])
+					{
+						m_pParticle[i].Play();
+					}
 				}
 			}
 			if (m_vjsEffectParticle)
@@ -254,7 +257,10 @@ namespace Tornevex
 			{
 				for (int i = 0; i < m_pParticle.Length; i++)
 				{
-					m_pParticle[i].Simulate(Time.deltaTime * m_timeScale, false, false);
+					if (m_pParticle[i])
+					{
+						m_pParticle[i].Simulate(Time.deltaTime * m_timeScale, false, false);
+					}
 				}
 				if (m_leftTime != 0f)
 				{
