@@ -67,6 +67,7 @@ namespace Tornevex
 
         public override void OnMonsterDie(int waveTotalDieCount, int TotalCount, Vector3 position)
         {
+            Singleton<TimeUtils>.Instance.StopTimer(_bossTimer);
             Singleton<TimeUtils>.Instance.SetTimer(GlobalVar.CurrentRoot.rootGameObject, 2.3f,
                 delegate { EndFight(true); }, false);
         }
