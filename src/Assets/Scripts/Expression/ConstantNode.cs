@@ -179,7 +179,7 @@ namespace Expression
         /// String representation of the expression.
         /// </summary>
         /// <returns>Expression string</returns>
-        public new string ToString()
+        public override string ToString()
         {
             if (name == null)
             {

@@ -199,7 +199,7 @@ namespace Expression
         /// String representation of the expression.
         /// </summary>
         /// <returns>Expression string</returns>
-        public new string ToString()
+        public override string ToString()
         {
             // Simple nodes that need no brackets
             if (function != 0)
