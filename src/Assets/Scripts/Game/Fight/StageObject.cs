@@ -85,10 +85,14 @@ namespace Tornevex
                 return;
             }
             stageName = name;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnLevelFinishedLoading;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnLevelFinishedLoading;
+            UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(stageName, LoadSceneMode.Additive);
         }
 
         public void Destroy()
 		{
+			UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnLevelFinishedLoading;
 		}
     }
 }
