@@ -351,13 +351,15 @@ namespace Tornevex
 		}
 
 		public void HandleClickCount() {
-			while (_clickStack.Count > 0) {
-				float fire_time = (float)_clickStack.Peek();
-				if ((fire_time + 1.0f) < Time.time) {
-					_clickStack.Pop();
-				}
-				else {
-					break;
+			object[] clicks = _clickStack.ToArray();
+			int keep = 0;
+			while (keep < clicks.Length && ((float)clicks[keep] + 1.0f) >= Time.time) {
+				keep++;
+			}
+			if (keep < clicks.Length) {
+				_clickStack.Clear();
+				for (int i = keep - 1; i >= 0; i--) {
+					_clickStack.Push(clicks[i]);
 				}
 			}
 			if (_clickStack.Count > _max_click_per_sec) {
