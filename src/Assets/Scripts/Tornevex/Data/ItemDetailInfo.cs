@@ -28,7 +28,7 @@ namespace Tornevex
         {
             get
             {
-                return System.Convert.ToInt32(count);
+                return string.IsNullOrEmpty(count) ? 0 : System.Convert.ToInt32(count);
             }
         }
     }
