@@ -636,6 +636,7 @@ namespace Tornevex
 
         public List<string> GetBestPath(string from, string to)
         {
+            this.Init();
             List<string> result = new List<string>();
             List<string> allcitys = new List<string>();
             allcitys.Add(from);
