@@ -12,7 +12,7 @@ namespace Tornevex
 
         private ModelHero _model;
 
-        private bool _isMyCard;
+        private bool _isMyCard = true;
 
         private int _cardLevel;
 
@@ -39,9 +39,11 @@ namespace Tornevex
             Debuger.Log("[CardDetailSmall OnInit]id=" + id);
 
             _cardId = id;
-            _isMyCard = true;
-            _cardLevel = Singleton<CardData>.Instance.GetLevel(_cardId);
-            _cardTalent = Singleton<CardData>.Instance.GetTalent(_cardId);
+            if (_isMyCard)
+            {
+                _cardLevel = Singleton<CardData>.Instance.GetLevel(_cardId);
+                _cardTalent = Singleton<CardData>.Instance.GetTalent(_cardId);
+            }
             InitModel();
             ShowCardInfo();
         }
@@ -51,6 +53,10 @@ namespace Tornevex
             _isMyCard = false;
             _cardLevel = level;
             _cardTalent = talent;
+            if (null != _model)
+            {
+                ShowCardInfo();
+            }
         }
 
         void InitModel()
