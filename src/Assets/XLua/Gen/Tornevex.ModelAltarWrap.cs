@@ -37,10 +37,16 @@ namespace Tornevex
 
             if (rootCamera == null)
             {
-                levelCamera.enabled = true;
+                if (levelCamera != null)
+                {
+                    levelCamera.enabled = true;
+                }
                 return levelCamera;
             }
-            levelCamera.enabled = false;
+            if (levelCamera != null)
+            {
+                levelCamera.enabled = false;
+            }
             rootCamera.enabled = true;
             return rootCamera;
         }
