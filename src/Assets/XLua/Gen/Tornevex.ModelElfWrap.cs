@@ -40,9 +40,9 @@ namespace Tornevex
                     vElf.transform.localPosition = new Vector3(0f, 0f, 0f);
                     vElf.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
                     modelObject = vElf;
+                    GameUtils.ChangeLayersRecursively(vElf.transform, _layer);
+                    NextAnimation();
                 }
-                GameUtils.ChangeLayersRecursively(vElf.transform, _layer);
-                NextAnimation();
             }
         }
 
@@ -50,7 +50,7 @@ namespace Tornevex
         {
             if (vElf != null)
             {
-                float time = currentAnimationState.time % currentAnimationState.length;
+                float time = currentAnimationState != null ? currentAnimationState.time % currentAnimationState.length : lastAnimationTime;
                 bool looped = time < lastAnimationTime;
                 lastAnimationTime = time;
                 if (looped)

@@ -37,9 +37,9 @@ namespace Tornevex
                     }
                     vHero.transform.localPosition = new Vector3(0f, 0f, 0f);
                     vHero.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+                    GameUtils.ChangeLayersRecursively(vHero.transform, _layer);
+                    NextAnimation();
                 }
-                GameUtils.ChangeLayersRecursively(vHero.transform, _layer);
-                NextAnimation();
             }
         }
 

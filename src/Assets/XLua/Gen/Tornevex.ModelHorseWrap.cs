@@ -50,9 +50,9 @@ namespace Tornevex
                         float angle = -65f + 130f * val;
                         vHorse.transform.rotation = Quaternion.Euler(0f, angle, 0f);
                     })).setLoopPingPong();
+                    GameUtils.ChangeLayersRecursively(vHorse.transform, _layer);
+                    NextAnimation();
                 }
-                GameUtils.ChangeLayersRecursively(vHorse.transform, _layer);
-                NextAnimation();
             }
         }
 
@@ -60,7 +60,7 @@ namespace Tornevex
         {
             if (vHorse != null)
             {
-                float time = currentAnimationState.time % currentAnimationState.length;
+                float time = currentAnimationState != null ? currentAnimationState.time % currentAnimationState.length : lastAnimationTime;
                 bool looped = time < lastAnimationTime;
                 lastAnimationTime = time;
                 if (looped)

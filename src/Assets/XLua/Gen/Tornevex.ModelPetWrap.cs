@@ -44,9 +44,9 @@ namespace Tornevex
                         float angle = -65f + 130f * val;
                         vPet.transform.rotation = Quaternion.Euler(0f, angle, 0f);
                     })).setLoopPingPong();
+                    GameUtils.ChangeLayersRecursively(vPet.transform, _layer);
+                    NextAnimation();
                 }
-                GameUtils.ChangeLayersRecursively(vPet.transform, _layer);
-                NextAnimation();
             }
         }
 
@@ -54,7 +54,7 @@ namespace Tornevex
         {
             if (vPet != null)
             {
-                float time = currentAnimationState.time % currentAnimationState.length;
+                float time = currentAnimationState != null ? currentAnimationState.time % currentAnimationState.length : lastAnimationTime;
                 bool looped = time < lastAnimationTime;
                 lastAnimationTime = time;
                 if (looped)
