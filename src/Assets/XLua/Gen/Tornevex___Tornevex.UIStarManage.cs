@@ -362,6 +362,13 @@ namespace Tornevex
             Singleton<PopManager>.Instance.CloseWaiting();
             if (data.ret == 0) {
                 this.ShowEffects(this.sIndex, data.ids);
+            } else {
+                if (this.sType == 0) {
+                    this.FindObject("Panel/btnPanel/btn").GetComponent<Button>().interactable = true;
+                } else {
+                    this.FindObject("Panel/btnPanel/btnFree").GetComponent<Button>().interactable = true;
+                }
+                this.FindObject("btnClose").GetComponent<Button>().interactable = true;
             }
         }
         
