@@ -244,7 +244,7 @@ namespace Tornevex
 		{
 			if (type == 0)
 			{
-				return level * 30 / level;
+				return 30;
 			}
 			return Math.Floor(Math.Pow(level + 1, 1.5) + 0.5);
 		}
