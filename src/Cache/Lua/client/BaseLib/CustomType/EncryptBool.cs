@@ -11,7 +11,7 @@ namespace Tornevex
         public EncryptBool(bool v)
         {
             _value = v;
-            _encryptValue = !_value;
+            _encryptValue = _value;
         }
 
         public static implicit operator EncryptBool(bool value)
@@ -28,13 +28,13 @@ namespace Tornevex
             }
             set{
                 _value = value;
-                _encryptValue = !_value;
+                _encryptValue = _value;
             }
         }
 
         public bool Validate()
         {
-            bool check = _encryptValue == !_value;
+            bool check = _encryptValue == _value;
             if(!check) throw new System.Exception("data_cheating");
             return check;
         }
