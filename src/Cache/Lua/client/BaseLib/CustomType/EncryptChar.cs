@@ -35,7 +35,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool check = _encryptValue == (_value ^  (ushort)_key);
+            bool check = (_value == '\0' && _encryptValue == '\0') || _encryptValue == (_value ^  (ushort)_key);
             if(!check) throw new System.Exception("data_cheating");
             return check;
         }

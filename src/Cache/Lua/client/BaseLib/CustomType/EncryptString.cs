@@ -36,7 +36,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool check = _encryptValue == Encrypt(_value);
+            bool check = (_value == null && _encryptValue == null) || _encryptValue == Encrypt(_value);
             if(!check) throw new System.Exception("data_cheating");
             return check;
         }
