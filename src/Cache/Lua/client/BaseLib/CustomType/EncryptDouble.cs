@@ -46,7 +46,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool check = _encryptValue == ((int)(_value * 10000) ^ EncryptLong._key);
+            bool check = (_encryptValue == 0 && _value == 0) || _encryptValue == ((int)(_value * 10000) ^ EncryptLong._key);
             if(!check) throw new System.Exception("data_cheating");
             return check;
         }
