@@ -33,7 +33,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool check = _encryptValue == Encrypt(_value);
+            bool check = _encryptValue == Encrypt(_value) || (_value == 0 && _encryptValue == 0);
             if(!check) throw new Exception("data_cheating" + _value);
             return check;
         }
