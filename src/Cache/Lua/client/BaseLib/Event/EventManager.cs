@@ -55,6 +55,7 @@ namespace Tornevex
 
         public void RemoveListener(GameObject target, EM_Event evt, Action<object> callback1)
         {
+            if(!_cache.ContainsKey(evt)) return;
             for(int i = 0; i < _cache[evt].Count; i++){
                 var data = _cache[evt][i];
                 if(data.target == target && data.evt == evt && data.callback1 == callback1)
@@ -67,6 +68,7 @@ namespace Tornevex
 
         public void RemoveListener(GameObject target, EM_Event evt, Action callback)
         {
+            if(!_cache.ContainsKey(evt)) return;
             for(int i = 0; i < _cache[evt].Count; i++){
                 var data = _cache[evt][i];
                 if(data.target == target && data.evt == evt && data.callback == callback)
@@ -80,6 +82,7 @@ namespace Tornevex
 
         public void RemoveListener(GameObject target, EM_Event evt)
         {
+            if(!_cache.ContainsKey(evt)) return;
             for(int i = 0; i < _cache[evt].Count; i++){
                 var data = _cache[evt][i];
                 if(data.target == target && data.evt == evt)
