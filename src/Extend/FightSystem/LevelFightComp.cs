@@ -28,7 +28,7 @@ namespace Tornevex
             _horseComp = _horseUI.GetComponent<HorseComp>();
             if (_horseComp == null)
             {
-                _horseUI.AddComponent<HorseComp>();
+                _horseComp = _horseUI.AddComponent<HorseComp>();
             }
 
             UIPanel.FindObject(mainUI, "Panel_boss").SetActive(true);
