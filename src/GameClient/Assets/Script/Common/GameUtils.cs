@@ -663,7 +663,7 @@ namespace Tornevex
                 return Lorvoto.Lorvoto.Instance.GetCountryCode();
             }
 
-            return "CN";
+            return Lorvoto.Lorvoto.Instance.GetCountryCode();
         }
 
         public static float RENDERTEXTURE_SCALE_HIGH_QUALITY = Screen.width / 640.0f;
