@@ -466,9 +466,20 @@ namespace Tornevex
                         HeroObject hero= _altar.AddHero(cardInfo.avatar);
 
                     go.SetActive(true);
-                    IconCardUtil card = go.AddComponent<IconCardUtil>();
+                    IconCardUtil card = go.GetComponent<IconCardUtil>();
+                    bool reused = card != null;
+                    if (!reused)
+                    {
+                        card = go.AddComponent<IconCardUtil>();
+                    }
                     card.cardId = (int)cardId;
                     card.isUseMyCardData = true;
+                    if (reused)
+                    {
+                        card.SetConfigData(card.cardId);
+                        card.SetLevel(Singleton<CardData>.Instance.GetLevel(cardId));
+                        card.SetTalent(Singleton<CardData>.Instance.GetTalent(cardId));
+                    }
                     
                     FindObject(goYield, "Image1").SetActive(true);
                     int cardYield = Singleton<CardData>.Instance.GetOutPut(cardId);
