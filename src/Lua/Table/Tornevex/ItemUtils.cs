@@ -484,8 +484,8 @@ namespace Tornevex
             else
             {
                 float maxLevel = Singleton<StatisticsData>.Instance.GetMaxLevel();
-                int num2 = ((int) Mathf.Floor(maxLevel / 5f)) * 5;
-                long num3 = Singleton<LevelData>.Instance.GetPrimalHeroSoulRewards((int) (num2 * Convert.ToInt32(count)));
+                int num2 = (int) maxLevel;
+                long num3 = Singleton<LevelData>.Instance.GetPrimalHeroSoulRewards(num2) * Convert.ToInt32(count);
                 itemInfo.count = num3.ToString();
                 itemInfo.countDesc = BigInteger.FormatNumStr((BigInteger) num3);
                 itemInfo.name = Singleton<LangData>.Instance.Get("client_lang_info_name_Money_" + 90004);
