@@ -300,6 +300,13 @@ namespace Tornevex
 			{
 				ShowEffects(sIndex, data.ids);
 			}
+			else
+			{
+				FindObject("Panel/btnPanel/btn").GetComponent<Button>().interactable = true;
+				FindObject("Panel/btnPanel/btnFree").GetComponent<Button>().interactable = true;
+				_btnClose.interactable = true;
+				_toggleSwitch.interactable = true;
+			}
 			OnEquipClick(sIndex, false);
 		}
 		private void ShowEffects(int start, List<int> targets)
