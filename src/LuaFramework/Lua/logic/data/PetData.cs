@@ -76,10 +76,10 @@ namespace Tornevex
                 (int)GameConst_info.GetValue("BB_SKILL_RATIO_INDEX",7),
             };
             BB_SKILL_RATIO = new double[]{
-                (int)GameConst_info.GetValue("BB_SKILL_RATIO",0),
-                (int)GameConst_info.GetValue("BB_SKILL_RATIO",1),
-                (int)GameConst_info.GetValue("BB_SKILL_RATIO",2),
-                (int)GameConst_info.GetValue("BB_SKILL_RATIO",3),
+                GameConst_info.GetValue("BB_SKILL_RATIO",0),
+                GameConst_info.GetValue("BB_SKILL_RATIO",1),
+                GameConst_info.GetValue("BB_SKILL_RATIO",2),
+                GameConst_info.GetValue("BB_SKILL_RATIO",3),
             };
 
 
