@@ -52,6 +52,7 @@ namespace Tornevex
 
             this.dragable = dragable;
             GameUtils.Destroy(rendering);
+            GameUtils.Destroy(this.texture);
             modelObject = model;
             rendering = new GameObject("_Rendering");
             model.transform.parent = rendering.transform;
