@@ -418,16 +418,16 @@ namespace Tornevex
 
             if (vWeapon1)
             {
-                mount_point_dao = vRoleTransform.Find("Bip001/Bip001 L dao");
-                if (mount_point_dao == null)
+                Transform mount_point_dao_l = vRoleTransform.Find("Bip001/Bip001 L dao");
+                if (mount_point_dao_l == null)
                 {
-                    mount_point_dao = vRoleTransform.Find("Bip001/Bip01 L dao");
+                    mount_point_dao_l = vRoleTransform.Find("Bip001/Bip01 L dao");
                 }
-                if (mount_point_dao)
+                if (mount_point_dao_l)
                 {
-                    vWeapon1.transform.position = mount_point_dao.position;
-                    vWeapon1.transform.rotation = mount_point_dao.rotation;
-                    vWeapon1.transform.parent = mount_point_dao;
+                    vWeapon1.transform.position = mount_point_dao_l.position;
+                    vWeapon1.transform.rotation = mount_point_dao_l.rotation;
+                    vWeapon1.transform.parent = mount_point_dao_l;
                 }
             }
 
