@@ -15,8 +15,9 @@ namespace Tornevex
 
         public void Add()
         {
-            leftTime = leftTime + GameConst_info.GetIntValue("ADS_DOUBLE_TIME");
+            leftTime = GetRealLeftTime() + GameConst_info.GetIntValue("ADS_DOUBLE_TIME");
             var ct = GameUtils.GetTimeStamp(true);
+            startTime = ct;
             var left = GameConst_info.GetIntValue("ADS_DOUBLE_MAX_TIME") - (leftTime - (ct - startTime));
             if (left < 0)
             {
