@@ -19,8 +19,35 @@ namespace UnityEngine.EventSystems
         public GameObject selectedObject;
     }
 
+    public interface IEventSystemHandler { }
+
+    public interface IPointerClickHandler : IEventSystemHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
+    }
+
+    public static class ExecuteEvents
+    {
+        // The nearest object from root up that has a handler of that kind.
+        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
+        {
+            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
+                foreach (Component c in t.gameObject.GetComponents<Component>())
+                    if (c is T) return t.gameObject;
+            return null;
+        }
+    }
+
     public class PointerEventData : BaseEventData
     {
+        public PointerEventData() { }
+        public PointerEventData(EventSystem eventSystem) { }
+
         public Vector2 position;
         public GameObject pointerPress;
     }
@@ -71,6 +98,12 @@ namespace UnityEngine.EventSystems
         public bool IsPointerOverGameObject() { return currentSelectedGameObject != null; }
 
         public bool IsPointerOverGameObject(int pointerId) { return currentSelectedGameObject != null; }
+
+        // No layout here: the pointer is over the object last tapped.
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            if (currentSelectedGameObject != null) raycastResults.Add(new RaycastResult { gameObject = currentSelectedGameObject });
+        }
     }
 }
 

@@ -71,7 +71,19 @@ public class GuideEditor : MonoBehaviour {
             if (EventSystem.current.IsPointerOverGameObject())
             {
                 //当前点击对象
-                GameObject obj = EventSystem.current.currentSelectedGameObject;
+                PointerEventData eventData = new PointerEventData(EventSystem.current);
+                eventData.position = Input.mousePosition;
+                List<RaycastResult> results = new List<RaycastResult>();
+                EventSystem.current.RaycastAll(eventData, results);
+                GameObject obj = null;
+                if (results.Count > 0)
+                {
+                    obj = ExecuteEvents.GetEventHandler<IPointerClickHandler>(results[0].gameObject);
+                    if (obj == null)
+                    {
+                        obj = results[0].gameObject;
+                    }
+                }
                 if (obj != null)
                 {
                     //获取对象的完整路径
