@@ -206,7 +206,7 @@ namespace Tornevex
 		public void CheckLvRankReward(int rank)
 		{
 			int week = GetWeek();
-			int day = GetDay();
+			int day = (GetDay() - 1) % 7 + 1;
 			foreach (Festivity_info value in cDatas.Values)
 			{
 				if (value.type == 8 && !IsFstvGot(value.id) && week == value.week && day == value.index && rank <= value.goal)
@@ -219,7 +219,7 @@ namespace Tornevex
 		public void CheckArenaRankReward(int rank)
 		{
 			int week = GetWeek();
-			int day = GetDay();
+			int day = (GetDay() - 1) % 7 + 1;
 			foreach (Festivity_info value in cDatas.Values)
 			{
 				if (value.type == 13 && !IsFstvGot(value.id) && week == value.week && day == value.index && rank <= value.goal)
@@ -244,7 +244,7 @@ namespace Tornevex
 		public void CheckChangeStarReward()
 		{
 			int week = GetWeek();
-			int day = GetDay();
+			int day = (GetDay() - 1) % 7 + 1;
 			int num = 0;
 			foreach (Festivity_info value in cDatas.Values)
 			{

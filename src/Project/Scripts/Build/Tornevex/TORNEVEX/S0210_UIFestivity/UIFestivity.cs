@@ -51,7 +51,7 @@ namespace Tornevex
             InitFirstBuyInfo();
             if(Singleton<FestivityData>.Instance.IsFestivityOpen())
             {
-                sIndex = Singleton<FestivityData>.Instance.GetDay();
+                sIndex = (Singleton<FestivityData>.Instance.GetDay() - 1) % 7 + 1;
                 InitBtnStates();
                 InitBtns();
                 InitBtnRedBot();
