@@ -336,6 +336,8 @@ namespace Tornevex
                     buf = mSendQueue.Peek();
                     if (buf == null)
                         break;
+                    if (mSendSize == 0 && buf.Length > mSendBuffer.Length)
+                        mSendBuffer = new byte[buf.Length];
                     if (buf.Length + mSendSize > mSendBuffer.Length)
                         break;
                     mSendQueue.Dequeue();
@@ -373,6 +375,8 @@ namespace Tornevex
                         Close();
                         return;
                     }
+                    if (mDecodeSize + receiveCount > mDecodeBuffer.Length)
+                        Array.Resize(ref mDecodeBuffer, Math.Max(mDecodeBuffer.Length * 2, mDecodeSize + receiveCount));
                     Array.Copy(mRecvBuffer, 0, mDecodeBuffer, mDecodeSize, receiveCount);
                     mDecodeSize += receiveCount;
                 }
