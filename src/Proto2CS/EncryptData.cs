@@ -38,7 +38,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool flag = this._encryptValue == EncryptBigInteger.Encrypt(this._value.ToEString());
+            bool flag = this._encryptValue == null || this._encryptValue == EncryptBigInteger.Encrypt(this._value.ToEString());
             if (!flag)
             {
                 throw new Exception("data_cheating");
@@ -223,7 +223,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool flag = this._encryptValue == ((int)(this._value * 10000f) ^ 107);
+            bool flag = this._encryptValue == ((int)(this._value * 10000f) ^ 107) || (this._value == 0f && this._encryptValue == 0);
             if (!flag)
             {
                 throw new Exception("data_cheating");
@@ -324,7 +324,7 @@ namespace Tornevex
 
         public static implicit operator EncryptFloat(string v)
         {
-            return new EncryptFloat((float)int.Parse(v));
+            return new EncryptFloat(float.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public static implicit operator string(EncryptFloat v)
@@ -391,7 +391,7 @@ namespace Tornevex
 
         public bool Validate()
         {
-            bool flag = this._encryptValue == EncryptInt.Encrypt(this._value);
+            bool flag = this._encryptValue == EncryptInt.Encrypt(this._value) || (this._value == 0 && this._encryptValue == 0);
             if (!flag)
             {
                 throw new Exception("data_cheating" + this._value);
