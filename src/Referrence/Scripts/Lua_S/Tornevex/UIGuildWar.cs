@@ -76,7 +76,7 @@ namespace Tornevex
 				oseq = Singleton<NetManager>.Instance.oseq,
 				tm = Singleton<NetManager>.Instance.time,
 				team_id = myTeamSimpleInfoByIndex.team_id,
-				type = (Singleton<GuildWarData>.Instance.GetTokenNum() <= 0) ? 0 : 1,
+				type = num,
 				money_num = money,
 				team_index = teamIndex
 			});
