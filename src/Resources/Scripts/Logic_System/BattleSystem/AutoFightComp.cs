@@ -104,6 +104,7 @@ namespace Tornevex
 
 		public override void OnWaveComplete(int level)
 		{
+            isCompleteLevel = true;
             Singleton<TimeUtils>.Instance.StopTimer(_bossTimer);
             UIPanel.FindComponent<Button>(_infoUI, "Button_giveup").gameObject.SetActive(false);
 
@@ -211,6 +212,7 @@ namespace Tornevex
             if (isCompleteLevel)
             {
                 Singleton<TaskData>.Instance.AddPassLvTimes(1);
+                isCompleteLevel = false;
             }
         }
 
