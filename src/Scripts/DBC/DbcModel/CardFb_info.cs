@@ -32,8 +32,7 @@ namespace Tornevex
             CardFb_info maxdifcult = null;
             foreach (CardFb_info item in Singleton<GameConfigManager>.Instance.GetConfigList<CardFb_info>())
             {
-                if (maxdifcult == null) maxdifcult = item;
-                if (item.difficulty > maxdifcult.difficulty) maxdifcult = item;
+                if (item.card_id == cardId && (maxdifcult == null || item.difficulty > maxdifcult.difficulty)) maxdifcult = item;
                 if (item.card_id == cardId && difficulty == item.difficulty)
                 {
                     return item;
