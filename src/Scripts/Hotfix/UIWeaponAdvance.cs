@@ -284,6 +284,13 @@ namespace Tornevex
 					this.PlayResultAnimation();
 				}
 			}
+			else
+			{
+				this._isManualAdvancing = false;
+				this._isAdvancing = false;
+				this.StopAutoAdvance();
+				this.ShowButtons();
+			}
 		}
 		public void on_S2C_WeaponBuyAdvanceStone(S2C_WeaponBuyAdvanceStone data)
 		{
@@ -322,7 +329,7 @@ namespace Tornevex
 			{
 				this.PlayResultAnimation();
 			}
-			else
+			else if (this._isAdvancing)
 			{
 				Singleton<PopManager>.Instance.ShowWaiting();
 			}
