@@ -93,6 +93,7 @@ namespace Lorvoto
             else if (_isConnectFailedTriggered)
             {
                 _isConnectFailedTriggered = false;
+                _isWaitingResponse = false;
                 _webRequest.Abort();
                 Debug.LogFormat("[request]:{0} CONNECT FAILED", _dstUrl);
                 if (_callback != null)
@@ -159,7 +160,8 @@ namespace Lorvoto
             }
             catch (Exception e)
             {
-                throw e;
+                _isConnectFailedTriggered = true;
+                Debug.LogFormat("OnRequestServerResponse Failed! {0}", e);
             }
         }
 
