@@ -447,8 +447,8 @@ namespace Lorvoto
         public string GetCreateUrl(string account, string pwd)
         {
             string url = this.GetUrl("create");
-            url = url + "&account=" + account;
-            url = url + "&pwd=" + pwd;
+            url = url + "&account=" + Uri.EscapeDataString(account);
+            url = url + "&pwd=" + Uri.EscapeDataString(pwd);
             url = url + "&device=" + this.GetDeviceId();
             url = url + "&lang=" + this.GetNativeLang();
             url = url + "&country=" + this.GetCountryCode();
@@ -494,8 +494,8 @@ namespace Lorvoto
         public string GetLoginUrl(string account, string pwd)
         {
             string url = this.GetUrl("login");
-            url = url + "&account=" + account;
-            url = url + "&pwd=" + pwd;
+            url = url + "&account=" + Uri.EscapeDataString(account);
+            url = url + "&pwd=" + Uri.EscapeDataString(pwd);
             url = url + "&version=" + this.appVersion;
             url = url + "&device=" + this.GetDeviceId();
             url = url + "&lang=" + this.GetNativeLang();
@@ -532,8 +532,8 @@ namespace Lorvoto
             url = url + "&telphone=" + telphone;
             url = url + "&countryCode=" + countryCode;
             url = url + "&code=" + code;
-            url = url + "&account=" + account;
-            url = url + "&pwd=" + pwd;
+            url = url + "&account=" + Uri.EscapeDataString(account);
+            url = url + "&pwd=" + Uri.EscapeDataString(pwd);
             return url;
         }
 
@@ -542,8 +542,8 @@ namespace Lorvoto
             string url = this.GetUrl("bemail");
             url = url + "&email=" + email;
             url = url + "&code=" + code;
-            url = url + "&account=" + account;
-            url = url + "&pwd=" + pwd;
+            url = url + "&account=" + Uri.EscapeDataString(account);
+            url = url + "&pwd=" + Uri.EscapeDataString(pwd);
             return url;
         }
 
@@ -552,7 +552,7 @@ namespace Lorvoto
             string url = this.GetUrl("cpwde");
             url = url + "&email=" + email;
             url = url + "&code=" + code;
-            url = url + "&pwd=" + pwd;
+            url = url + "&pwd=" + Uri.EscapeDataString(pwd);
             return url;
         }
 
@@ -562,7 +562,7 @@ namespace Lorvoto
             url = url + "&telphone=" + telphone;
             url = url + "&countryCode=" + countryCode;
             url = url + "&code=" + code;
-            url = url + "&pwd=" + pwd;
+            url = url + "&pwd=" + Uri.EscapeDataString(pwd);
             return url;
         }
 

@@ -160,11 +160,11 @@ namespace Tornevex
 
             url += "&";
             url += "uid=";
-            url += username;
+            url += Uri.EscapeDataString(username);
 
             url += "&";
             url += "pwd=";
-            url += password;
+            url += Uri.EscapeDataString(password);
 
             url += "&";
             url += "device_id=";
