@@ -94,6 +94,12 @@ namespace Tornevex
 					cg.alpha = 1f;
 				}
 
+				if (data == null)
+				{
+					Singleton<PopManager>.Instance.ShowTip(string.Empty, "Login Error \n http login recive : " + result, (string param) => { });
+					return;
+				}
+
 				string msg = Singleton<LangData>.Instance.Get("retcode_lang_info_lang_" + data.ret);
 				Singleton<PopManager>.Instance.ShowTip(string.Empty, msg, (string param) =>
 				{
