@@ -149,11 +149,12 @@ namespace Tornevex
                 fashion_id = id
             };
             Singleton<NetManager>.Instance.Send<C2S_FashionChange>(tempData);
-            this.scrollViewAsync.Refresh(Singleton<FashionData>.Instance.GetCurFashionId(), false);
+            int oldFashionId = Singleton<FashionData>.Instance.GetCurFashionId();
+            Singleton<FashionData>.Instance.SetCurFashionId(id);
+            this.scrollViewAsync.Refresh(oldFashionId, false);
             this.scrollViewAsync.Refresh(id, false);
             this._curFashionId = id;
             this.ShowCurFashionInfo();
-            Singleton<FashionData>.Instance.SetCurFashionId(id);
         }
 
         private void OnClickUnitBuy(int id)
