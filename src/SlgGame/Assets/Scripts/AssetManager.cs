@@ -671,7 +671,7 @@ namespace Tornevex
             if (dependencies.Length == 0)
                 return;
 
-            m_Dependencies.Add(assetBundleName, dependencies);
+            m_Dependencies[assetBundleName] = dependencies;
             for (int i = 0; i < dependencies.Length; i++)
             {
                 string assetBundlePath = updateResourcePath + "/" + dependencies[i];
