@@ -751,6 +751,11 @@ namespace Tornevex
 
         public void DownloadComplete()
         {
+            if (downLoad.failed)
+            {
+                NetworkingError(DownloadResource, "请检查网络连接");
+                return;
+            }
             progress = 3;
             downLoad = null;
             DeleteUpdateResource();

@@ -13,11 +13,13 @@ namespace Tornevex
         public long totalLength;
         public long finishLength;
         public float progress;
+        public bool failed;
 
         public void DownLoad(string url, string savePath, string fileName, Callback callback, ThreadPriority priority)
         {
             Thread thread = new Thread(() =>
             {
+                bool finished = false;
                 try
                 {
                     if (!Directory.Exists(savePath))
@@ -59,11 +61,17 @@ namespace Tornevex
                         }
                     }
                     progress = 1f;
+                    finished = true;
                     callback();
                 }
                 catch (Exception e)
                 {
                     Debuger.Log("HttpDownLoad error:" + url + " " + e.Message);
+                    if (!finished)
+                    {
+                        failed = true;
+                        callback();
+                    }
                 }
             });
             thread.IsBackground = true;
