@@ -206,7 +206,7 @@ namespace Tornevex {
         }
 
         public bool AddCopyLifeBuyCount() {
-            if (GlobalVar.Me.cardFBData.buyCount >= 1) {
+            if (GlobalVar.Me.cardFBData.buyCount >= 0) {
                 GlobalVar.Me.cardFBData.buyCount++;
                 return true;
             }
