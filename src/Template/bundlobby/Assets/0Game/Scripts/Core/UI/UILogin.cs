@@ -410,6 +410,11 @@ namespace Tornevex
 				Send_C2S_GetPlayerData();
 				Send_C2S_SyncTime();
 			}
+			else
+			{
+				ShowWaiting(false);
+				Singleton<PopManager>.Instance.ShowTip("Login Error","Login Failed Error Code is" + data.ret,null,null);
+			}
 		}
 		
 		private void Send_C2S_SyncTime()
