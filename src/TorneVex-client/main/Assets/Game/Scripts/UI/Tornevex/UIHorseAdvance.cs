@@ -293,6 +293,14 @@ namespace Tornevex
         {
             Singleton<PopManager>.Instance.CloseWaiting();
 
+            if (data.ret != 0)
+            {
+                _isAdvancing = false;
+                _isManualAdvancing = false;
+                _isAutoDoAdvance = false;
+                ShowButtons();
+            }
+
             if (data.ret == 0)
             {
                 if (data.is_success == 1)
@@ -359,7 +367,7 @@ namespace Tornevex
             {
                 PlayResultAnimation();
             }
-            else {
+            else if (_isAdvancing) {
                Singleton<PopManager>.Instance.ShowWaiting();
             }
 
