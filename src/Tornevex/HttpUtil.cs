@@ -13,13 +13,14 @@ namespace Tornevex
         static Lorvoto.AsyncHttp activeHttp;
         public static void HttpAsyncOld(MonoBehaviour mo, string url, string postData, CallBack cb)
         {
-            activeHttp = Lorvoto.AsyncHttp.Create(url, postData, result =>
+            Lorvoto.AsyncHttp http = null;
+            http = Lorvoto.AsyncHttp.Create(url, postData, result =>
                     {
-                        if (activeHttp != null)
+                        if (http != null)
                         {
-                            activeHttp.Destroy();
+                            http.Destroy();
 
-                            activeHttp = null;
+                            http = null;
                             if (result != null)
                                 cb(result);
 
@@ -27,25 +28,26 @@ namespace Tornevex
                     }
                     , null);
             
-            activeHttp.Request();
+            http.Request();
         }
 
         public static void HttpAsyncOld(MonoBehaviour mo, string url, CallBack cb)
         {
-            activeHttp = Lorvoto.AsyncHttp.Create(url, string.Empty, result =>
+            Lorvoto.AsyncHttp http = null;
+            http = Lorvoto.AsyncHttp.Create(url, string.Empty, result =>
             {
-                if (activeHttp != null)
+                if (http != null)
                 {
-                    activeHttp.Destroy();
+                    http.Destroy();
 
-                    activeHttp = null;
+                    http = null;
                     if (result != null && mo != null)
                         cb(result);
 
                 }
             }
             , null);
-            activeHttp.RequestGet();
+            http.RequestGet();
         }
 
         public static void HttpAsync(MonoBehaviour mo,
@@ -107,6 +109,12 @@ namespace Tornevex
                 if (webRequest.isHttpError || webRequest.isNetworkError)
                 {
                     Debuger.Log(string.Format("网路不稳定 ErrorCode: {0} {1} 已经发送重连请求", webRequest.error, webRequest.responseCode));
+                    if (cb != null)
+                        cb(null);
+                }
+                else if (cb != null)
+                {
+                    cb(webRequest.downloadHandler.text);
                 }
             }
         }
@@ -122,6 +130,12 @@ namespace Tornevex
                 if (webRequest.isHttpError || webRequest.isNetworkError)
                 {
                     Debuger.Log(string.Format("网路不稳定 ErrorCode: {0} {1} 已经发送重连请求", webRequest.error, webRequest.responseCode));
+                    if (cb != null)
+                        cb(null);
+                }
+                else if (cb != null)
+                {
+                    cb(webRequest.downloadHandler.text);
                 }
             }
         }
