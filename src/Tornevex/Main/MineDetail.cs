@@ -108,7 +108,7 @@ namespace Tornevex
         {
             SoundManager.Instance.PlayOneShot("ui_common_click");
 
-            if (_mineData == null || _mineData.player_id == 0)
+            if (_mineData == null || _mineData.player_id == 0 || _mineData.end_time <= Singleton<TimeUtils>.Instance.serverTime)
             {
                 //挑战空矿
                 C2S_MineAttack param = new C2S_MineAttack()
