@@ -168,6 +168,7 @@ namespace Tornevex
 			if (!immediately)
 			{
 				immediately = true;
+				CancelInvoke("NextAttack");
 				NextAttack();
 			}
         }

@@ -96,5 +96,7 @@ namespace UnityEngine
         public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
 
         public void Invoke(string methodName, float time) { PlayerLoop.Invoke(this, methodName, time, -1f); }
+
+        public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
     }
 }
