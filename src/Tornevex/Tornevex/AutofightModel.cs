@@ -86,7 +86,7 @@ namespace Tornevex
             var bossCount = 0;
             if (fromBoss < toLevel)
             {
-                bossCount = (toLevel - fromLevel) / 5;
+                bossCount = (toLevel - fromBoss) / 5 + 1;
             }
             int totalTime = (total - bossCount) * normal + bossCount * boss; 
             return totalTime;
