@@ -78,7 +78,7 @@ namespace Tornevex
             }
 
             string[] dig = digits.Split('E');
-            this.baseValue = Convert.ToDouble(dig[0]);
+            this.baseValue = Convert.ToDouble(dig[0], CultureInfo.InvariantCulture);
             this.exponent = Convert.ToInt32(dig[1]);
             this.Format();
         }
@@ -380,7 +380,7 @@ namespace Tornevex
 
             if (leftSide.exponent < rightSide.exponent)
             {
-                return new BigInteger(0L);
+                return new BigInteger(leftSide.baseValue / rightSide.baseValue, leftSide.exponent - rightSide.exponent);
             }
             else
             {
@@ -486,7 +486,7 @@ namespace Tornevex
             }
             else
             {
-                if (leftSide.exponent == rightSide.exponent)
+                if (leftSide.exponent == rightSide.exponent || leftSide.IsZero || rightSide.IsZero)
                 {
                     return leftSide.baseValue > rightSide.baseValue;
                 }
@@ -586,7 +586,7 @@ namespace Tornevex
             }
 
             StringBuilder sb = new StringBuilder();
-            sb.Append(this.baseValue);
+            sb.Append(this.baseValue.ToString(CultureInfo.InvariantCulture));
             sb.Append("e");
             sb.Append(this.exponent);
             return sb.ToString();
@@ -606,7 +606,7 @@ namespace Tornevex
             }
 
             StringBuilder sb = new StringBuilder();
-            sb.Append(Math.Round(baseValue, digits));
+            sb.Append(Math.Round(baseValue, digits).ToString(CultureInfo.InvariantCulture));
             sb.Append("e");
             sb.Append(this.exponent);
             return sb.ToString();
