@@ -18,8 +18,8 @@ namespace Tornevex
 		{
 			this.money = (EncryptInt)GlobalVar.Me.moneyData.money;
 			this.gold = (EncryptBigInteger)new BigInteger(GlobalVar.Me.moneyData.gold);
-			this.soul = (EncryptLong)((float)GlobalVar.Me.moneyData.soul);
-			this.stone = (EncryptLong)((float)GlobalVar.Me.moneyData.stone);
+			this.soul = new EncryptLong(GlobalVar.Me.moneyData.soul);
+			this.stone = new EncryptLong(GlobalVar.Me.moneyData.stone);
 			this.star = (EncryptInt)GlobalVar.Me.moneyData.star;
 			this.honour = (EncryptInt)GlobalVar.Me.moneyData.honour;
 			this.runic = (EncryptInt)GlobalVar.Me.moneyData.runic;
@@ -151,7 +151,7 @@ namespace Tornevex
 		/// </summary>
 		public void SetSoul(long num)
 		{
-			this.soul = (EncryptLong)((float)num);
+			this.soul = new EncryptLong(num);
 			Singleton<EventManager>.Instance.Dispatch(EM_Event.EVT_SOUL, null);
 			Singleton<EventManager>.Instance.Dispatch(EM_Event.EVT_DPS, null);
 		}
@@ -195,7 +195,7 @@ namespace Tornevex
 		/// </summary>
 		public void SetStone(long num)
 		{
-			this.stone = (EncryptLong)((float)num);
+			this.stone = new EncryptLong(num);
 			Singleton<EventManager>.Instance.Dispatch(EM_Event.EVT_STONE, null);
 		}
 
