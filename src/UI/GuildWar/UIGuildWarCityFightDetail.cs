@@ -236,7 +236,7 @@ namespace Tornevex
                 tip = string.Format(tip, freeCount - shadowCount, freeCount);
                 PopManager.Instance.ShowTip(tip, OnTipFreeMoneyCallShadow);
             }
-            else if (shadowCount >= freeCount && shadowCount <= maxCount)
+            else if (shadowCount >= freeCount && shadowCount < maxCount)
             {
                 var tip = LangData.Instance.Get("client_lang_info_name_GuildWar_Cost_Call_Shadow_Tip");
                 tip = string.Format(tip, diamondCost, maxCount - shadowCount, maxCount - freeCount);
