@@ -200,7 +200,7 @@ namespace Tornevex
         {
             SetTextValue("TabGroup/Panel_Log/Panel_StageInfo/Text_Stage", Singleton<WarPathData>.Instance.GetCurStage());
             SetTextValue("TabGroup/Panel_Log/Panel_StageInfo/Text_Kill", Singleton<WarPathData>.Instance.GetCurIndex() + "/200");
-            leftTime = Singleton<WarPathData>.Instance.GetCloseTimeCD();
+            leftTime = Singleton<WarPathData>.Instance.GetOpenTime() > Singleton<TimeUtils>.Instance.serverTime ? Singleton<WarPathData>.Instance.GetOpenTimeCD() : Singleton<WarPathData>.Instance.GetCloseTimeCD();
             SetTextValue("TabGroup/Panel_Log/Panel_StageInfo/Text_Time", GameUtils.Sec2DHMS(leftTime));
 
             if (logInfos == null)
