@@ -135,6 +135,7 @@ namespace Tornevex
         /// <param name="end"></param>
         public void SetDatas(int from, int count)
         {
+            this._ids = new List<object>();
             for (int i = 0; i < count; i++)
             {
                 this._ids.Add(i + from);
@@ -267,7 +268,7 @@ namespace Tornevex
             if (this._units == null)
                 return;
 
-            if (_units.Count < _ids.Count)
+            if (_units.Count < _ids.Distinct().Count())
             {//create the new unit if need
                 object key = null;
                 List<object> keys = new List<object>(this._units.Keys);
@@ -572,6 +573,11 @@ namespace Tornevex
             if (_centerId == null)
                 return;
             var unitTemp = GetUnit(_centerId);
+            if (unitTemp == null)
+            {
+                _centerId = null;
+                return;
+            }
             RectTransform rectTemp = unitTemp.transform.GetComponent<RectTransform>();
             RectTransform rootTemp = _scrollRect.content.transform.GetComponent<RectTransform>();
             RectTransform viewTemp = _scrollRect.viewport.transform.GetComponent<RectTransform>();
