@@ -181,7 +181,7 @@ namespace Tornevex{
         {
             
             _unfininishedGuides = null;
-            _guidesTodo = null;
+            _guidesTodo.Clear();
         }
         
         
