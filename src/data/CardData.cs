@@ -154,6 +154,10 @@ namespace Tornevex
 
         private void SetCardState(object id, int state)
         {
+            if (_cardStates == null)
+            {
+                InitCardStates();
+            }
             if (!_cardStates.ContainsKey(id))
             {
                 _cardStates.Add(id, state);
