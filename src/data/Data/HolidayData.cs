@@ -73,7 +73,7 @@ namespace Tornevex
                 AddFiveSar();
             }
                               
-            var holidays = GlobalVar.Me.holidayData.holidays;
+            var holidays = new List<cs.HolidayUnitInfo>(GlobalVar.Me.holidayData.holidays);
             for (var i = holidays.Count - 1; i >= 0; i--)
             {
                 var info = holidays[i];
