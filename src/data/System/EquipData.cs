@@ -740,7 +740,7 @@ namespace Tornevex
 				{
 					sendT = new System.Timers.Timer(SEND_LVUP_INTERVAL);
 					sendT.Elapsed += delegate(object a,System.Timers.ElapsedEventArgs b) {
-						this.Send();
+						Singleton<ThreadEventDispatcher>.Instance.AddEvent(this.Send);
 					};
 				}
 
