@@ -99,6 +99,7 @@ namespace Lorvoto
                 if(ins == null)
                 {
                     ins = Lorvoto.Instantiate("lorvoto/prefabs/", "DebugReport");
+                    if(ins != null) ins.name = "DebugReport";
                 }
                 else
                 {
@@ -177,17 +178,23 @@ namespace Lorvoto
 
                 if(result != null)
                 {
-                    JObject resultJson = JObject.Parse(result);
-                    int status = resultJson["status"].ToObject<int>();
-
-                    if(status == 0)
+                    try
                     {
-                        this.Actived = 1;
-                        if(resultJson["ad"] != null)
+                        JObject resultJson = JObject.Parse(result);
+                        int status = resultJson["status"].ToObject<int>();
+
+                        if(status == 0)
                         {
-                            bool ad = resultJson["ad"].ToObject<bool>();
-                            this.ad = ad;
+                            this.Actived = 1;
+                            if(resultJson["ad"] != null)
+                            {
+                                bool ad = resultJson["ad"].ToObject<bool>();
+                                this.ad = ad;
+                            }
                         }
+                    }
+                    catch(Exception)
+                    {
                     }
                 }
             }
