@@ -219,8 +219,23 @@ namespace Tornevex
             }
         }
 
+        private void CancelTweens()
+        {
+            if (_tweenCast != null)
+            {
+                LeanTween.cancel(gameObject, _tweenCast.uniqueId);
+                _tweenCast = null;
+            }
+            if (_tweenCD != null)
+            {
+                LeanTween.cancel(gameObject, _tweenCD.uniqueId);
+                _tweenCD = null;
+            }
+        }
+
         private void UIBeginForbidden()
         {
+            CancelTweens();
             ShowForbidden(true);
             imgLock.gameObject.SetActive(false);
             ShowEffect(false);
@@ -234,6 +249,7 @@ namespace Tornevex
 
         private void UIBeginLock()
         {
+            CancelTweens();
             ShowForbidden(false);
             imgLock.gameObject.SetActive(true);
             ShowEffect(false);
