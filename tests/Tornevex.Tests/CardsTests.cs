@@ -260,8 +260,25 @@ namespace Tornevex.Tests
                 Click("UIRoot/LayerUI/UIStar/btnGo");
                 game.WaitFor("UIRoot/LayerUI/UIStarManage/starList/Viewport/Content/3", null);
                 Click("UIRoot/LayerUI/UIStarManage/starList/Viewport/Content/3");
+                // a refused transfer moves nothing and gives the buttons back: it is pressed again
+                int sent = Count("C2S_MagicBatchTransDJ");
+                string reply = System.IO.Path.Combine(game.Server.DataFolder, "S2C_MagicBatchTransDJ.json"), served = System.IO.File.ReadAllText(reply);
+                try
+                {
+                    System.IO.File.WriteAllText(reply, "{\"ret\": 1}");
+                    Click("UIRoot/LayerUI/UIStarManage/Panel/btnPanel/btn");
+                    Sent("C2S_MagicBatchTransDJ", sent + 1);
+                    Assert.Equal(stars + 1, magics.GetStarLv(3));
+                    game.WaitFor("UIRoot/LayerPop/UITip", null);
+                    Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
+                    Gone("UIRoot/LayerPop/UITip");
+                }
+                finally
+                {
+                    System.IO.File.WriteAllText(reply, served);
+                }
                 Click("UIRoot/LayerUI/UIStarManage/Panel/btnPanel/btn");
-                Sent("C2S_MagicBatchTransDJ");
+                Sent("C2S_MagicBatchTransDJ", sent + 2);
                 Assert.Equal(stars, magics.GetStarLv(3));
                 Assert.Equal(fourth + 1, magics.GetStarLv(4));
                 game.WaitFor(null, "txt1");

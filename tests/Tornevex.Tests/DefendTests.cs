@@ -124,6 +124,9 @@ namespace Tornevex.Tests
             for (int i = 0; i < 120 && game.Run("dump " + reward + "Image_Reward1").StartsWith("error:"); i++) game.Run("wait 0.5");
             Assert.Equal(win + 1, Count("C2S_DefendWinLevel"));
             Assert.Equal("10", Text(game.Run("dump " + Fight + "Panel_boss/Image_monster"), "Text_monster"));
+            // each kill adds the mana it drops: one, or two about once in a hundred kills, never twice the drop
+            int mana = int.Parse(Text(game.Run("dump " + Fight + "u_bottom_bg/box_money_top2"), "Text_diamonds_num"));
+            Assert.InRange(mana - GameConst_info.GetIntValue("CASTLE_BASE_ZH_NUM"), 10, 19);
             int crystals = int.Parse(Text(game.Run("dump " + Fight + "u_bottom_bg/box_money_top1"), "Text_gold_num"));
             Click(reward + "ButtonCase3");
             Assert.Contains("Text_monster \"40\"", game.Run("dump " + reward + "Image_Reward3"));
