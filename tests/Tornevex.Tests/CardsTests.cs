@@ -202,15 +202,22 @@ namespace Tornevex.Tests
             using (new Past(99))
             {
                 FuwenData totems = Singleton<FuwenData>.Instance;
-                long soul = Singleton<MoneyData>.Instance.GetSoul();
+                MoneyData money = Singleton<MoneyData>.Instance;
+                long soul = money.GetSoul();
                 int level = totems.GetLv(1);
                 double cost = totems.CalLevelUpCost(1, 1, 1);
                 Click("UIRoot/u_bottom/Button3");
                 game.WaitFor(Totems + "1", null);
-                Click(Totems + "1/Button");
-                Sent("C2S_TotemLevelUp");
-                Assert.Equal(level + 1, totems.GetLv(1));
-                Assert.Equal(soul - (long)cost, Singleton<MoneyData>.Instance.GetSoul());
+                try
+                {
+                    // a balance past a float's 24 bits keeps every digit
+                    money.SetSoul(123456789);
+                    Click(Totems + "1/Button");
+                    Sent("C2S_TotemLevelUp");
+                    Assert.Equal(level + 1, totems.GetLv(1));
+                    Assert.Equal(123456789 - (long)cost, money.GetSoul());
+                }
+                finally { money.SetSoul(soul); }
                 Assert.Contains("txtLv \"Lv." + (level + 1) + " / 10\"", game.Run("dump " + Totems + "1"));
 
                 Click(Totems + "0/btnGetTotem");

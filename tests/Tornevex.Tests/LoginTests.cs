@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -27,6 +28,29 @@ namespace Tornevex.Tests
 
                 game.Run("click UIRoot/u_top/Panel_rank/Button_setup");
                 game.WaitFor(null, "\"Aldric\"");
+            }
+        }
+
+        [Fact]
+        public void RefusedGameLoginShowsTheErrorAndClosesTheWaiting()
+        {
+            using (GameSession game = new GameSession(false))
+            {
+                string reply = Path.Combine(game.Server.DataFolder, "S2C_Login.json"), old = File.ReadAllText(reply);
+                try
+                {
+                    File.WriteAllText(reply, "{\"ret\": 1}");
+                    game.Run("click " + GameSession.EnterGame);
+                    game.WaitFor(null, "txtMsg \"Login Failed Error Code is1\"");
+                    // the tips closed, the waiting overlay under them is gone too
+                    for (int i = 0; i < 5 && !game.Run("dump UIRoot/LayerPop/UITip").StartsWith("error:"); i++)
+                    {
+                        game.Run("click UIRoot/LayerPop/UITip/panel/btnOkMid");
+                        game.Run("wait 0.6");
+                    }
+                    Assert.DoesNotContain("UIWaiting", game.Run("dump UIRoot/LayerPop"));
+                }
+                finally { File.WriteAllText(reply, old); }
             }
         }
     }
