@@ -48,6 +48,23 @@ namespace Tornevex.Tests
             Until(() => !OnScreen(screen + "AdvanceResult"), "the advance result over");
         }
 
+        // An advance the server refuses: once its tip is closed, as a player would, the screen has its
+        // buttons back (its close and its advance).
+        void AdvanceRefused(string screen, string close, string name)
+        {
+            int sent = Sent("C2S_" + name);
+            using (Serve("S2C_" + name, "{\"ret\": 3}"))
+            {
+                game.Run("click " + screen + "panelJinjie/btnAdvanced");
+                game.WaitFor("UIRoot/LayerPop/UITip", null);
+            }
+            game.Run("click UIRoot/LayerPop/UITip/panel/btnOkMid");
+            Until(() => !OnScreen("UIRoot/LayerPop/UITip") && Commands.Find(screen + "e_AdvanceProcess").transform.childCount == 0, "the tip and the advance over");
+            Assert.Equal(sent + 1, Sent("C2S_" + name));
+            Assert.True(Commands.Find(close).GetComponent<Button>().interactable);
+            Assert.True(Commands.Find(screen + "panelJinjie/btnAdvanced").GetComponent<Button>().interactable);
+        }
+
         static double D(BigInteger b) { return b.baseValue * Math.Pow(10, b.Exponent); }
 
         static void Near(double expected, double actual) { Assert.InRange(actual, expected * (1 - 1e-6), expected * (1 + 1e-6)); }
@@ -130,9 +147,15 @@ namespace Tornevex.Tests
             Until(() => money.GetWeaponAdvanceStone() == bought + 3, "the stones bought");
             game.Run("click " + Weapon + "UIWeaponAdvance/HorseTip/panel/btnCancel");
 
+            int have = money.GetWeaponAdvanceStone(), bless = weapon.GetBlessValue();
+            money.SetWeaponAdvanceStone(have + weapon.GetWeapon().adv_count);
+            try { AdvanceRefused(Weapon + "UIWeaponAdvance/", Weapon + "btnClose", "WeaponAdvanceOne"); }
+            finally { money.SetWeaponAdvanceStone(have); }
+            Assert.Equal(new[] { level, bless }, new[] { weapon.GetWeaponAdvanceLevel(), weapon.GetBlessValue() });
+
             game.Run("click " + Advance + "btnAdvanced");
             Until(() => weapon.GetWeaponAdvanceLevel() == level + 1, "the weapon advanced");
-            Assert.Equal(1, Sent("C2S_WeaponAdvanceOne"));
+            Assert.Equal(2, Sent("C2S_WeaponAdvanceOne"));
             ResultShown(Weapon + "UIWeaponAdvance/");
             Assert.Equal(Singleton<LangData>.Instance.Get("weapon_info_name_" + (level + 2)), TextOf(Weapon + "UIWeaponAdvance/txt_name"));
             game.Run("click " + Weapon + "btnClose");
@@ -193,12 +216,16 @@ namespace Tornevex.Tests
             game.WaitFor(HorseAdvance + "panelJinjie/btnAdvanced", null);
             game.Run("click " + HorseAdvance + "panelJinjie/btnAdvanced");
             Assert.Equal(0, Sent("C2S_HorseAdvanceOne"));
-            int diamonds = money.GetMoney();
+            int diamonds = money.GetMoney(), have = money.GetHorseAdvanceStone(), bless = horse.GetBlessValue();
+            money.SetHorseAdvanceStone(have + horse.GetHorse().adv_count);
             game.Run("click " + HorseAdvance + "panelJinjie/panelIco/isUse");
+            try { AdvanceRefused(HorseAdvance, HorseAdvance + "btnClose", "HorseAdvanceOne"); }
+            finally { money.SetHorseAdvanceStone(have); }
+            Assert.Equal(new[] { 1, bless }, new[] { horse.GetHorseAdvanceLevel(), horse.GetBlessValue() });
             game.Run("click " + HorseAdvance + "panelJinjie/btnAdvanced");
             Assert.Equal(diamonds - 2 * GameConst_info.GetIntValue("HORSE_ADV_STONE_PRICE"), money.GetMoney());
             Until(() => horse.GetHorseAdvanceLevel() == 2, "the horse advanced");
-            Assert.Equal(new[] { "C2S_HorseBuyAdvanceStone", "C2S_HorseAdvanceOne" },
+            Assert.Equal(new[] { "C2S_HorseAdvanceOne", "C2S_HorseBuyAdvanceStone", "C2S_HorseAdvanceOne" },
                 game.Received().Where(r => r.StartsWith("C2S_HorseBuy") || r == "C2S_HorseAdvanceOne"));
             Assert.True(horse.IsHave((int)EM_HorseSKillType.SOUL_COUNT));
 
@@ -410,6 +437,22 @@ namespace Tornevex.Tests
             File.WriteAllText(file, json);
             game.Server.Push(name, file);
             File.Delete(file);
+        }
+
+        IDisposable Serve(string name, string json) { return new Served(Path.Combine(game.Server.DataFolder, name + ".json"), json); }
+
+        class Served : IDisposable
+        {
+            readonly string file, old;
+
+            public Served(string file, string json)
+            {
+                this.file = file;
+                old = File.ReadAllText(file);
+                File.WriteAllText(file, json);
+            }
+
+            public void Dispose() { File.WriteAllText(file, old); }
         }
     }
 }
