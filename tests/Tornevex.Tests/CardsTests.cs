@@ -269,20 +269,14 @@ namespace Tornevex.Tests
                 Click("UIRoot/LayerUI/UIStarManage/starList/Viewport/Content/3");
                 // a refused transfer moves nothing and gives the buttons back: it is pressed again
                 int sent = Count("C2S_MagicBatchTransDJ");
-                string reply = System.IO.Path.Combine(game.Server.DataFolder, "S2C_MagicBatchTransDJ.json"), served = System.IO.File.ReadAllText(reply);
-                try
+                using (game.Serve("S2C_MagicBatchTransDJ", "{\"ret\": 1}"))
                 {
-                    System.IO.File.WriteAllText(reply, "{\"ret\": 1}");
                     Click("UIRoot/LayerUI/UIStarManage/Panel/btnPanel/btn");
                     Sent("C2S_MagicBatchTransDJ", sent + 1);
                     Assert.Equal(stars + 1, magics.GetStarLv(3));
                     game.WaitFor("UIRoot/LayerPop/UITip", null);
                     Click("UIRoot/LayerPop/UITip/panel/btnOkMid");
                     Gone("UIRoot/LayerPop/UITip");
-                }
-                finally
-                {
-                    System.IO.File.WriteAllText(reply, served);
                 }
                 Click("UIRoot/LayerUI/UIStarManage/Panel/btnPanel/btn");
                 Sent("C2S_MagicBatchTransDJ", sent + 2);

@@ -85,6 +85,23 @@ namespace Tornevex.Tests
             throw new Xunit.Sdk.XunitException("never on screen: " + (path ?? text) + "\n" + dump);
         }
 
+        // The server answers that request from the given text until the returned object is disposed.
+        public IDisposable Serve(string name, string json) { return new Served(Path.Combine(Server.DataFolder, name + ".json"), json); }
+
+        sealed class Served : IDisposable
+        {
+            readonly string file, old;
+
+            public Served(string file, string json)
+            {
+                this.file = file;
+                old = File.ReadAllText(file);
+                File.WriteAllText(file, json);
+            }
+
+            public void Dispose() { File.WriteAllText(file, old); }
+        }
+
         public void Dispose()
         {
             Resources.Folder = shipped;

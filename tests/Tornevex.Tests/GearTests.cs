@@ -53,7 +53,7 @@ namespace Tornevex.Tests
         void AdvanceRefused(string screen, string close, string name)
         {
             int sent = Sent("C2S_" + name);
-            using (Serve("S2C_" + name, "{\"ret\": 3}"))
+            using (game.Serve("S2C_" + name, "{\"ret\": 3}"))
             {
                 game.Run("click " + screen + "panelJinjie/btnAdvanced");
                 game.WaitFor("UIRoot/LayerPop/UITip", null);
@@ -437,22 +437,6 @@ namespace Tornevex.Tests
             File.WriteAllText(file, json);
             game.Server.Push(name, file);
             File.Delete(file);
-        }
-
-        IDisposable Serve(string name, string json) { return new Served(Path.Combine(game.Server.DataFolder, name + ".json"), json); }
-
-        class Served : IDisposable
-        {
-            readonly string file, old;
-
-            public Served(string file, string json)
-            {
-                this.file = file;
-                old = File.ReadAllText(file);
-                File.WriteAllText(file, json);
-            }
-
-            public void Dispose() { File.WriteAllText(file, old); }
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Tornevex.Tests
             string detail = game.WaitFor(Ui + "UIGuildDetail/List_Unit/Viewport/Content/3/Text_Name", null);
             Assert.Contains("Text_Slogon \"Steel and patience\"", detail);
             Assert.Contains("Text_MemberCount \"4/40\"", detail);
-            using (Serve("S2C_GuildApply", "{\"ret\": 2411}"))
+            using (game.Serve("S2C_GuildApply", "{\"ret\": 2411}"))
             {
                 Click(Ui + "UIGuildDetail/Btn_Join");
                 Confirm(Lang("retcode_lang_info_lang_2411"));
@@ -142,7 +142,7 @@ namespace Tornevex.Tests
 
             // the server's list after the hand-over: Dalia leads, and has been away for longer than GUILD_DELATE_TIME
             string detail = File.ReadAllText(Path.Combine(game.Server.DataFolder, "S2C_GuildLoadDetail.json"));
-            using (Serve("S2C_GuildLoadDetail", detail.Replace("\"position\": 1", "\"position\": 9").Replace("\"position\": 2", "\"position\": 1").Replace("\"position\": 9", "\"position\": 3")))
+            using (game.Serve("S2C_GuildLoadDetail", detail.Replace("\"position\": 1", "\"position\": 9").Replace("\"position\": 2", "\"position\": 1").Replace("\"position\": 9", "\"position\": 3")))
             {
                 Click(Ui + "UIGuildDetail/Btn_Close");
                 Gone(Ui + "UIGuildDetail");
@@ -587,21 +587,5 @@ namespace Tornevex.Tests
         string[] Since(int n) { return game.Received().Skip(n).ToArray(); }
 
         static string Lang(string key) { return Singleton<LangData>.Instance.Get(key); }
-
-        IDisposable Serve(string name, string json) { return new Served(Path.Combine(game.Server.DataFolder, name + ".json"), json); }
-
-        class Served : IDisposable
-        {
-            readonly string file, old;
-
-            public Served(string file, string json)
-            {
-                this.file = file;
-                old = File.ReadAllText(file);
-                File.WriteAllText(file, json);
-            }
-
-            public void Dispose() { File.WriteAllText(file, old); }
-        }
     }
 }

@@ -36,10 +36,8 @@ namespace Tornevex.Tests
         {
             using (GameSession game = new GameSession(false))
             {
-                string reply = Path.Combine(game.Server.DataFolder, "S2C_Login.json"), old = File.ReadAllText(reply);
-                try
+                using (game.Serve("S2C_Login", "{\"ret\": 1}"))
                 {
-                    File.WriteAllText(reply, "{\"ret\": 1}");
                     game.Run("click " + GameSession.EnterGame);
                     game.WaitFor(null, "txtMsg \"Login Failed Error Code is1\"");
                     // the tips closed, the waiting overlay under them is gone too
@@ -50,7 +48,6 @@ namespace Tornevex.Tests
                     }
                     Assert.DoesNotContain("UIWaiting", game.Run("dump UIRoot/LayerPop"));
                 }
-                finally { File.WriteAllText(reply, old); }
             }
         }
     }

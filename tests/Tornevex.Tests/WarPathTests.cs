@@ -104,7 +104,7 @@ namespace Tornevex.Tests
             try
             {
                 OpenWarPath();
-                using (Serve("S2C_WarPathStart", "{\"ret\": 2410}"))
+                using (game.Serve("S2C_WarPathStart", "{\"ret\": 2410}"))
                 {
                     Click(Path_ + "Panel_Rule/Btn_Chanllenge");
                     string tip = game.WaitFor(null, "txtMsg \"" + Lang("retcode_lang_info_lang_2410") + "\"");
@@ -199,21 +199,5 @@ namespace Tornevex.Tests
         }
 
         static string Lang(string key) { return Singleton<LangData>.Instance.Get(key); }
-
-        IDisposable Serve(string name, string json) { return new Served(System.IO.Path.Combine(game.Server.DataFolder, name + ".json"), json); }
-
-        class Served : IDisposable
-        {
-            readonly string file, old;
-
-            public Served(string file, string json)
-            {
-                this.file = file;
-                old = File.ReadAllText(file);
-                File.WriteAllText(file, json);
-            }
-
-            public void Dispose() { File.WriteAllText(file, old); }
-        }
     }
 }
