@@ -154,6 +154,7 @@ namespace Tornevex.Tests
                 Singleton<PetData>.Instance.SetLv(pet);
                 Singleton<FightManager>.Instance.FightEnd();
                 GlobalVar.Me.levelData.curLevelCount = me.levelData.curLevelCount;
+                GlobalVar.Me.levelData.maxLevel = me.levelData.maxLevel;
                 Singleton<LevelData>.Instance.SetCurLevel(level);
                 Singleton<FightManager>.Instance.LevelFightStart();
                 Singleton<EventManager>.Instance.Dispatch(cs.EM_Event.EVT_PARTNER);
