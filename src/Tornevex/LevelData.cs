@@ -224,12 +224,12 @@ namespace Tornevex
             if (!hpCache.TryGetValue (level, out levelHp))
             {
                 levelHp = PubDesign.GetLevelHp (level);
-                if(level % 5 ==0 && isUsedAddit)
-                {
-                    levelHp *= (BigInteger)(1 - Singleton<FuwenData>.Instance.GetFuwenSkillData(3,2));
-                    levelHp *= (BigInteger)( 1-Singleton<PetData>.Instance.GetUpNum(5));
-                }
                 hpCache.Add(level,levelHp);
+            }
+            if(level % 5 ==0 && isUsedAddit)
+            {
+                levelHp *= (BigInteger)(1 - Singleton<FuwenData>.Instance.GetFuwenSkillData(3,2));
+                levelHp *= (BigInteger)( 1-Singleton<PetData>.Instance.GetUpNum(5));
             }
 
             return levelHp;

@@ -220,6 +220,8 @@ namespace Tornevex.Tests
                 finally { money.SetSoul(soul); }
                 Assert.Contains("txtLv \"Lv." + (level + 1) + " / 10\"", game.Run("dump " + Totems + "1"));
 
+                // totem 5 lowers the boss levels' HP, also of a level asked for before
+                BigInteger bossHp = Singleton<LevelData>.Instance.GetLevelMaxHP(1000);
                 Click(Totems + "0/btnGetTotem");
                 Sent("C2S_TotemRefresh");
                 game.WaitFor(TotemShop + "shopList/Viewport/Content/5", null);
@@ -228,6 +230,7 @@ namespace Tornevex.Tests
                 Click("UIRoot/LayerPop/UITotemBuy/btnPanel/btnCall1");
                 Sent("C2S_TotemBuy");
                 Assert.Equal(1, totems.GetLv(5));
+                Assert.True(Singleton<LevelData>.Instance.GetLevelMaxHP(1000) < bossHp);
                 Assert.Contains("Img_Have", game.Run("dump " + TotemShop + "shopList/Viewport/Content/5"));
                 Click(TotemShop + "btnClose");
                 Gone(TotemShop);
