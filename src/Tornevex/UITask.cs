@@ -85,7 +85,7 @@ namespace Tornevex
         {
             Singleton<PopManager>.Instance.CloseWaiting();
             int cost = int.Parse(GameConst_info.GetString("REFRESH_TASK_COST", null));
-            if (Singleton<MoneyData>.Instance.CostMoney(cost))
+            if (data.ret == 0 && Singleton<MoneyData>.Instance.CostMoney(cost))
             {
                 Singleton<TaskData>.Instance.AddRefreshTimes();
                 Singleton<ShopData>.Instance.AddRefreshTaskCount();
@@ -296,6 +296,10 @@ namespace Tornevex
         public void on_S2C_TaskGetReward(cs.S2C_TaskGetReward data)
         {
             Singleton<PopManager>.Instance.CloseWaiting();
+            if (data.ret != 0)
+            {
+                return;
+            }
             cs.TaskUnitInfo info = GlobalVar.Me.taskData.taskInfos[sIndex - 1];
             Task_info taskInfo = Task_info.Get(info.id);
             this.PushPanel<UIItemsTip>(new object[] { ItemUtils.GetItemDetailInfos(taskInfo.item_info), null });

@@ -68,6 +68,13 @@ namespace Tornevex.Tests
 
         int Sent(string name) { return game.Received().Count(x => x == name); }
 
+        // The server's reason for a refusal shows; its OK closes it.
+        void Refused()
+        {
+            game.WaitFor(null, Singleton<LangData>.Instance.Get("retcode_lang_info_lang_1108"));
+            Close("UIRoot/LayerPop/UITip/panel/btnOkMid", "UIRoot/LayerPop/UITip");
+        }
+
         [Fact]
         public void MailShowsTheUnreadCountsAndAPushedMailAddsToThem()
         {
@@ -89,6 +96,21 @@ namespace Tornevex.Tests
         {
             int money = Money;
             Open("UIRoot/Scroll View/Viewport/Content/Task", Layer + "UITask/list/Viewport/Content/1/Button");
+            // a refused claim shows no reward and a refused refresh costs nothing and keeps the tasks
+            int tasks = GlobalVar.Me.taskData.taskInfos.Count;
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "{\"ret\": 1108}");
+            using (game.Serve("S2C_TaskGetReward", "{\"ret\": 1108}"))
+            {
+                Click(Layer + "UITask/list/Viewport/Content/1/Button");
+                Refused();
+            }
+            game.Server.Push("S2C_TaskRefresh", file);
+            File.Delete(file);
+            Refused();
+            Assert.StartsWith("error:", game.Run("dump " + Layer + "UITask/UIItemsTip"));
+            Assert.Equal(tasks, GlobalVar.Me.taskData.taskInfos.Count);
+            Assert.Equal(money, Money);
             Click(Layer + "UITask/list/Viewport/Content/1/Button");
             Assert.Contains("Diamond X 10", Tip(Layer + "UITask"));
             Assert.False(game.Run("dump " + Layer + "UITask/list/Viewport/Content/1/Button_1").StartsWith("error:"));
