@@ -111,13 +111,13 @@ namespace Tornevex
                     if (iconCard == null)
                     {
                         iconCard = UIPanel.FindObject(unit, "Container_CardIcon" + i + "/Icon_Card").AddComponent<IconCardUtil>();
-                        var cardInfo = carInfos[i - 1];
-                        iconCard.cardId = cardInfo.id;
-                        iconCard.SetConfigData(cardInfo.id);
-                        iconCard.SetLevel(cardInfo.level);
-                        iconCard.SetTalent(cardInfo.talent);
-                        iconCard.SetCheck(false);
                     }
+                    var cardInfo = carInfos[i - 1];
+                    iconCard.cardId = cardInfo.id;
+                    iconCard.SetConfigData(cardInfo.id);
+                    iconCard.SetLevel(cardInfo.level);
+                    iconCard.SetTalent(cardInfo.talent);
+                    iconCard.SetCheck(false);
 
                     if (teamInfo.status == Tornevex.EM_GuildWarTeamStatus.TEAM_LOST)
                     {

@@ -358,6 +358,16 @@ namespace Tornevex.Tests
             string teams = game.WaitFor(Pop + "UIGuildWarMyTeamDetail/List_Unit/Viewport/Content/1/Text_Position", null);
             Assert.Contains("Text_Position \"C1\"", teams);
             Assert.Contains("Tex_Power \"3200\"", teams);
+            // a team pushed with other cards redraws its row's card icons
+            string icon = Pop + "UIGuildWarMyTeamDetail/List_Unit/Viewport/Content/0/Container_CardIcon1";
+            Assert.Contains("Panel3", game.Run("dump " + icon));
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(game.Server.DataFolder, "S2C_GuildWarPushTeamInfo.json"))
+                .Replace("{\"id\": 1001, \"level\": 3}", "{\"id\": 1002, \"level\": 2}").Replace("\"D1\"", "\"C1\""));
+            game.Server.Push("S2C_GuildWarPushTeamInfo", file);
+            File.Delete(file);
+            for (int i = 0; i < 50 && !game.Run("dump " + icon).Contains("Panel2"); i++) game.Run("wait 0.2");
+            Assert.DoesNotContain("Panel3", game.Run("dump " + icon));
             Click(Pop + "UIGuildWarMyTeamDetail/Btn_Close");
             Gone(Pop + "UIGuildWarMyTeamDetail");
 
