@@ -37,6 +37,7 @@ namespace Tornevex
         private string downloadResourcePath = Application.persistentDataPath + "/download";
         private HttpDownLoad downLoad;
         private int[] decompress_progress = new int[1]; //解压进度
+        private int decompress_result; //解压结果，1为成功
         public int progress; //当前处理进展
         private AssetBundleManifest m_AssetBundleManifest;
         public UpdateConfigLocation CurrentLocation { get { return current_location; } }
@@ -712,6 +713,12 @@ namespace Tornevex
 
         public void ResourceDecompressComplete()
         {
+            if (decompress_result != 1)
+            {
+                File.Delete(downloadResourceFile);
+                NetworkingError(DownloadResource, "解压失败");
+                return;
+            }
             PlayerPrefs.SetInt("resourceVer", remoteConfig.resourceVer);
             FileInfo theFile = new FileInfo(downloadResourceFile);
             if (theFile.Exists)
@@ -731,7 +738,7 @@ namespace Tornevex
             }
             decompress_thread = (new System.Threading.Thread(() =>
             {
-                int result = lzma.doDecompress7zip(filePath, exctractionPath, decompress_progress, true, true, null, FileBuffer);
+                decompress_result = lzma.doDecompress7zip(filePath, exctractionPath, decompress_progress, true, true, null, FileBuffer);
                 System.Threading.Thread thisThread = decompress_thread;
                 decompress_thread = null;
                 ThreadEventDispatcher.Instance.AddEvent(completeCallback);

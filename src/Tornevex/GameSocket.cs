@@ -148,6 +148,7 @@ namespace Tornevex
                 }
                 mSocket.Close();
                 mSocket = null;
+                alwaysIpv6 = false;
 
                 CallConnectCallback(ConnectResult.Failed);
             }

@@ -148,5 +148,71 @@ namespace Tornevex.Tests
             Assert.Equal(1, result);
             Assert.Equal(E_CONNECT_STATE.NONE, connect.ConnState);
         }
+
+        // Runs the events that the socket and decompress threads hand to the main thread until done.
+        static void DispatchUntil(Func<bool> done)
+        {
+            for (DateTime deadline = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < deadline; Thread.Sleep(20))
+            {
+                try { Singleton<ThreadEventDispatcher>.Instance.DispatchAll(); }
+                catch (Exception) { /* an earlier test's tip that needs the UI layers */ }
+            }
+        }
+
+        [Fact]
+        public void AClosedIpv6ConnectionReportsTheCloseAndStaysClosed()
+        {
+            TcpListener server = new TcpListener(IPAddress.IPv6Loopback, 0);
+            server.Start();
+            try
+            {
+                List<GameSocket.ConnectResult> results = new List<GameSocket.ConnectResult>();
+                GameSocket socket = new GameSocket();
+                socket.ConnectTo("::1", ((IPEndPoint)server.LocalEndpoint).Port, 0, r => results.Add(r), true);
+                using (TcpClient accepted = server.AcceptTcpClient())
+                {
+                    DispatchUntil(() => results.Count == 1);
+                    socket.Close();
+                    DispatchUntil(() => results.Count == 2);
+                    Thread.Sleep(300);
+                    Assert.Equal(new[] { GameSocket.ConnectResult.Success, GameSocket.ConnectResult.Failed }, results);
+                    Assert.False(server.Pending());
+                }
+            }
+            finally { server.Stop(); }
+        }
+
+        [Fact]
+        public void AnUpdateThatFailsToDecompressIsDownloadedAgainAndItsVersionNotKept()
+        {
+            AssetManager assets = Singleton<AssetManager>.Instance;
+            BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+            object remote = typeof(AssetManager).GetField("remoteConfig", field).GetValue(assets);
+            object archive = typeof(AssetManager).GetField("downloadResourceFile", field).GetValue(assets);
+            Action<Action> handler = assets.networkingErrorHandler;
+            int version = PlayerPrefs.GetInt("resourceVer", 0);
+            string file = System.IO.Path.GetTempFileName();
+            Action retry = null;
+            try
+            {
+                typeof(AssetManager).GetField("remoteConfig", field).SetValue(assets, new UpdateConfig { resourceVer = version + 1 });
+                typeof(AssetManager).GetField("downloadResourceFile", field).SetValue(assets, file);
+                typeof(AssetManager).GetField("downLoad", field).SetValue(assets, new HttpDownLoad());
+                assets.networkingErrorHandler = r => retry = r;
+                System.IO.File.WriteAllText(file, "not a 7z archive");
+                assets.DownloadComplete();
+                DispatchUntil(() => retry != null);
+                Assert.Equal(new Action(assets.DownloadResource), retry);
+                Assert.Equal(version, PlayerPrefs.GetInt("resourceVer", 0));
+                Assert.False(System.IO.File.Exists(file));
+            }
+            finally
+            {
+                typeof(AssetManager).GetField("remoteConfig", field).SetValue(assets, remote);
+                typeof(AssetManager).GetField("downloadResourceFile", field).SetValue(assets, archive);
+                assets.networkingErrorHandler = handler;
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }
