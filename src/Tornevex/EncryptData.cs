@@ -156,7 +156,7 @@ namespace Tornevex
 
         public static implicit operator EncryptBigInteger(string v)
         {
-            return new EncryptBigInteger(int.Parse(v));
+            return new EncryptBigInteger(new BigInteger(v));
         }
 
         public static implicit operator string(EncryptBigInteger v)

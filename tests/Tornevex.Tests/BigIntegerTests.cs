@@ -43,6 +43,8 @@ namespace Tornevex.Tests
             Assert.Equal("11.10K", new BigInteger(11100L).ToNumStr());
             Assert.Equal("435000000000", new BigInteger(435000000000L).ToString());
             Assert.Equal("1.234K", new BigInteger(1234.5).ToNumStr());
+            EncryptBigInteger text = "435000000000";
+            Assert.Equal("435000000000", text.ToString());
         }
     }
 }
